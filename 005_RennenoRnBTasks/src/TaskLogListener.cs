@@ -1,0 +1,13 @@
+namespace Renneno.RnB.Tasks
+{
+	using System.Windows.Forms;
+	using Renneno.RnB.OrmRaming.EntityClasses;
+
+	/// <summary>
+	/// Helper class which extends <see cref="RnBLogger"/> in order to be able to write
+	/// taskloggings to the core <see cref="TaskLogEntity"/>.
+	/// </summary>
+	public partial class TaskLogListener : RnBLogger
+	{
+	}
+}
