@@ -1,0 +1,249 @@
+// Stand-in for Microsoft's SQL Server Compact data provider (System.Data.SqlServerCe), which no
+// registry serves. It holds only the classes and members that RnB calls and hands every command on
+// to SQLite through Mono.Data.Sqlite: an RnB data file (.rnbR, .rnbK) is a SQLite database here.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using Mono.Data.Sqlite;
+
+namespace System.Data.SqlServerCe
+{
+	/// <summary>A connection to one data file; "Data Source=&lt;file&gt;" as with SQL CE.</summary>
+	public sealed class SqlCeConnection : DbConnection
+	{
+		private readonly SqliteConnection _inner = new SqliteConnection();
+		private string _connectionString = string.Empty;
+
+		public SqlCeConnection() { }
+		public SqlCeConnection(string connectionString) { ConnectionString = connectionString; }
+
+		internal SqliteConnection Inner { get { return _inner; } }
+
+		public override string ConnectionString
+		{
+			get { return _connectionString; }
+			set
+			{
+				_connectionString = value ?? string.Empty;
+				var builder = new DbConnectionStringBuilder { ConnectionString = _connectionString };
+				object source;
+				_dataSource = builder.TryGetValue("Data Source", out source) ? Convert.ToString(source) : string.Empty;
+				_inner.ConnectionString = "Data Source=" + DataSource + ";Version=3;foreign keys=true";
+			}
+		}
+
+		/// <summary>As with SQL CE, the database of a connection is its file.</summary>
+		public override string Database { get { return DataSource; } }
+		public override string DataSource { get { return _dataSource; } }
+		private string _dataSource = string.Empty;
+		public override string ServerVersion { get { return _inner.ServerVersion; } }
+		public override ConnectionState State { get { return _inner.State; } }
+
+		public override void Open()
+		{
+			if (!IO.File.Exists(DataSource))
+				throw new SqlCeException("The database file cannot be found. [ Data Source = " + DataSource + " ]", 25046);
+			_inner.Open();
+		}
+		public override void Close() { _inner.Close(); }
+		public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
+
+		public new SqlCeTransaction BeginTransaction() { return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.Unspecified); }
+		public new SqlCeTransaction BeginTransaction(IsolationLevel isolationLevel) { return (SqlCeTransaction)BeginDbTransaction(isolationLevel); }
+		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
+		{
+			return new SqlCeTransaction(this, _inner.BeginTransaction());
+		}
+
+		public new SqlCeCommand CreateCommand() { return new SqlCeCommand { Connection = this }; }
+		protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) _inner.Dispose();
+			base.Dispose(disposing);
+		}
+	}
+}
+
+namespace System.Data.SqlServerCe
+{
+	public sealed class SqlCeTransaction : DbTransaction
+	{
+		private readonly SqlCeConnection _connection;
+		internal SqliteTransaction Inner { get; }
+
+		internal SqlCeTransaction(SqlCeConnection connection, SqliteTransaction inner)
+		{
+			_connection = connection;
+			Inner = inner;
+		}
+
+		public override IsolationLevel IsolationLevel { get { return Inner.IsolationLevel; } }
+		protected override DbConnection DbConnection { get { return _connection; } }
+		public override void Commit() { Inner.Commit(); }
+		public override void Rollback() { Inner.Rollback(); }
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) Inner.Dispose();
+			base.Dispose(disposing);
+		}
+	}
+
+	/// <summary>A SQL command; parameters are named with or without '@', as SQL CE accepts.</summary>
+	public sealed class SqlCeCommand : DbCommand
+	{
+		private readonly SqlCeParameterCollection _parameters = new SqlCeParameterCollection();
+
+		public SqlCeCommand() { }
+		public SqlCeCommand(string commandText) { CommandText = commandText; }
+		public SqlCeCommand(string commandText, SqlCeConnection connection) { CommandText = commandText; Connection = connection; }
+
+		public override string CommandText { get; set; }
+		public override int CommandTimeout { get; set; }
+		public override CommandType CommandType { get; set; } = CommandType.Text;
+		public override bool DesignTimeVisible { get; set; }
+		public override UpdateRowSource UpdatedRowSource { get; set; }
+		public new SqlCeConnection Connection { get; set; }
+		public new SqlCeTransaction Transaction { get; set; }
+		public new SqlCeParameterCollection Parameters { get { return _parameters; } }
+
+		protected override DbConnection DbConnection
+		{
+			get { return Connection; }
+			set { Connection = (SqlCeConnection)value; }
+		}
+		protected override DbTransaction DbTransaction
+		{
+			get { return Transaction; }
+			set { Transaction = (SqlCeTransaction)value; }
+		}
+		protected override DbParameterCollection DbParameterCollection { get { return _parameters; } }
+		protected override DbParameter CreateDbParameter() { return new SqlCeParameter(); }
+		public new SqlCeParameter CreateParameter() { return new SqlCeParameter(); }
+
+		public override void Cancel() { }
+		public override void Prepare() { }
+
+		/// <summary>The SQLite command that carries out this one.</summary>
+		private SqliteCommand ToSqlite()
+		{
+			if (Connection == null) throw new InvalidOperationException("ExecuteNonQuery: Connection property has not been initialized.");
+			var command = Connection.Inner.CreateCommand();
+			command.CommandText = CommandText;
+			if (Transaction != null) command.Transaction = Transaction.Inner;
+			foreach (SqlCeParameter parameter in _parameters)
+			{
+				string name = parameter.ParameterName.StartsWith("@") ? parameter.ParameterName : "@" + parameter.ParameterName;
+				command.Parameters.Add(new SqliteParameter(name, parameter.Value ?? DBNull.Value));
+			}
+			return command;
+		}
+
+		public override int ExecuteNonQuery()
+		{
+			using (var command = ToSqlite())
+				return Translate(() => command.ExecuteNonQuery());
+		}
+
+		public override object ExecuteScalar()
+		{
+			using (var command = ToSqlite())
+				return Translate(() => command.ExecuteScalar());
+		}
+
+		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+		{
+			var command = ToSqlite();
+			return Translate(() => command.ExecuteReader(behavior));
+		}
+
+		/// <summary>SQLite errors surface as SqlCeException, with the native numbers that SQL CE gives.</summary>
+		private static T Translate<T>(Func<T> run)
+		{
+			try
+			{
+				return run();
+			}
+			catch (SqliteException ex)
+			{
+				bool duplicate = ex.ErrorCode == SQLiteErrorCode.Constraint
+					&& (ex.Message.IndexOf("UNIQUE", StringComparison.OrdinalIgnoreCase) >= 0 || ex.Message.IndexOf("PRIMARY KEY", StringComparison.OrdinalIgnoreCase) >= 0);
+				int nativeError = duplicate ? SqlCeException.DuplicateKey : 0;
+				throw new SqlCeException(ex.Message, nativeError, ex);
+			}
+		}
+	}
+
+	public sealed class SqlCeParameter : DbParameter
+	{
+		public SqlCeParameter() { }
+		public SqlCeParameter(string parameterName, object value) { ParameterName = parameterName; Value = value; }
+		public SqlCeParameter(string parameterName, SqlDbType dbType) { ParameterName = parameterName; SqlDbType = dbType; }
+
+		public SqlDbType SqlDbType { get; set; }
+		public override DbType DbType { get; set; }
+		public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
+		public override bool IsNullable { get; set; }
+		public override string ParameterName { get; set; } = string.Empty;
+		public override int Size { get; set; }
+		public override string SourceColumn { get; set; }
+		public override bool SourceColumnNullMapping { get; set; }
+		public override DataRowVersion SourceVersion { get; set; }
+		public override object Value { get; set; }
+		public override void ResetDbType() { DbType = DbType.Object; }
+	}
+
+	public sealed class SqlCeParameterCollection : DbParameterCollection
+	{
+		private readonly List<SqlCeParameter> _items = new List<SqlCeParameter>();
+
+		public SqlCeParameter Add(string parameterName, SqlDbType dbType)
+		{
+			var parameter = new SqlCeParameter(parameterName, dbType);
+			_items.Add(parameter);
+			return parameter;
+		}
+
+		public SqlCeParameter AddWithValue(string parameterName, object value)
+		{
+			var parameter = new SqlCeParameter(parameterName, value);
+			_items.Add(parameter);
+			return parameter;
+		}
+
+		public override int Count { get { return _items.Count; } }
+		public override object SyncRoot { get { return ((ICollection)_items).SyncRoot; } }
+		public override int Add(object value) { _items.Add((SqlCeParameter)value); return _items.Count - 1; }
+		public override void AddRange(Array values) { foreach (object value in values) Add(value); }
+		public override void Clear() { _items.Clear(); }
+		public override bool Contains(object value) { return _items.Contains(value as SqlCeParameter); }
+		public override bool Contains(string value) { return IndexOf(value) >= 0; }
+		public override void CopyTo(Array array, int index) { ((ICollection)_items).CopyTo(array, index); }
+		public override IEnumerator GetEnumerator() { return _items.GetEnumerator(); }
+		public override int IndexOf(object value) { return _items.IndexOf(value as SqlCeParameter); }
+		public override int IndexOf(string parameterName) { return _items.FindIndex(p => p.ParameterName == parameterName); }
+		public override void Insert(int index, object value) { _items.Insert(index, (SqlCeParameter)value); }
+		public override void Remove(object value) { _items.Remove(value as SqlCeParameter); }
+		public override void RemoveAt(int index) { _items.RemoveAt(index); }
+		public override void RemoveAt(string parameterName) { _items.RemoveAt(IndexOf(parameterName)); }
+		protected override DbParameter GetParameter(int index) { return _items[index]; }
+		protected override DbParameter GetParameter(string parameterName) { return _items[IndexOf(parameterName)]; }
+		protected override void SetParameter(int index, DbParameter value) { _items[index] = (SqlCeParameter)value; }
+		protected override void SetParameter(string parameterName, DbParameter value) { _items[IndexOf(parameterName)] = (SqlCeParameter)value; }
+	}
+
+	/// <summary>An error of the data provider; NativeError carries SQL CE's number (25016: duplicate key).</summary>
+	[Serializable]
+	public class SqlCeException : DbException
+	{
+		public const int DuplicateKey = 25016;
+
+		public SqlCeException(string message, int nativeError) : this(message, nativeError, null) { }
+		public SqlCeException(string message, int nativeError, Exception inner) : base(message, inner) { NativeError = nativeError; }
+
+		public int NativeError { get; }
+	}
+}
