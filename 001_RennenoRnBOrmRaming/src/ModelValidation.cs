@@ -21,7 +21,7 @@ namespace Renneno.RnB.OrmRaming
             var faseringsType = (enmFaseringsType)settingFaserung.FaseringOptie;
             switch (faseringsType)
             {
-                case enmFaseringsType.aantalfases2:
+                case enmFaseringsType.concreet:
                 {
                     int aantalEeuwig = 0;
                     foreach (FaseEntity fase in settingFaserung.Fase)
@@ -55,13 +55,13 @@ namespace Renneno.RnB.OrmRaming
                     }
                 }
                     break;
-                case enmFaseringsType.Leeg:
+                case enmFaseringsType.onbekend:
                     // Assigns rather than appends, so an empty type always yields exactly this one
                     // message.
                     error = MUI.TaskMuteerData_ValidatieSettingFasering_OnbekendFaseringstypeError;
                     break;
-                case enmFaseringsType.Ongefaseerd:
-                case enmFaseringsType.Vast:
+                case enmFaseringsType.ongefaseerd:
+                case enmFaseringsType.virtueel:
                     break;
                 default:
                     throw new NotImplementedException();

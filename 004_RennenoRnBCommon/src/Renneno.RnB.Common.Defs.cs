@@ -26,6 +26,17 @@ namespace Renneno.RnB.Common
 		paste,
 		add
 	}
+	/// <summary>
+	/// Kind of a task message line, as IUserInformer.SetExtraMessage receives it: the user informer
+	/// shows 0 black, 1 orange, 2 red and 3 dark grey.
+	/// </summary>
+	public enum enmExtraMessageType : int
+	{
+		Info,
+		Warning,
+		Error,
+		Detail
+	}
 	public enum enmFaseringsType : int
 	{
 		onbekend,

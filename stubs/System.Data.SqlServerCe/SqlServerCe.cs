@@ -10,16 +10,21 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-	/// <summary>A connection to one data file; "Data Source=&lt;file&gt;" as with SQL CE.</summary>
+	/// <summary>A connection to one data file; "Data Source=&lt;file&gt;" as with SQL CE.
+	/// SQLite locks the whole file for a writer, where SQL CE locks rows: the SqlCeConnections that one thread opens on
+	/// a file share one SQLite connection while any of them is open, and a transaction begun there while another is
+	/// running becomes a savepoint inside it (so the program's interleaved transactions don't wait on each other).
+	/// Other threads get their own SQLite connection and wait for a writer as SQLite makes them.</summary>
 	public sealed class SqlCeConnection : DbConnection
 	{
-		private readonly SqliteConnection _inner = new SqliteConnection();
 		private string _connectionString = string.Empty;
+		private string _dataSource = string.Empty;
+		private SharedFile _shared;
 
 		public SqlCeConnection() { }
 		public SqlCeConnection(string connectionString) { ConnectionString = connectionString; }
 
-		internal SqliteConnection Inner { get { return _inner; } }
+		internal SqliteConnection Inner { get { return _shared == null ? null : _shared.Connection; } }
 
 		public override string ConnectionString
 		{
@@ -30,31 +35,38 @@ namespace System.Data.SqlServerCe
 				var builder = new DbConnectionStringBuilder { ConnectionString = _connectionString };
 				object source;
 				_dataSource = builder.TryGetValue("Data Source", out source) ? Convert.ToString(source) : string.Empty;
-				_inner.ConnectionString = "Data Source=" + DataSource + ";Version=3;foreign keys=true";
 			}
 		}
 
 		/// <summary>As with SQL CE, the database of a connection is its file.</summary>
 		public override string Database { get { return DataSource; } }
 		public override string DataSource { get { return _dataSource; } }
-		private string _dataSource = string.Empty;
-		public override string ServerVersion { get { return _inner.ServerVersion; } }
-		public override ConnectionState State { get { return _inner.State; } }
+		public override string ServerVersion { get { return "3.5 (SQLite)"; } }
+		public override ConnectionState State { get { return _shared == null ? ConnectionState.Closed : ConnectionState.Open; } }
 
 		public override void Open()
 		{
+			if (_shared != null) return;
 			if (!IO.File.Exists(DataSource))
 				throw new SqlCeException("The database file cannot be found. [ Data Source = " + DataSource + " ]", 25046);
-			_inner.Open();
+			_shared = SharedFile.Acquire(DataSource);
 		}
-		public override void Close() { _inner.Close(); }
+
+		public override void Close()
+		{
+			if (_shared == null) return;
+			_shared.Release();
+			_shared = null;
+		}
+
 		public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
 
-		public new SqlCeTransaction BeginTransaction() { return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.Unspecified); }
+		public new SqlCeTransaction BeginTransaction() { return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.ReadCommitted); }
 		public new SqlCeTransaction BeginTransaction(IsolationLevel isolationLevel) { return (SqlCeTransaction)BeginDbTransaction(isolationLevel); }
 		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
 		{
-			return new SqlCeTransaction(this, _inner.BeginTransaction());
+			if (_shared == null) throw new InvalidOperationException("BeginTransaction requires an open connection.");
+			return _shared.Begin(this, isolationLevel);
 		}
 
 		public new SqlCeCommand CreateCommand() { return new SqlCeCommand { Connection = this }; }
@@ -62,34 +74,106 @@ namespace System.Data.SqlServerCe
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing) _inner.Dispose();
+			if (disposing) Close();
 			base.Dispose(disposing);
 		}
 	}
-}
 
-namespace System.Data.SqlServerCe
-{
+	/// <summary>The SQLite connection of a file for one thread, open while SqlCeConnections use it, with its stack of running transactions.</summary>
+	internal sealed class SharedFile
+	{
+		private static readonly Dictionary<string, SharedFile> Files = new Dictionary<string, SharedFile>();
+		private readonly string _key;
+		private readonly List<SqlCeTransaction> _transactions = new List<SqlCeTransaction>();
+		private int _users;
+		private int _savepoints;
+
+		private SharedFile(string key) { _key = key; }
+
+		public SqliteConnection Connection { get; private set; }
+
+		public static SharedFile Acquire(string dataSource)
+		{
+			string path = IO.Path.GetFullPath(dataSource);
+			string key = path + "|" + Threading.Thread.CurrentThread.ManagedThreadId;
+			lock (Files)
+			{
+				SharedFile shared;
+				if (!Files.TryGetValue(key, out shared))
+				{
+					shared = new SharedFile(key);
+					shared.Connection = new SqliteConnection("Data Source=" + path + ";Version=3;BinaryGUID=False");
+					shared.Connection.Open();
+					shared.Execute("PRAGMA foreign_keys = ON");
+					Files[key] = shared;
+				}
+				shared._users++;
+				return shared;
+			}
+		}
+
+		public void Release()
+		{
+			lock (Files)
+			{
+				if (--_users > 0) return;
+				if (_transactions.Count > 0) End(_transactions[0], false);
+				Connection.Close();
+				Connection.Dispose();
+				Files.Remove(_key);
+			}
+		}
+
+		public SqlCeTransaction Begin(SqlCeConnection connection, IsolationLevel isolationLevel)
+		{
+			string savepoint = null;
+			if (_transactions.Count == 0) Execute("BEGIN");
+			else Execute("SAVEPOINT " + (savepoint = "sqlce" + (++_savepoints)));
+			var transaction = new SqlCeTransaction(connection, isolationLevel, this, savepoint);
+			_transactions.Add(transaction);
+			return transaction;
+		}
+
+		/// <summary>Ends a transaction and the ones begun inside it; one that an outer transaction already ended is left alone.</summary>
+		public void End(SqlCeTransaction transaction, bool commit)
+		{
+			int level = _transactions.IndexOf(transaction);
+			if (level < 0) return;
+			_transactions.RemoveRange(level, _transactions.Count - level);
+			if (transaction.Savepoint == null) Execute(commit ? "COMMIT" : "ROLLBACK");
+			else if (commit) Execute("RELEASE " + transaction.Savepoint);
+			else Execute("ROLLBACK TO " + transaction.Savepoint + "; RELEASE " + transaction.Savepoint);
+		}
+
+		private void Execute(string sql)
+		{
+			using (var command = Connection.CreateCommand())
+			{
+				command.CommandText = sql;
+				command.ExecuteNonQuery();
+			}
+		}
+	}
+
 	public sealed class SqlCeTransaction : DbTransaction
 	{
 		private readonly SqlCeConnection _connection;
-		internal SqliteTransaction Inner { get; }
+		private readonly IsolationLevel _isolationLevel;
+		private readonly SharedFile _shared;
 
-		internal SqlCeTransaction(SqlCeConnection connection, SqliteTransaction inner)
+		internal SqlCeTransaction(SqlCeConnection connection, IsolationLevel isolationLevel, SharedFile shared, string savepoint)
 		{
 			_connection = connection;
-			Inner = inner;
+			_isolationLevel = isolationLevel;
+			_shared = shared;
+			Savepoint = savepoint;
 		}
 
-		public override IsolationLevel IsolationLevel { get { return Inner.IsolationLevel; } }
+		internal string Savepoint { get; private set; }
+		public override IsolationLevel IsolationLevel { get { return _isolationLevel; } }
 		protected override DbConnection DbConnection { get { return _connection; } }
-		public override void Commit() { Inner.Commit(); }
-		public override void Rollback() { Inner.Rollback(); }
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing) Inner.Dispose();
-			base.Dispose(disposing);
-		}
+		public override void Commit() { _shared.End(this, true); }
+		public override void Rollback() { _shared.End(this, false); }
 	}
 
 	/// <summary>A SQL command; parameters are named with or without '@', as SQL CE accepts.</summary>
@@ -131,9 +215,9 @@ namespace System.Data.SqlServerCe
 		private SqliteCommand ToSqlite()
 		{
 			if (Connection == null) throw new InvalidOperationException("ExecuteNonQuery: Connection property has not been initialized.");
+			if (Connection.Inner == null) throw new InvalidOperationException("ExecuteNonQuery requires an open and available Connection.");
 			var command = Connection.Inner.CreateCommand();
 			command.CommandText = CommandText;
-			if (Transaction != null) command.Transaction = Transaction.Inner;
 			foreach (SqlCeParameter parameter in _parameters)
 			{
 				string name = parameter.ParameterName.StartsWith("@") ? parameter.ParameterName : "@" + parameter.ParameterName;
@@ -235,6 +319,13 @@ namespace System.Data.SqlServerCe
 		protected override void SetParameter(string parameterName, DbParameter value) { _items[IndexOf(parameterName)] = (SqlCeParameter)value; }
 	}
 
+	/// <summary>Fills DataTables from a SqlCeCommand; the work is DbDataAdapter's.</summary>
+	public sealed class SqlCeDataAdapter : DbDataAdapter
+	{
+		public SqlCeDataAdapter() { }
+		public SqlCeDataAdapter(SqlCeCommand selectCommand) { SelectCommand = selectCommand; }
+	}
+
 	/// <summary>An error of the data provider; NativeError carries SQL CE's number (25016: duplicate key).</summary>
 	[Serializable]
 	public class SqlCeException : DbException
@@ -244,6 +335,17 @@ namespace System.Data.SqlServerCe
 		public SqlCeException(string message, int nativeError) : this(message, nativeError, null) { }
 		public SqlCeException(string message, int nativeError, Exception inner) : base(message, inner) { NativeError = nativeError; }
 
+		private SqlCeException(Runtime.Serialization.SerializationInfo info, Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+			NativeError = info.GetInt32("NativeError");
+		}
+
 		public int NativeError { get; }
+
+		public override void GetObjectData(Runtime.Serialization.SerializationInfo info, Runtime.Serialization.StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("NativeError", NativeError);
+		}
 	}
 }

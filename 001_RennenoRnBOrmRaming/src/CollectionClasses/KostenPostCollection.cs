@@ -399,7 +399,7 @@ namespace Renneno.RnB.OrmRaming.CollectionClasses
         public List<KostenPostEntity> GetKostenpostenVoorAggregatie()
         {
             // The items meant for aggregation are the ones of type Aggregaat.
-            return GetKostenPostenByType(Common.enmKostenpostType.Aggregaat);
+            return GetKostenPostenByType(Common.enmKostenpostType.standaardPost);
         }
 
         /// <summary>Retourneert alle KostenPostEntity die van het opgegeven type zijn.</summary>

@@ -203,5 +203,11 @@ namespace Renneno.RnB.OrmRaming.CollectionClasses
 			// collection exposes.
 			return base.GetEnumerator();
 		}
+
+		/// <summary>Filters the elements as IMltekstEntity; the collection enumerates both MltekstEntity and IMltekstEntity, so LINQ's Where cannot choose.</summary>
+		public IEnumerable<IMltekstEntity> Where(Func<IMltekstEntity, bool> predicate)
+		{
+			return System.Linq.Enumerable.Where(this, predicate);
+		}
 	}
 }

@@ -62,14 +62,14 @@ namespace Renneno.RnB.OrmRaming.Datataal
 
     public string Opmerking
     {
-      get { return TekstGet((enmMLTekstVeldId)enmMLTekstVeldId.Opmerking); }
-      set { this.TekstSet((enmMLTekstVeldId)enmMLTekstVeldId.Opmerking, value); }
+      get { return TekstGet((enmMLTekstVeldId)enmMLTekstVeldId.Opmerkingen); }
+      set { this.TekstSet((enmMLTekstVeldId)enmMLTekstVeldId.Opmerkingen, value); }
     }
 
     public string Eenheid
     {
-      get { return this.TekstGet((enmMLTekstVeldId)enmMLTekstVeldId.Eenheid); }
-      set { this.TekstSet((enmMLTekstVeldId)enmMLTekstVeldId.Eenheid, value); }
+      get { return this.TekstGet((enmMLTekstVeldId)enmMLTekstVeldId.BedragEenheid); }
+      set { this.TekstSet((enmMLTekstVeldId)enmMLTekstVeldId.BedragEenheid, value); }
     }
 
 
@@ -190,7 +190,7 @@ namespace Renneno.RnB.OrmRaming.Datataal
       
       // With no current language the message shows the key, since reading Naam would itself need a
       // language.
-      if (_baseMLEntity.CurrentTaal == enmTaalIso.Leeg)
+      if (_baseMLEntity.CurrentTaal == default(enmTaalIso))
       {
         MessageDoorgeefluik.DispatchMessage(string.Format("{0}: '{1}'", MUI.Inlezen, _baseMLEntity.PrimaryKeyFields[0].CurrentValue));
       }

@@ -1508,11 +1508,11 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
                 // are. Any other type value throws, so new enum members must be added here.
                 switch (((Common.enmKostenGroepType)KostenGroepType))
                 {
-                    case Common.enmKostenGroepType.Makkelijk:
+                    case Common.enmKostenGroepType.kostengroep:
                         return false;
 
-                    case Common.enmKostenGroepType.Complex:
-                    case Common.enmKostenGroepType.Geavanceerd:
+                    case Common.enmKostenGroepType.projectComplex:
+                    case Common.enmKostenGroepType.projectEenvoudig:
                         return true;
 
                     default:
@@ -1568,7 +1568,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
         {
             switch (GetFaseringsType())
             {
-                case Common.enmFaseringsType.Overerven:
+                case Common.enmFaseringsType.virtueel:
                     // Inheritance needs a parent. A root group that is set to inherit throws.
                     if (KostenGroepParentId == null)
                     {
@@ -1579,10 +1579,10 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 
                 // Both Zelf and Eigen use the group's own single setting. They differ only in how
                 // AppendClone treats the cost items.
-                case Common.enmFaseringsType.Zelf:
+                case Common.enmFaseringsType.concreet:
                     return SettingFasering[0];
 
-                case Common.enmFaseringsType.Eigen:
+                case Common.enmFaseringsType.ongefaseerd:
                     return SettingFasering[0];
                 default:
                     throw new NotImplementedException();
@@ -1590,7 +1590,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
         }
         public Common.enmFaseringsType GetFaseringsType()
         {
-            Common.enmFaseringsType faseringsType = Common.enmFaseringsType.Onbepaald;
+            Common.enmFaseringsType faseringsType = Common.enmFaseringsType.onbekend;
 
 
             // No phasing setting on a root group is an error. On a child group it means the group
@@ -1603,7 +1603,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
                 }
                 else
                 {
-                    faseringsType = Common.enmFaseringsType.Overerven;
+                    faseringsType = Common.enmFaseringsType.virtueel;
                 }
             }
             else if (SettingFasering.Count == 1)
@@ -1909,7 +1909,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 			{
 				switch (this.GetFaseringsType())
 				{
-					case Common.enmFaseringsType.Zelf:
+					case Common.enmFaseringsType.concreet:
 						// A Zelf setting is copied only when the target's effective setting is a
 						// different one. If it is the same, the copy shares it through
 						// inheritance.
@@ -1918,8 +1918,8 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 							originalFaseringSetting = this.GetSettingFaseringConcreet().GetClone();
 						}
 						break;
-					case Common.enmFaseringsType.Overerven:
-					case Common.enmFaseringsType.Eigen:
+					case Common.enmFaseringsType.virtueel:
+					case Common.enmFaseringsType.ongefaseerd:
 						originalFaseringSetting = null;
 						break;
 					default:
@@ -1950,7 +1950,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 			Renneno.RnB.OrmRaming.CollectionClasses.FaseCollection kopieKostenPoststaFaseCollection = null;
 			// With Eigen phasing, the cost items keep their own phases, so they get no phase
 			// collection to map to.
-			if (this.GetFaseringsType() == Common.enmFaseringsType.Eigen)
+			if (this.GetFaseringsType() == Common.enmFaseringsType.ongefaseerd)
 			{
 				//niets aan te doen! Fase's van de post zijn leidend
 				kopieKostenPoststaFaseCollection = null;
@@ -1981,7 +1981,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 
 			// Formula ids are updated only after every cost item has been cloned, because a
 			// formula can refer to sibling items in the same group.
-			foreach (KostenPostEntity kostenPost in kopie.KostenPost.GetKostenPostenByType(Common.enmKostenpostType.FormuleGebaseerd))
+			foreach (KostenPostEntity kostenPost in kopie.KostenPost.GetKostenPostenByType(Common.enmKostenpostType.aggregatiePost))
 			{
 				kostenPost.UpdateClonedIdsInFormula();
 			}
@@ -2083,7 +2083,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 				decimal betrag = 0;
 				// Child values are summed only when the result type is ghstNCW. Any other type
 				// gives 0.
-				if (NcwCalcResultTypeST == Common.enmNCWcalcResultType.ghstNCW)
+				if (NcwCalcResultTypeST == Common.enmNCWcalcResultType.calculatieSuccesvol)
 				{
 					foreach (KostenGroepEntity kp in KostenGroepChildren)
 					{
@@ -2120,7 +2120,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 				decimal? d = null;
 				var prj = GetProject();
 
-				if (prj.NcwCalcResultTypeST == Common.enmNCWcalcResultType.ghstNCW)
+				if (prj.NcwCalcResultTypeST == Common.enmNCWcalcResultType.calculatieSuccesvol)
 				{
 					// When the project's total is 0, the result stays null rather than dividing by
 					// zero. Example: this group 25 and project 200 give 12.5.
@@ -2406,7 +2406,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 
 		public void MaakComplex()
 		{
-			KostenGroepType = (int)Common.enmKostenGroepType.Complex;
+			KostenGroepType = (int)Common.enmKostenGroepType.projectComplex;
 		}
 		#endregion
 

@@ -1060,11 +1060,11 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 				jaar = GetFase().NazorgjaarStart;
 				intJaarType = GetFase().SettingFasering.StartjaarType;
 			}
-			else if (KostenPost.KostenpostType== (int)Common.enmKostenpostType.Eenmalig)
+			else if (KostenPost.KostenpostType== (int)Common.enmKostenpostType.aggregatiePost)
 			{
 				// A one-off cost item always falls in aftercare year 1, whatever Startjaar holds.
 				jaar = 1;
-				intJaarType = Common.enmJaarType.Nazorg;
+				intJaarType = Common.enmJaarType.nazorgjaar;
 			}
 			else
 			{
@@ -1082,9 +1082,9 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			// Onbepaald for a start year, throws.
 			switch (intJaarType)
 			{
-				case Common.enmJaarType.Nazorg:
+				case Common.enmJaarType.nazorgjaar:
 					return jaar;
-				case Common.enmJaarType.AD:
+				case Common.enmJaarType.kalenderjaar:
 					// An AD year is turned into a year of the aftercare period, where the first
 					// calculation year is aftercare year 1. With AanvangsjaarNcwcalc 2020, a start
 					// of 2025 gives 2025 - 2020 + 1 = 6, and a start of 2020 gives 1.
@@ -1116,10 +1116,10 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 				// For a phased item with a one-off frequency, the last year equals the first year.
 				// The result is already in aftercare years, so the type is forced to Nazorg and it
 				// is not converted a second time.
-				if (FreqType == (int)Common.enmFreqType.Eenmalig)
+				if (FreqType == (int)Common.enmFreqType.eenmalig)
 				{
 					intJaar = NazorgjaarEersteUitgave(aanvangsjaarNcwcalc);
-					intJaarType = Common.enmJaarType.Nazorg;
+					intJaarType = Common.enmJaarType.nazorgjaar;
 				}
 				else
 				{
@@ -1129,25 +1129,25 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			}
 			else
 			{
-				if (KostenPost.KostenpostType== (int)Common.enmKostenpostType.Eenmalig)
+				if (KostenPost.KostenpostType== (int)Common.enmKostenpostType.aggregatiePost)
 				{
 					// A one-off cost item has no end-year field in play, so its last year is
 					// always the open-ended value 500 and Eindjaar is not read.
-					intJaarType = Common.enmJaarType.Onbepaald;
+					intJaarType = Common.enmJaarType.eeuwigdurend;
 				}
-				else if (FreqType == (int)Common.enmFreqType.Eenmalig)
+				else if (FreqType == (int)Common.enmFreqType.eenmalig)
 				{
 					// A one-off frequency without phasing also ends in its first year.
 					// EindJaarType and Eindjaar are ignored here.
 					intJaar = NazorgjaarEersteUitgave(aanvangsjaarNcwcalc);
-					intJaarType = Common.enmJaarType.Nazorg;
+					intJaarType = Common.enmJaarType.nazorgjaar;
 				}
 				else
 				{
 					// Only a non-open end type needs Eindjaar. For Onbepaald, intJaar stays 0 and
 					// the switch below returns 500.
 					intJaarType = (Common.enmJaarType)EindJaarType;
-					if (intJaarType != Common.enmJaarType.Onbepaald)
+					if (intJaarType != Common.enmJaarType.eeuwigdurend)
 					{
 						if (Eindjaar == null)
 						{
@@ -1161,11 +1161,11 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 
 			switch (intJaarType)
 			{
-				case Common.enmJaarType.Nazorg:
+				case Common.enmJaarType.nazorgjaar:
 					return intJaar;
-				case Common.enmJaarType.AD:
+				case Common.enmJaarType.kalenderjaar:
 					return intJaar - aanvangsjaarNcwcalc + 1;
-				case Common.enmJaarType.Onbepaald:
+				case Common.enmJaarType.eeuwigdurend:
 					// An open-ended period maps to year 500. The same value is the upper bound
 					// checked in ValideerStartJaar and ValideerEindJaar, Periodiciteit returns it
 					// for a one-off expense, and EindjaarTextRap shows a phase ending in 500 as
@@ -1188,7 +1188,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
         {
 			// One-off and salvage cost items have no price per occurrence to check and are always
 			// accepted. The same early exit opens each of the Valideer methods.
-			if (KostenPost.KostenpostType == (int)Common.enmKostenpostType.Eenmalig || KostenPost.KostenpostType == (int)Common.enmKostenpostType.Salvage)
+			if (KostenPost.KostenpostType == (int)Common.enmKostenpostType.aggregatiePost || KostenPost.KostenpostType == (int)Common.enmKostenpostType.ncwPost)
 			{
 				return true;
 			}
@@ -1197,16 +1197,16 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
             switch ((Common.enmBedragType)BedragType)
             {
                 // Per-unit amounts need both a quantity and an amount.
-                case Common.enmBedragType.EuroPerEenheidPerKeer:
-                case Common.enmBedragType.KostprijsPerEenheidPerKeer:
+                case Common.enmBedragType.pereenheid:
+                case Common.enmBedragType.alsPerc:
                     if (!((BedragAantal != null) && (BedragEuro != null)))
                         blnValid = false;
                     break;
-                case Common.enmBedragType.EuroPerKeer:
+                case Common.enmBedragType.vastbedrag:
                     if (!(BedragEuro != null))
                         blnValid = false;
                     break;
-                case Common.enmBedragType.Onbekend:
+                case Common.enmBedragType.onbekend:
                     blnValid = false;
                     break;
                 default:
@@ -1221,7 +1221,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 
         public bool ValideerPeriodiciteit()
         {
-			if (KostenPost.KostenpostType == (int)Common.enmKostenpostType.Eenmalig || KostenPost.KostenpostType == (int)Common.enmKostenpostType.Salvage)
+			if (KostenPost.KostenpostType == (int)Common.enmKostenpostType.aggregatiePost || KostenPost.KostenpostType == (int)Common.enmKostenpostType.ncwPost)
 			{
 				return true;
 			}
@@ -1229,20 +1229,20 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			bool blnValid = true;
             switch ((Common.enmFreqType)FreqType)
             {
-                case Common.enmFreqType.Keer:
-                case Common.enmFreqType.HetEne:
+                case Common.enmFreqType.keerperjaar:
+                case Common.enmFreqType.jaarperkeer:
                     // "n times" and "every n-th" both need a positive FreqValue; 0 or a negative
                     // value is invalid.
                     if ((FreqValue == null) || (FreqValue <= 0))
                         blnValid = false;
                     break;
-				case Common.enmFreqType.Eenmalig:
+				case Common.enmFreqType.eenmalig:
 					// zonder fase moet er een startjaar ingevuld zijn
 					if (!(FaseId != null))
 						if (!(Startjaar != null))
 							blnValid = false;
 					break;
-                case Common.enmFreqType.Onbekend:
+                case Common.enmFreqType.onbekend:
                     blnValid = false;
                     break;
                 default:
@@ -1255,7 +1255,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 
         public bool ValideerStartJaar()
         {
-			if (KostenPost.KostenpostType == (int)Common.enmKostenpostType.Eenmalig || KostenPost.KostenpostType == (int)Common.enmKostenpostType.Salvage)
+			if (KostenPost.KostenpostType == (int)Common.enmKostenpostType.aggregatiePost || KostenPost.KostenpostType == (int)Common.enmKostenpostType.ncwPost)
 			{
 				return true;
 			}
@@ -1279,18 +1279,18 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 
         public bool ValideerEindJaar()
         {
-			if (KostenPost.KostenpostType == (int)Common.enmKostenpostType.Eenmalig || KostenPost.KostenpostType == (int)Common.enmKostenpostType.Salvage)
+			if (KostenPost.KostenpostType == (int)Common.enmKostenpostType.aggregatiePost || KostenPost.KostenpostType == (int)Common.enmKostenpostType.ncwPost)
 			{
 				return true;
 			}
 
             // eindjaartype van 'onbepaald' is altijd goed
-	        if (this.EindJaarType == (int)Common.enmJaarType.Onbepaald)
+	        if (this.EindJaarType == (int)Common.enmJaarType.eeuwigdurend)
 		        return true;
 
 			bool blnValid = true;
 			// eindjaar moet gevuld zijn behalve voor gefaseerde kosten en indien de uitgave eenmalig is
-			if (!KostenPost.IsGefaseerd && FreqType != (int)Common.enmFreqType.Eenmalig)
+			if (!KostenPost.IsGefaseerd && FreqType != (int)Common.enmFreqType.eenmalig)
 			{
 				if (Eindjaar == null)
 				{
@@ -1320,17 +1320,17 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
                 {
                     switch ((Common.enmBedragType)BedragType)
                     {
-                        case Common.enmBedragType.KostprijsPerEenheidPerKeer:
+                        case Common.enmBedragType.alsPerc:
                             // For a cost-price amount, BedragAantal is a percentage of BedragEuro.
                             // With 50 and 200, the result is 50 / 100 * 200 = 100. BedragAantal is
                             // a float and passes through a decimal conversion, so fractions can
                             // pick up float rounding.
                             return (decimal)((float)BedragAantal) / 100 * (decimal)BedragEuro;
-                        case Common.enmBedragType.EuroPerEenheidPerKeer:
+                        case Common.enmBedragType.pereenheid:
                             // This is units times euros per unit. With BedragAantal 3 and
                             // BedragEuro 12.50, the price is 37.50 per occurrence.
                             return (decimal)((float)BedragAantal) * (decimal)BedragEuro;
-                        case Common.enmBedragType.EuroPerKeer:
+                        case Common.enmBedragType.vastbedrag:
                             return (decimal)BedragEuro;
                         default:
                             throw new NotImplementedException();
@@ -1358,14 +1358,14 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
             {
                 switch ((Common.enmFreqType)FreqType)
                 {
-                    case Common.enmFreqType.Eenmalig:
+                    case Common.enmFreqType.eenmalig:
                         // A one-off expense uses the same 500 that marks an open-ended year.
                         return 500;
-                    case Common.enmFreqType.Keer:
+                    case Common.enmFreqType.keerperjaar:
                         // For "n times" the count itself is returned. The cast of the nullable
                         // needs FreqValue to be set, otherwise it throws.
                         return (int)FreqValue;
-                    case Common.enmFreqType.HetEne:
+                    case Common.enmFreqType.jaarperkeer:
 						if (FreqValue == null)
 							return float.PositiveInfinity;
 						// For an "every n-th" frequency, the periodicity is the reciprocal of
@@ -1401,12 +1401,12 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			{
 				switch (jaarTypeRapportage)
 				{
-					case Common.enmJaarTypeRapportage.STnazorg:
+					case Common.enmJaarTypeRapportage.conformInvoer:
 						return StartjaarIngevoerdText;
-					case Common.enmJaarTypeRapportage.STad:
+					case Common.enmJaarTypeRapportage.kalenderjaar:
 						// An AD start year is already a calendar year, so the entered text is
 						// shown as it is.
-						if (StartjaarType == (int)Common.enmJaarType.AD)
+						if (StartjaarType == (int)Common.enmJaarType.kalenderjaar)
 						{
 							return StartjaarIngevoerdText;
 						}
@@ -1415,10 +1415,10 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 						// 2020 + 3 - 1 = 2022.
 						int iJaarFase = (KostenPost.GetSettingFinancieel().AanvangsjaarNcwcalc) + (NazorgjaarEersteUitgave() - 1);
 						return iJaarFase.ToString();
-					case Common.enmJaarTypeRapportage.DBkostprijs:
+					case Common.enmJaarTypeRapportage.nazorgjaar:
 						// The cost-price report shows aftercare years, so an AD start is
 						// converted; any other start is shown as entered.
-						if (StartjaarType == (int)Common.enmJaarType.AD)
+						if (StartjaarType == (int)Common.enmJaarType.kalenderjaar)
 						{
 							int iJaar = NazorgjaarEersteUitgave();
 							return iJaar.ToString();
@@ -1435,14 +1435,14 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			{
 				switch (jaarTypeRapportage)
 				{
-					case Common.enmJaarTypeRapportage.STad:
+					case Common.enmJaarTypeRapportage.kalenderjaar:
 						// For phased periods, the phase start is an aftercare year and is turned
 						// into a calendar year the same way: AanvangsjaarNcwcalc 2020 plus phase
 						// start 5 gives 2024.
 						int iJaarFase = KostenPost.GetSettingFinancieel().AanvangsjaarNcwcalc + GetFase().NazorgjaarStart - 1;
 						return iJaarFase.ToString();
-					case Common.enmJaarTypeRapportage.STnazorg:
-					case Common.enmJaarTypeRapportage.DBkostprijs:
+					case Common.enmJaarTypeRapportage.conformInvoer:
+					case Common.enmJaarTypeRapportage.nazorgjaar:
 						int iJaar = GetFase().NazorgjaarStart;
 						return iJaar.ToString();
 					default:
@@ -1456,7 +1456,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			if (this.FaseId == null)
 			{
 				// kostenpost is niet gefaseerd
-				if (this.EindJaarType == (int)Common.enmJaarType.Onbepaald)
+				if (this.EindJaarType == (int)Common.enmJaarType.eeuwigdurend)
 				{
 					return ("∞");
 				}
@@ -1464,15 +1464,15 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 				{
 					switch (jaarTypeRapportage)
 					{
-						case Common.enmJaarTypeRapportage.DBkostprijs:
-							if (this.EindJaarType == (int)Common.enmJaarType.AD)
+						case Common.enmJaarTypeRapportage.nazorgjaar:
+							if (this.EindJaarType == (int)Common.enmJaarType.kalenderjaar)
 							{
 								int iJaar = NazorgjaarLaatsteUitgave();
 								return iJaar.ToString();
 							}
 							return (this.EindjaarIngevoerdText);
-						case Common.enmJaarTypeRapportage.STad:
-							if (this.EindJaarType == (int)Common.enmJaarType.AD)
+						case Common.enmJaarTypeRapportage.kalenderjaar:
+							if (this.EindJaarType == (int)Common.enmJaarType.kalenderjaar)
 							{
 								return this.EindjaarIngevoerdText;
 							}
@@ -1480,7 +1480,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 							// with an AanvangsjaarNcwcalc of 2020 gives 2029.
 							int iJaarFase = KostenPost.GetSettingFinancieel().AanvangsjaarNcwcalc + NazorgjaarLaatsteUitgave() - 1;
 							return iJaarFase.ToString();
-						case Common.enmJaarTypeRapportage.STnazorg:
+						case Common.enmJaarTypeRapportage.conformInvoer:
 							return this.EindjaarIngevoerdText;
 						default:
                             throw new NotImplementedException();
@@ -1497,11 +1497,11 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 				}
 				switch (jaarTypeRapportage)
 				{
-					case Common.enmJaarTypeRapportage.STad:
+					case Common.enmJaarTypeRapportage.kalenderjaar:
 						int iJaarFase = KostenPost.GetSettingFinancieel().AanvangsjaarNcwcalc + GetFase().NazorgjaarEind - 1;
 						return iJaarFase.ToString();
-					case Common.enmJaarTypeRapportage.STnazorg:
-					case Common.enmJaarTypeRapportage.DBkostprijs:
+					case Common.enmJaarTypeRapportage.conformInvoer:
+					case Common.enmJaarTypeRapportage.nazorgjaar:
 						int iJaar = GetFase().NazorgjaarEind;
 						return iJaar.ToString();
 					default:
@@ -1515,7 +1515,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
             get
             {
                 // An open end type shows "∞" whatever Eindjaar holds.
-                if (EindJaarType == (int)Common.enmJaarType.Onbepaald)
+                if (EindJaarType == (int)Common.enmJaarType.eeuwigdurend)
                     return "∞";
                 else
                     return (Eindjaar == null) ? "..." : Eindjaar.ToString();
@@ -1530,11 +1530,11 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
                 {
                     if (this.Startjaar != null)
                     {
-                        if (this.EindJaarType == (int)Common.enmJaarType.Onbepaald)
+                        if (this.EindJaarType == (int)Common.enmJaarType.eeuwigdurend)
                         {
                             // An AD start is shown as a bare calendar year; an aftercare start is
                             // shown with the localized word for year before it.
-                            if (this.StartjaarType == (int)Common.enmJaarType.AD)
+                            if (this.StartjaarType == (int)Common.enmJaarType.kalenderjaar)
                             {
                                 return String.Format("{0} - {1}", Startjaar, "∞");
                             }
@@ -1606,7 +1606,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			get
 			{
 				// Salvage items are shown by the post name alone, without a phase or years.
-				if (this.KostenPost.KostenpostType == (int)Common.enmKostenpostType.Salvage)
+				if (this.KostenPost.KostenpostType == (int)Common.enmKostenpostType.ncwPost)
 				{
 					return this.KostenPost.Naam;
 				}
@@ -1639,7 +1639,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 		/// </summary>
 		public new string ToString()
 		{
-			if (this.KostenPost.KostenpostType == (int)Common.enmKostenpostType.Salvage)
+			if (this.KostenPost.KostenpostType == (int)Common.enmKostenpostType.ncwPost)
 			{
 				return this.KostenPost.ToString();
 			}
@@ -1714,7 +1714,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			get
 			{
 				KostenGroepEntity projEnt = GetProject();
-				if (projEnt.NcwCalcResultTypeST == Common.enmNCWcalcResultType.Bruto && projEnt.NcwcalcResult != 0)
+				if (projEnt.NcwCalcResultTypeST == Common.enmNCWcalcResultType.calculatieSuccesvol && projEnt.NcwcalcResult != 0)
 				{
 					// This is this period's net present value as a percentage of the project
 					// total, and it is only given when the project result is gross and non-zero,

@@ -125,7 +125,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
             // The original id is kept only for items of type Kost. UpdateClonedIdsInFormula uses
             // it to swap old ids for new ones in aggregation formulas, so only Kost items can be
             // re-pointed there.
-            if (clone.KostenpostType == (int)Common.enmKostenpostType.Kost)
+            if (clone.KostenpostType == (int)Common.enmKostenpostType.standaardPost)
                 clone.IdBeforeCloningTmp = this.KostenPostId;
             // The new key is set after IdBeforeCloningTmp has read the old one. Reversing these
             // two lines would store the clone's own new id as the "before" id.
@@ -188,7 +188,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
         /// </summary>
         public void UpdateClonedIdsInFormula()
         {
-            if (KostenpostType != (int)Common.enmKostenpostType.Aggregatie)
+            if (KostenpostType != (int)Common.enmKostenpostType.aggregatiePost)
                 throw new Exception();
 
             foreach (KostenPeriodeEntity kostenPeriode in KostenPeriode)
@@ -1287,11 +1287,11 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 				// NotImplementedException.
 				switch ((Renneno.RnB.Common.enmKostenpostType)KostenpostType)
 				{
-					case Common.enmKostenpostType.Aggregatie:
+					case Common.enmKostenpostType.aggregatiePost:
 						return Common.MUI.Aggregatiepost;
-					case Common.enmKostenpostType.Meevaller:
+					case Common.enmKostenpostType.ncwPost:
 						return Common.MUI.RisicoOfMeevaller;
-					case Common.enmKostenpostType.Kost:
+					case Common.enmKostenpostType.standaardPost:
 						return Common.MUI.Kostenpost;
 					default:
 						throw new NotImplementedException();
@@ -1303,7 +1303,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 		{
 			get
 			{
-				if (KostenpostType != (int)Common.enmKostenpostType.Meevaller)
+				if (KostenpostType != (int)Common.enmKostenpostType.ncwPost)
 					return Common.MUI.nvt;
 
 				// Custom format "#,###" prints no digits for 0 or null, giving "€ " alone; 1234567
@@ -1317,7 +1317,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 		{
 			get
 			{
-				if (KostenpostType == (int)Common.enmKostenpostType.Meevaller)
+				if (KostenpostType == (int)Common.enmKostenpostType.ncwPost)
 					return Common.MUI.nvt;
 
 				// Samenloop is printed as stored and not multiplied by 100: 12.5 gives "12.50%".
@@ -1359,14 +1359,14 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
             {
                 // A Meevaller item's result is its entered value, or 0 when none is entered. Its
                 // periods are not summed.
-                if (KostenpostType == (int)Common.enmKostenpostType.Meevaller)
+                if (KostenpostType == (int)Common.enmKostenpostType.ncwPost)
                     return Ncwinvoer ?? 0;
             
                 decimal result = 0;
 
                 // For other types, periods are summed only when the combined result type is
                 // NCWinvoer; otherwise the result stays 0.
-                if (NcwCalcResultTypeST == Common.enmNCWcalcResultType.NCWinvoer)
+                if (NcwCalcResultTypeST == Common.enmNCWcalcResultType.calculatieSuccesvol)
                 {
                     foreach (KostenPeriodeEntity kostenPeriode in KostenPeriode)
                         result += kostenPeriode.NcwcalcResult;
@@ -1384,7 +1384,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
                 // 1000 gives 250 / 1000 * 100 = 25. It is null when the project's result type is
                 // not NCWinvoer or its total is 0, which avoids dividing by zero.
                 KostenGroepEntity project = GetProject();
-                if (project.NcwCalcResultTypeST == Common.enmNCWcalcResultType.NCWinvoer && project.NcwcalcResult != 0)
+                if (project.NcwCalcResultTypeST == Common.enmNCWcalcResultType.calculatieSuccesvol && project.NcwcalcResult != 0)
                     return NcwcalcResult / project.NcwcalcResult * 100;
 
                 return null;

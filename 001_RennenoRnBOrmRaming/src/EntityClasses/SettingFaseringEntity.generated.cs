@@ -1237,7 +1237,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
             get
             {
                 // This value is constant for every instance of this entity type.
-                return enmJaarType.Fasering;
+                return enmJaarType.nazorgjaar;
             }
         }
         

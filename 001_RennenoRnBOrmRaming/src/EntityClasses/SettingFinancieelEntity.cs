@@ -15,7 +15,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 	/// Entity class which represents the entity 'SettingFinancieel'.<br/><br/>
 	/// </summary>
 	[Serializable]
-	public class SettingFinancieelEntity : CommonEntityBase, Interfaces.IKostengroepChild, Common.Interfaces.INaam
+	public class SettingFinancieelEntity : CommonEntityBase, Interfaces.IKostengroepChild, Common.Interfaces.INaam, Datataal.IMultilingualEntity, Common.Interfaces.IEntityExtra, Common.Interfaces.ICurrentTaal, Interfaces.IProjectGetter
 	{
 		private Datataal.MultilingualExtender m_multilingualExtender;
 		

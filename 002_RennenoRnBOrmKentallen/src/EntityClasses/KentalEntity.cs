@@ -1221,16 +1221,16 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 			{
 				switch ((enmFreqType)this.FreqTypeMin)
 				{
-					case enmFreqType.X_Per_YEAR:
+					case enmFreqType.keerperjaar:
 						freqMin = (int)this.FreqValueMin;
 						break;
-					case enmFreqType.YEARS_Per_X:
+					case enmFreqType.jaarperkeer:
 						// The int cast of FreqValueMin throws when the value is null, and a stored
 						// 0 gives an infinite rate rather than an exception, because the division
 						// is done in double.
 						freqMin = 1d / (int)this.FreqValueMin;
 						break;
-					case enmFreqType.IRREGULAR:
+					case enmFreqType.eenmalig:
 						// 500 marks an irregular bound and is tested for later; it is not a real
 						// rate.
 						freqMin = 500;
@@ -1244,13 +1244,13 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 			{
 				switch ((enmFreqType)this.FreqTypeMax)
 				{
-					case enmFreqType.X_Per_YEAR:
+					case enmFreqType.keerperjaar:
 						freqMax = (int)this.FreqValueMax;
 						break;
-					case enmFreqType.YEARS_Per_X:
+					case enmFreqType.jaarperkeer:
 						freqMax = 1d / (int)this.FreqValueMax;
 						break;
-					case enmFreqType.IRREGULAR:
+					case enmFreqType.eenmalig:
 						freqMax = 500;
 						break;
 					default:
@@ -1266,7 +1266,7 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 				// (2+500)/2 = 251 per year.
 				if (freqMin == 500)
 				{
-					freqType = enmFreqType.IRREGULAR;
+					freqType = enmFreqType.eenmalig;
 					freqValue = null;
 					return;
 				}
@@ -1280,13 +1280,13 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 				// above 1 are rounded to whole occurrences, so 1.4 gives 1 per year.
 				if (meanPeriodiciteit > 1)
 				{
-					freqType = enmFreqType.X_Per_YEAR;
+					freqType = enmFreqType.keerperjaar;
 					freqValue = (int)System.Math.Round(meanPeriodiciteit, 0);
 					return;
 				}
 				else
 				{
-					freqType = enmFreqType.YEARS_Per_X;
+					freqType = enmFreqType.jaarperkeer;
 					// If both bounds converted to 0 (an unhandled type), 1/0 is infinity, and the
 					// int cast of that is not a usable interval.
 					freqValue = (int)System.Math.Round((1 / meanPeriodiciteit), 0);
@@ -1310,7 +1310,7 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 			}
 
 			// Keine der Werte wird definiert
-			freqType = enmFreqType.UNKNOWN;
+			freqType = enmFreqType.onbekend;
 			freqValue = null;
 		}
 
@@ -1325,11 +1325,11 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 				// whenever its type matches. A null FreqValueMin throws on the int cast.
 				switch ((enmFreqType)this.FreqTypeMin)
 				{
-					case enmFreqType.IRREGULAR:
+					case enmFreqType.eenmalig:
 						return 500;
-					case enmFreqType.X_Per_YEAR:
+					case enmFreqType.keerperjaar:
 						return (int)this.FreqValueMin;
-					case enmFreqType.YEARS_Per_X:
+					case enmFreqType.jaarperkeer:
 						return 1d / (int)this.FreqValueMin;
 				}
 				// Any type other than the three handled ones counts as rate 0.
@@ -1348,11 +1348,11 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 				// same 0 fallback.
 				switch ((enmFreqType)this.FreqTypeMax)
 				{
-					case enmFreqType.IRREGULAR:
+					case enmFreqType.eenmalig:
 						return 500;
-					case enmFreqType.X_Per_YEAR:
+					case enmFreqType.keerperjaar:
 						return (int)this.FreqValueMax;
-					case enmFreqType.YEARS_Per_X:
+					case enmFreqType.jaarperkeer:
 						return 1d / (int)this.FreqValueMax;
 				}
 				return 0;
@@ -1370,7 +1370,7 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 		{
 			// Defaults returned when neither cost bound is flagged: NONE, null amount and count,
 			// empty unit.
-			bedragType = enmBedragType.NONE;
+			bedragType = enmBedragType.onbekend;
 			bedragValue = null;
 			bedragAantal = null;
 			bedragEenheid = String.Empty;
@@ -1394,7 +1394,7 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 				bedragAantal = aantalMinMax / 2;
 				// A unit is only reported for BASIS amounts. When both bounds exist, the min
 				// bound's unit is used and BedragEenheidMax is ignored.
-				if (bedragType == enmBedragType.BASIS)
+				if (bedragType == enmBedragType.pereenheid)
 					bedragEenheid = this.BedragEenheidMin;
 
 				return;
@@ -1405,7 +1405,7 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 			{
 				bedragValue = this.BedragEuroMin;
 				bedragAantal = this.BedragAantalMin;
-				if (bedragType == enmBedragType.BASIS)
+				if (bedragType == enmBedragType.pereenheid)
 					bedragEenheid = this.BedragEenheidMin;
 
 				return;
@@ -1415,7 +1415,7 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 			{
 				bedragValue = this.BedragEuroMax;
 				bedragAantal = this.BedragAantalMax;
-				if (bedragType == enmBedragType.BASIS)
+				if (bedragType == enmBedragType.pereenheid)
 					bedragEenheid = this.BedragEenheidMax;
 
 				return;
@@ -1431,7 +1431,7 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 		{
 			// The start-year type is always reported as VASTE_START when any bound exists;
 			// StartjaarTypeMin/Max are not consulted here.
-			jaarType = enmJaarType.VASTE_START;
+			jaarType = enmJaarType.nazorgjaar;
 			
 			if (this.HasStartjaarMin && this.HasStartjaarMax)
 			{
@@ -1458,7 +1458,7 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 
 			// Without any start-year bound, both type and year are cleared.
 			startJaar = null;
-			jaarType = enmJaarType.NONE;
+			jaarType = enmJaarType.onbekend;
 		}
 
 		/// <summary>
@@ -1480,12 +1480,12 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 			}
 			else
 			{
-				jaarType = enmJaarType.NONE;
+				jaarType = enmJaarType.onbekend;
 				eindJaar = null;
 			}
 
 			// A fixed-duration end yields no year, whatever the stored end-year values are.
-			if (jaarType == enmJaarType.VASTE_TIJDSDUUR)
+			if (jaarType == enmJaarType.eeuwigdurend)
 			{
 				eindJaar = null;
 				return;
