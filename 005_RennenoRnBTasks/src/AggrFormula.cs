@@ -152,7 +152,7 @@ namespace Renneno.RnB.Tasks
         /// </summary>
         public void DetermineDeelkostenposten(KostenPeriodeEntity aggrPostPeriode)
         {
-            if (aggrPostPeriode.KostenPost.KostenpostType != (byte)KostenpostenTypeKostenpost.Aggregatiepost)
+            if (aggrPostPeriode.KostenPost.KostenpostType != (byte)enmKostenpostType.aggregatiePost)
             {
                 throw new RnBExceptionOverig("Vastellen van gerelateerde kostenposten van post '" + aggrPostPeriode.KostenPost.Naam + "' kan niet worden uitgevoerd, want die kostenpost is niet van het type 'aggregatiepost'");
             }
@@ -186,7 +186,7 @@ namespace Renneno.RnB.Tasks
                     }
                     // Only standard items may be referenced, so one aggregate can never depend on
                     // another.
-                    if (kp.KostenpostType != (byte)KostenpostenTypeKostenpost.Standaardpost)
+                    if (kp.KostenpostType != (byte)enmKostenpostType.standaardPost)
                     {
                         throw new RnBExceptionOverig("Kostenpost '" + kp.Naam + "' is niet van het goede kostenpost-type. Alleen standaard kostenposten mogen worden gebruikt in aggregatieposten.'");
                     }
@@ -201,10 +201,10 @@ namespace Renneno.RnB.Tasks
         /// </summary>
         public static bool IsGekoppeld(KostenPostEntity aggrPost, KostenPostEntity standaardPost)
         {
-            if (aggrPost.KostenpostType != (byte)KostenpostenTypeKostenpost.Aggregatiepost)
+            if (aggrPost.KostenpostType != (byte)enmKostenpostType.aggregatiePost)
                 throw new RnBExceptionOverig("post '" + aggrPost.Naam + "' moet van type 'aggregatiepost' zijn");
 
-            if (standaardPost.KostenpostType != (byte)KostenpostenTypeKostenpost.Standaardpost)
+            if (standaardPost.KostenpostType != (byte)enmKostenpostType.standaardPost)
                 throw new RnBExceptionOverig("post '" + standaardPost.Naam + "' moet van type 'standaardpost' zijn");
                         
             foreach (KostenPeriodeEntity actPeriode in aggrPost.KostenPeriode)

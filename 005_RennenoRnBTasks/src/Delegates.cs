@@ -17,4 +17,14 @@ namespace Renneno.RnB.Tasks
 	/// Callback invoked when a threaded task run has finished.
 	/// </summary>
 	public delegate void TaskThreadedRunCallbackDeleg(bool ok);
+
+	/// <summary>
+	/// Raised when a task has created a mutation.
+	/// </summary>
+	public delegate void TaskMutationCreatedEventHandler();
+
+	/// <summary>
+	/// Requests a rule task by its id.
+	/// </summary>
+	public delegate Task RegelTaakRequestedByGuidEventHandler(Guid Id);
 }

@@ -16,7 +16,7 @@ namespace Renneno.RnB.Tasks
         Dictionary<int, float>                      m_inflatieFracties;
         GevAnaInfo?                                 m_gevAnaInfo;
 
-        public InflatieCorrectieCalculator(SettingFinancieelEntity settingFinan, GevAnaInfo? gevAnaInfo)
+        public InflatieCorrectieCalculator(SettingFinancieelEntity settingFinan, GevAnaInfo? gevAnaInfo = null)
         {
             m_settingFinancieel = settingFinan;
             m_gevAnaInfo = gevAnaInfo;

@@ -112,9 +112,9 @@ namespace Renneno.RnB.Tasks
             collectie.Insert(indexInsertBefore, entityToMove);
 
             int i = 0;
-            // Only positions from the insert point onwards are renumbered to their index. Moving
-            // an item to index 2 of five gives SortNr 2, 3, 4 to the last three.
-            for (i = indexInsertBefore; i < collectie.Count; i++)
+            // Every position is renumbered to its index, so SortNr runs from 0 to Count-1 without
+            // gaps or duplicates.
+            for (i = 0; i < collectie.Count; i++)
             {
                 collectie[i].SortNr = i;
             }
@@ -136,7 +136,7 @@ namespace Renneno.RnB.Tasks
         /// Normaliseert de volgorde en values in SortNr in de opgegeven collectie.
         /// </summary>
         /// <param name="persist">Wanneer true; persist de wijzigingen naar db (alle items in de collectie!)</param>
-        public static bool SortNrNormalize(IEntityCollection collectie, bool persist, ITransaction transForPersisting)
+        public static bool SortNrNormalize(IEntityCollection collectie, bool persist, ITransaction transForPersisting = null)
         {
             ((ISortNrCollection)collectie).SortOnSortNr();
 
@@ -368,10 +368,10 @@ namespace Renneno.RnB.Tasks
             item.KostenPostId = parentKostenpost.KostenPostId;
             // A new period is unphased, with absolute start and end years and a frequency in units
             // per year.
-            item.BedragType = (int) enmBedragType.Ongefaseerd;
-            item.StartjaarType = (int)enmJaarType.Absoluut;
-            item.EindJaarType = (int)enmJaarType.Absoluut;
-            item.FreqType = (int)enmFreqType.UnitPerJaar;
+            item.BedragType = (int) enmBedragType.pereenheid;
+            item.StartjaarType = (int)enmJaarType.nazorgjaar;
+            item.EindJaarType = (int)enmJaarType.nazorgjaar;
+            item.FreqType = (int)enmFreqType.keerperjaar;
             
             parentKostenpost.KostenPeriode.Add(item);
 
@@ -401,7 +401,7 @@ namespace Renneno.RnB.Tasks
             sf.SettingFaseringId = Guid.NewGuid();
             // A project's phasing puts its total in phase 1; every other group derives its phasing
             // from the one before it.
-            sf.FaseringOptie = (int)(parentKostengroep.IsProject ? enmFaseringOptie.ProjectTotaalInFase1 : enmFaseringOptie.AfgeleidVanVoorliggend);
+            sf.FaseringOptie = (int)(parentKostengroep.IsProject ? enmFaseringsType.concreet : enmFaseringsType.virtueel);
 
             return sf;
         }
@@ -594,9 +594,9 @@ namespace Renneno.RnB.Tasks
             // Eerste eruit halen
             KostenPeriodeEntity periode = kostenpost.KostenPeriode[0];
             // The remaining period is reset to run from year 1 to the end of the life span.
-            periode.StartjaarType = (int)enmJaarType.Absoluut;
+            periode.StartjaarType = (int)enmJaarType.nazorgjaar;
             periode.Startjaar = 1;
-            periode.EindJaarType = (int)enmJaarType.Levensduur;
+            periode.EindJaarType = (int)enmJaarType.eeuwigdurend;
             periode.FaseId = null;
 
             kostenpost.IsGefaseerd = false;

@@ -20,9 +20,29 @@ namespace Renneno.RnB.Tasks
 		/// </summary>
 		public partial class StateConverter : IValueConverter
 		{
+			public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+			{
+				return value == null ? null : value.ToString();
+			}
+
+			public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+			{
+				throw new NotSupportedException();
+			}
 		}
 
+		private TaskThreadedRunCallbackDeleg taskThreadedRunCallback;
+
 		#endregion Class Member Declarations
+
+		/// <summary>
+		/// Body of the thread made by LaunchThreadedExecution: reports to the callback stored there.
+		/// </summary>
+		private void ThreadedRun()
+		{
+			if (taskThreadedRunCallback != null)
+				taskThreadedRunCallback(true);
+		}
 
 		/// <summary>
 		/// Launches threaded execution.

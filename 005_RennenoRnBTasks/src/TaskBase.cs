@@ -83,7 +83,7 @@ namespace Renneno.RnB.Tasks
                     // The task start and end are reported around the warning, so the warning
                     // appears as its own task entry.
                     m_userInformer.StartTask(this.TaskDescription);
-                    m_userInformer.SetExtraMessage("Validatie gefaald. " + errorTekst, (int)SoortRegel.Waarschuwing);
+                    m_userInformer.SetExtraMessage("Validatie gefaald. " + errorTekst, (int)enmExtraMessageType.Warning);
                     m_userInformer.EndTask(this.TaskDescription);
                 }
                 return m_ok;
@@ -188,7 +188,7 @@ namespace Renneno.RnB.Tasks
                 Thread.ResetAbort();
                 m_userInformer.EnableCloseButton();
 
-                this.ExtraMessage("De taak '" + this.TaskDescription + "' is afgebroken. ", (byte)SoortRegel.Waarschuwing);
+                this.ExtraMessage("De taak '" + this.TaskDescription + "' is afgebroken. ", enmExtraMessageType.Warning);
                 if (m_callBackMethod != null)
                 {
                     m_callBackMethod(false);
@@ -257,7 +257,7 @@ namespace Renneno.RnB.Tasks
         /// </summary>
         /// <param name="message">Boodschap</param>
         /// <param name="soort">Numerieke waarde van soort regel. Enum </param>
-        protected void ExtraMessage(string message, byte soort)
+        protected void ExtraMessage(string message, int soort)
         {
             if (m_showUserInformer)
             {
@@ -265,7 +265,12 @@ namespace Renneno.RnB.Tasks
             }
         }
 
-        protected void ExtraMessage(string message, byte soort, params object[] args)
+        protected void ExtraMessage(string message, enmExtraMessageType soort = enmExtraMessageType.Info)
+        {
+            ExtraMessage(message, (int)soort);
+        }
+
+        protected void ExtraMessage(string message, int soort, params object[] args)
         {
             if (m_showUserInformer)
             {

@@ -30,7 +30,7 @@ namespace Renneno.RnB.Tasks
             m_gevAnaInfo = gevAnaInfo;
             return Validate() && Execute();
         }
-        public bool Run(KostenPostEntity kostenPost, InflatieCorrectieCalculator inflCorrCalc, GevAnaInfo? gevAnaInfo)
+        public bool Run(KostenPostEntity kostenPost, InflatieCorrectieCalculator inflCorrCalc, GevAnaInfo? gevAnaInfo = null)
         {
             SetRunMethodOverload(2);
             m_inflCorrCalc = inflCorrCalc;
@@ -81,12 +81,12 @@ namespace Renneno.RnB.Tasks
             int laatstenazorgjaar = kostenPeriode.NazorgjaarLaatsteUitgave();
             switch ((enmKostenpostType)kostenPeriode.KostenPost.KostenpostType)
             {
-                case enmKostenpostType.Normaal:
+                case enmKostenpostType.standaardPost:
                     {
                         CashflowIncident incident = null;
                         var freqType = (enmFreqType)kostenPeriode.FreqType;
                         int aantalKeerInJaar;
-                        if (freqType != enmFreqType.Once)
+                        if (freqType != enmFreqType.eenmalig)
                         {
                             // ReSharper disable once PossibleInvalidOperationException
                             aantalKeerInJaar = kostenPeriode.FreqValue.Value;
@@ -106,7 +106,7 @@ namespace Renneno.RnB.Tasks
                         }
                         switch (freqType)
                         {
-                            case enmFreqType.EveryXYears:
+                            case enmFreqType.jaarperkeer:
                                 // Consecutive incidents lie aantalKeerInJaar years apart, starting
                                 // at the first aftercare year. A step of 0 or less never ends the
                                 // loop, so after the frequency factor the value must be at least
@@ -127,7 +127,7 @@ namespace Renneno.RnB.Tasks
                                     kostenPeriode.CashflowIncidenten.Add(incident);
                                 }
                                 break;
-                            case enmFreqType.NTimesPerYear:
+                            case enmFreqType.keerperjaar:
                                 // One incident per year. The yearly amount is the number of times
                                 // per year multiplied by the price per time.
                                 for (int c = eerstenazorgjaar; c <= laatstenazorgjaar; c++)
@@ -145,7 +145,7 @@ namespace Renneno.RnB.Tasks
                                 break;
                             // A one-off cost gives exactly one incident, in the first aftercare
                             // year. The last aftercare year is not used.
-                            case enmFreqType.Once:
+                            case enmFreqType.eenmalig:
                                 incident = new CashflowIncident {
                                     NazorgJaar = eerstenazorgjaar,
                                     KalJaar = aanvangjaarNcwcalc + eerstenazorgjaar - 1,
@@ -161,7 +161,7 @@ namespace Renneno.RnB.Tasks
                         }
                         break;
                     }
-                case enmKostenpostType.AggregatieNationaal:
+                case enmKostenpostType.aggregatiePost:
                     try
                     {
                         var aggrFormula = new AggrFormula();
@@ -248,7 +248,7 @@ namespace Renneno.RnB.Tasks
                     break;
                 // Nominaal2013 posts get no incidents. Their present value comes straight from the
                 // entered amount in TaskBerekenenNcw.
-                case enmKostenpostType.Nominaal2013:
+                case enmKostenpostType.ncwPost:
                     break;
                 default:
                     throw new System.NotSupportedException();
@@ -259,7 +259,7 @@ namespace Renneno.RnB.Tasks
             float rate = m_gevAnaInfo.Value.factorFreq.Value;
             switch (freqType)
             {
-                case enmFreqType.EveryXYears:
+                case enmFreqType.jaarperkeer:
                     ExtraMessage("   # " + string.Format(MUI.TaskBepaalCashflowIncidenten_ExtraMsg4, kostenPeriode.Naam), 3);
                     // For every X years, the factor divides the interval. For example, with
                     // interval 4 and factor 2 the interval becomes 2. When interval / factor is
@@ -267,7 +267,7 @@ namespace Renneno.RnB.Tasks
                     // as the count. For example, interval 2 and factor 5 give 3 times per year.
                     if (freqValue / rate < 1)
                     {
-                        freqType = enmFreqType.NTimesPerYear;
+                        freqType = enmFreqType.keerperjaar;
                         // Math.Round rounds to even here, so a value of 2.5 becomes 2. A result of
                         // 0 would stop the EveryXYears loop from advancing.
                         freqValue = (int)System.Math.Round(rate / (float)freqValue, 0);
@@ -279,14 +279,14 @@ namespace Renneno.RnB.Tasks
                         ExtraMessage($@"   #   " + string.Format(MUI.TaskBepaalCashflowIncidenten_ExtraMsg6, kostenPeriode.FreqValue, rate, kostenPeriode.FreqValue / rate, freqValue) + string.Empty, 3);
                     }
                     break;
-                case enmFreqType.NTimesPerYear:
+                case enmFreqType.keerperjaar:
                     // For times per year, the factor multiplies the count. For example, 4 times
                     // per year with factor 0.5 gives 2. Below 1, the type switches to every X
                     // years with round(1 / (count × factor)). For example, 1 time with factor 0.3
                     // gives every 3 years.
                     if (freqValue * rate < 1)
                     {
-                        freqType = enmFreqType.EveryXYears;
+                        freqType = enmFreqType.jaarperkeer;
                         freqValue = (int)System.Math.Round(1 / (freqValue * rate), 0);
                         ExtraMessage($@"   #   " + string.Format(MUI.TaskBepaalCashflowIncidenten_ExtraMsg7, kostenPeriode.FreqValue, rate, 1 / (float?)(kostenPeriode.FreqValue * rate), freqValue) + string.Empty, 3);
                     }
@@ -299,7 +299,7 @@ namespace Renneno.RnB.Tasks
                 default:
                     throw new System.NotSupportedException();
                 // Once is not affected by the frequency factor.
-                case enmFreqType.Once:
+                case enmFreqType.eenmalig:
                     break;
             }
         }

@@ -74,7 +74,7 @@ namespace Renneno.RnB.Tasks
 
             ExtraMessage("\n\n" +
                 MUI.TaskBerekenGevAna_ExtraMsg1 + ":\n\n",
-                (byte)SoortRegel.Normaal);
+                enmExtraMessageType.Info);
 
             // This task and the cost lists run synchronously, with no callback, so their results
             // are ready on the next line.
@@ -96,7 +96,7 @@ namespace Renneno.RnB.Tasks
                 // Execute
                 ExtraMessage(
                 string.Format("\n\n{0} {1}:\n\n", MUI.TaskBerekenGevAna_GevAnaUitvoerenOp, MUI.Rente.ToLower()),
-                (byte)SoortRegel.Normaal);
+                enmExtraMessageType.Info);
 
                 // Each scenario gets its own info object holding one change, so the changes are
                 // never combined and each effect is measured on its own.
@@ -109,7 +109,7 @@ namespace Renneno.RnB.Tasks
                 // Execute
                 ExtraMessage(
                 string.Format("\n\n{0} {1}:\n\n", MUI.TaskBerekenGevAna_GevAnaUitvoerenOp, MUI.Inflatie.ToLower()),
-                (byte)SoortRegel.Normaal);
+                enmExtraMessageType.Info);
                 GevAnaInfo gevAnaInfo = new GevAnaInfo();
                 gevAnaInfo.deltaInfl = m_gevAnaInfo.deltaInfl;
                 ExecuteScenario(gevAnaInfo);
@@ -119,7 +119,7 @@ namespace Renneno.RnB.Tasks
                 // Execute
                 ExtraMessage(
                 string.Format("\n\n{0} {1}:\n\n", MUI.TaskBerekenGevAna_GevAnaUitvoerenOp, MUI.Frequentie.ToLower()),
-                (byte)SoortRegel.Normaal);
+                enmExtraMessageType.Info);
 
                 GevAnaInfo gevAnaInfo = new GevAnaInfo();
                 gevAnaInfo.factorFreq = m_gevAnaInfo.factorFreq;

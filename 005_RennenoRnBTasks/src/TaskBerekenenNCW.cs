@@ -20,8 +20,8 @@ namespace Renneno.RnB.Tasks
         {
         }
         public TaskBerekenenNcw(bool showUserInformer,
-            TaskThreadedRunCallbackDeleg callBackMethod,
-            System.Windows.Threading.Dispatcher callingThreadDispatcher) : base(showUserInformer, callBackMethod, callingThreadDispatcher)
+            TaskThreadedRunCallbackDeleg callBackMethod = null,
+            System.Windows.Threading.Dispatcher callingThreadDispatcher = null) : base(showUserInformer, callBackMethod, callingThreadDispatcher)
         {
         }
         public bool Run(KostenPeriodeEntity kostenperiode)
@@ -119,7 +119,7 @@ namespace Renneno.RnB.Tasks
         {
             // Nominaal2013 takes the entered present value as its result, without incidents or
             // discounting. Without an entered value the result becomes 0 with result type 0.
-            if (kostenPeriode.KostenPost.KostenpostType == (byte)enmKostenpostType.Nominaal2013)
+            if (kostenPeriode.KostenPost.KostenpostType == (byte)enmKostenpostType.ncwPost)
             {
                 if (!kostenPeriode.KostenPost.Ncwinvoer.HasValue)
                 {
@@ -134,7 +134,7 @@ namespace Renneno.RnB.Tasks
                 {
                     kostenPeriode.NcwcalcResult = kostenPeriode.KostenPost.Ncwinvoer.Value;
                     kostenPeriode.NcwRunId = m_ncwRunId;
-                    kostenPeriode.NcwcalcResultType = (byte)EnmNCWCalcResultType.GewoonBedrag;
+                    kostenPeriode.NcwcalcResultType = (byte)enmNCWcalcResultType.calculatieSuccesvol;
                     ExtraMessage(
                         $"    > {kostenPeriode.Naam}: {MUI.TaskBerekenenNCW_ExtraMsg2} {kostenPeriode.KostenPost.UserFriendlyTypeName}"
                         , 0);
@@ -144,11 +144,11 @@ namespace Renneno.RnB.Tasks
             // A single period or post also refreshes the aggregate posts in the same group that
             // are linked to this post, because their formula uses this post's cash flow. For the
             // group overload this is skipped, since the whole group is refreshed anyway.
-            if (RunMethodOverload != 3 && kostenPeriode.KostenPost.KostenpostType == (byte)enmKostenpostType.Normaal)
+            if (RunMethodOverload != 3 && kostenPeriode.KostenPost.KostenpostType == (byte)enmKostenpostType.standaardPost)
             {
                 // voor deelposten die het gevolg zijn van een koppelingsaggrpost de kostenperioden bijwerken
                 var dpCol = kostenPeriode.KostenPost.KostenGroep.KostenPost.GetKostenPostenByType(
-                        enmKostenpostType.AggregatieNationaal);
+                        enmKostenpostType.aggregatiePost);
                 foreach (KostenPostEntity deelPost in dpCol)
                 {
                     if (AggrFormula.IsGekoppeld(deelPost, kostenPeriode.KostenPost))
@@ -193,7 +193,7 @@ namespace Renneno.RnB.Tasks
             {
                 kostenPeriode.NcwcalcResult = 0;
                 kostenPeriode.NcwRunId = m_ncwRunId;
-                kostenPeriode.NcwcalcResultType = (byte)EnmNCWCalcResultType.InconsistenteFreqType;// 10;
+                kostenPeriode.NcwcalcResultType = (byte)enmNCWcalcResultType.preCalculationError;// 10;
                 ExtraMessage(
                     INDENT + string.Format(MUI.TaskBerekenenNCW_ExtraMsg5, kostenPeriode.Naam),
                     2);
@@ -211,7 +211,7 @@ namespace Renneno.RnB.Tasks
                         2);
                     kostenPeriode.NcwcalcResult = 0;
                     kostenPeriode.NcwRunId = m_ncwRunId;
-                    kostenPeriode.NcwcalcResultType = (byte)EnmNCWCalcResultType.FoutMbvIncidenten;// 20;
+                    kostenPeriode.NcwcalcResultType = (byte)enmNCWcalcResultType.calculationError;// 20;
                     return;
                 }
                 else
@@ -234,7 +234,7 @@ namespace Renneno.RnB.Tasks
                     }
                     kostenPeriode.NcwcalcResult = ncw;
                     kostenPeriode.NcwRunId = m_ncwRunId;
-                    kostenPeriode.NcwcalcResultType = (byte)EnmNCWCalcResultType.GewoonBedrag; // 1;
+                    kostenPeriode.NcwcalcResultType = (byte)enmNCWcalcResultType.calculatieSuccesvol; // 1;
                     ExtraMessage(
                         INDENT + string.Format(MUI.TaskBerekenenNCW_ExtraMsg6, kostenPeriode.Naam, kostenPeriode.NCWCalcResultText),
                         0);
@@ -244,7 +244,7 @@ namespace Renneno.RnB.Tasks
             {
                 kostenPeriode.NcwcalcResult = 0;
                 kostenPeriode.NcwRunId = m_ncwRunId;
-                kostenPeriode.NcwcalcResultType = (byte)EnmNCWCalcResultType.FoutMbvIncidenten; // 20;
+                kostenPeriode.NcwcalcResultType = (byte)enmNCWcalcResultType.calculationError; // 20;
                 ExtraMessage(INDENT + string.Format(MUI.TaskBerekenenNCW_ExtraMsg7, kostenPeriode.Naam, e.Message), 2);
             }
         }

@@ -114,7 +114,7 @@ namespace Renneno.RnB.Tasks
                             NCWcalcResult = kg.NcwcalcResult,
                             NCWcalcResultText = kg.NCWCalcResultText,
                             NCWcalcResultRelText = kg.NcwCalcResultRelText,
-                            NCWCalcResultIsValid = ((enmNCWcalcResultType)kg.NcwCalcResultTypeST == enmNCWcalcResultType.ByBerekening),
+                            NCWCalcResultIsValid = ((enmNCWcalcResultType)kg.NcwCalcResultTypeST == enmNCWcalcResultType.calculatieSuccesvol),
                             SamenloopText = string.Empty
                         });
 
@@ -148,7 +148,7 @@ namespace Renneno.RnB.Tasks
                         NCWcalcResult = m_displayedKostenGroep.NcwcalcResult,
                         NCWcalcResultText = m_displayedKostenGroep.NCWCalcResultText,
                         NCWcalcResultRelText = m_displayedKostenGroep.NcwCalcResultRelText,
-                        NCWCalcResultIsValid = ((enmNCWcalcResultType)m_displayedKostenGroep.NcwCalcResultTypeST == enmNCWcalcResultType.ByBerekening),
+                        NCWCalcResultIsValid = ((enmNCWcalcResultType)m_displayedKostenGroep.NcwCalcResultTypeST == enmNCWcalcResultType.calculatieSuccesvol),
                         SamenloopText = string.Empty
                     }
                 );
@@ -184,7 +184,7 @@ namespace Renneno.RnB.Tasks
             {
                 switch ((enmKostenpostType)kostenpost.KostenpostType)
                 {
-                    case enmKostenpostType.Variabel:
+                    case enmKostenpostType.aggregatiePost:
                         // Periods are sorted in place on the entity collection itself, so this
                         // also changes the order that other users of the collection see.
                         kostenpost.KostenPeriode.SortOnSortNr();
@@ -201,13 +201,13 @@ namespace Renneno.RnB.Tasks
                                 NCWcalcResult = periode.NcwcalcResult,
                                 NCWcalcResultText = periode.NCWCalcResultText,
                                 NCWcalcResultRelText = periode.NcwCalcResultRelText,
-                                NCWCalcResultIsValid = (periode.NcwCalcResultTypeST == (enmNCWcalcResultType)enmNCWcalcResultType.ByBerekening),
+                                NCWCalcResultIsValid = (periode.NcwCalcResultTypeST == (enmNCWcalcResultType)enmNCWcalcResultType.calculatieSuccesvol),
                                 SamenloopText = periode.KostenPost.SamenloopText
                             });
                         }
                         break;
 
-                    case enmKostenpostType.Afschrijving:
+                    case enmKostenpostType.standaardPost:
                         kostenpost.KostenPeriode.SortOnSortNr();
                         for (int iPeriode = 0; iPeriode < kostenpost.KostenPeriode.Count; iPeriode++)
                         {
@@ -222,13 +222,13 @@ namespace Renneno.RnB.Tasks
                                 NCWcalcResult = periode.NcwcalcResult,
                                 NCWcalcResultText = periode.NCWCalcResultText,
                                 NCWcalcResultRelText = periode.NcwCalcResultRelText,
-                                NCWCalcResultIsValid = (periode.NcwCalcResultTypeST == (enmNCWcalcResultType)enmNCWcalcResultType.ByBerekening),
+                                NCWCalcResultIsValid = (periode.NcwCalcResultTypeST == (enmNCWcalcResultType)enmNCWcalcResultType.calculatieSuccesvol),
                                 SamenloopText = periode.KostenPost.SamenloopText
                             });
                         }
                         break;
 
-                    case enmKostenpostType.Vast:
+                    case enmKostenpostType.ncwPost:
                         m_kostenlist.Add(new KostenListRow()
                         {
                             Entity = kostenpost,
@@ -239,7 +239,7 @@ namespace Renneno.RnB.Tasks
                             NCWcalcResult = kostenpost.NcwcalcResult,
                             NCWcalcResultText = kostenpost.NCWCalcResultText,
                             NCWcalcResultRelText = kostenpost.NcwCalcResultRelText,
-                            NCWCalcResultIsValid = (kostenpost.NcwCalcResultTypeST == (enmNCWcalcResultType)enmNCWcalcResultType.ByBerekening),
+                            NCWCalcResultIsValid = (kostenpost.NcwCalcResultTypeST == (enmNCWcalcResultType)enmNCWcalcResultType.calculatieSuccesvol),
                             SamenloopText = kostenpost.SamenloopText
                         });
                         break;
@@ -345,5 +345,13 @@ namespace Renneno.RnB.Tasks
         SD.LLBLGen.Pro.ORMSupportClasses.EntityBase m_entity;
 
         decimal m_gevAnaToenameNCWEuro;
+    }
+
+    /// <summary>
+    /// Extension form of MultilingualExtender.Coerce, as the rows call it on a name.
+    /// </summary>
+    internal static class CoerceExtension
+    {
+        public static string Coerce(this string s) => MultilingualExtender.Coerce(s);
     }
 }

@@ -50,11 +50,11 @@ namespace Renneno.RnB.Tasks
             {
                 switch (((KostenPostEntity)entity).KostenpostType)
                 {
-                    case (int)Common.enmKostenpostType.Aggregatiepost:
+                    case (int)Common.enmKostenpostType.aggregatiePost:
                         return imagePath + "TypeKostenpostAggr.png";
-                    case (int)Common.enmKostenpostType.NietConstructief:
+                    case (int)Common.enmKostenpostType.ncwPost:
                         return imagePath + "TypeKostenpostNCW.png";
-                    case (int)Common.enmKostenpostType.Normaal:
+                    case (int)Common.enmKostenpostType.standaardPost:
                         if (((KostenPostEntity)entity).IsGefaseerd)
                             return imagePath + "TypeKostenpostGefaseerd.png";
                         else

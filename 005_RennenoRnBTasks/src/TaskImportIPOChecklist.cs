@@ -176,13 +176,13 @@ namespace Renneno.RnB.Tasks
 				kental.BedragEuroMin = null;
 				switch (bedragtype)
 				{
-					case enmBedragType.StandaardPrijs:
+					case enmBedragType.pereenheid:
 						if (rd["sngPrijsPEmin"] != DBNull.Value) { kental.BedragEuroMin = (decimal)rd["sngPrijsPEmin"]; }
 						break;
-					case enmBedragType.Investering:
+					case enmBedragType.alsPerc:
 						if (rd["sngKostenInvestMIN"] != DBNull.Value) { kental.BedragEuroMin = (decimal)(Single)rd["sngKostenInvestMIN"]; }
 						break;
-					case enmBedragType.Totaal:
+					case enmBedragType.vastbedrag:
 						if (rd["sngKostenTotaalMIN"] != DBNull.Value) { kental.BedragEuroMin =  (decimal)(Single)rd["sngKostenTotaalMIN"]; }
 						break;
 					default:
@@ -201,13 +201,13 @@ namespace Renneno.RnB.Tasks
 				kental.BedragEuroMax = null;
 				switch (bedragtype)
 				{
-					case enmBedragType.StandaardPrijs:
+					case enmBedragType.pereenheid:
 						if (rd["sngPrijsPEmax"] != DBNull.Value) { kental.BedragEuroMax = (decimal)rd["sngPrijsPEmax"]; }
 						break;
-					case enmBedragType.Investering:
+					case enmBedragType.alsPerc:
 						if (rd["sngKostenInvestMAX"] != DBNull.Value) { kental.BedragEuroMax = (decimal)(Single)rd["sngKostenInvestMAX"]; }
 						break;
-					case enmBedragType.Totaal:
+					case enmBedragType.vastbedrag:
 						if (rd["sngKostenTotaalMAX"] != DBNull.Value) { kental.BedragEuroMax = (decimal)(Single)rd["sngKostenTotaalMAX"]; }
 						break;
 					default:
@@ -220,13 +220,13 @@ namespace Renneno.RnB.Tasks
                 // stays false from the reset or default.
                 if (rd["intStartJaar"] == DBNull.Value)
                 {
-                    kental.StartjaarTypeMin = (int)enmJaarType.Absoluut;
-                    kental.StartjaarTypeMax = (int)enmJaarType.Absoluut;
+                    kental.StartjaarTypeMin = (int)enmJaarType.nazorgjaar;
+                    kental.StartjaarTypeMax = (int)enmJaarType.nazorgjaar;
                 }
                 else
                 {
                     kental.HasStartjaarMin = true;
-                    kental.StartjaarTypeMin = (int)enmJaarType.Absoluut;
+                    kental.StartjaarTypeMin = (int)enmJaarType.nazorgjaar;
                     kental.StartjaarMin = (short)rd["intStartJaar"];
                     kental.StartjaarTypeMax = kental.StartjaarTypeMin;
                     if ((byte)rd["bytStartBA"] == (int)BA_enmBuitenBinnen.Buiten)
@@ -253,7 +253,7 @@ namespace Renneno.RnB.Tasks
                 if (rd["intEindJaar"] == DBNull.Value)
                 {
                     kental.EindjaarMin = null;
-                    if (kental.EindJaarTypeMin != (int)enmJaarType.LooptNog)
+                    if (kental.EindJaarTypeMin != (int)enmJaarType.eeuwigdurend)
                     {
                         kental.HasEindjaarMin = false;
                     }
@@ -273,7 +273,7 @@ namespace Renneno.RnB.Tasks
 
 				// Defaults to one-off; the row's frequency type is only read when at least one
 				// frequency value exists.
-				enmFreqType optieFreqType = enmFreqType.Eenmalig;
+				enmFreqType optieFreqType = enmFreqType.eenmalig;
 				kental.FreqTypeMin = (int)optieFreqType;
 				kental.FreqTypeMax = (int)optieFreqType;
                 if (rd["sngFreqXMin"] != DBNull.Value || rd["sngFreqXMax"] != DBNull.Value)
@@ -286,7 +286,7 @@ namespace Renneno.RnB.Tasks
                     // For CyclusJr the checklist minimum goes to the maximum and vice versa,
                     // because a shorter cycle in years means more often; e.g. a cycle of 5 to 10
                     // years stores 10 as Min and 5 as Max.
-                    if (optieFreqType == enmFreqType.CyclusJr)
+                    if (optieFreqType == enmFreqType.jaarperkeer)
                     {
 						kental.FreqTypeMax = (int)optieFreqType;
 						kental.FreqValueMax = (int?)(float?)rd["sngFreqXMin"];
@@ -303,7 +303,7 @@ namespace Renneno.RnB.Tasks
                 {
 					// Clears the slot this column would have filled, so a value left from a
 					// previous import does not survive.
-					if (optieFreqType == enmFreqType.CyclusJr)
+					if (optieFreqType == enmFreqType.jaarperkeer)
 					{
 						kental.FreqValueMax = null;
 					}
@@ -315,7 +315,7 @@ namespace Renneno.RnB.Tasks
 
                 if (rd["sngFreqXMax"] != DBNull.Value && rd["sngFreqXMax"].ToString() != "0")
                 {
-                    if (optieFreqType == enmFreqType.CyclusJr)
+                    if (optieFreqType == enmFreqType.jaarperkeer)
                     {
 						kental.FreqTypeMin = (int)optieFreqType;
 						kental.FreqValueMin = (int?)(float?)rd["sngFreqXMax"];
@@ -330,7 +330,7 @@ namespace Renneno.RnB.Tasks
                 }
                 else
                 {
-					if (optieFreqType == enmFreqType.CyclusJr)
+					if (optieFreqType == enmFreqType.jaarperkeer)
 					{
 						kental.FreqValueMin = null;
 					}
@@ -380,11 +380,11 @@ namespace Renneno.RnB.Tasks
 			switch (clOptieFreqType)
 			{
 				case 1:
-					return enmFreqType.FrequentieWks;
+					return enmFreqType.keerperjaar;
 				case 2:
-					return enmFreqType.Eenmalig;
+					return enmFreqType.eenmalig;
 				case 3:
-					return enmFreqType.CyclusJr;
+					return enmFreqType.jaarperkeer;
 				default:
 					throw new NotImplementedException();
 			}
@@ -398,11 +398,11 @@ namespace Renneno.RnB.Tasks
 			switch (clOptieStartEind)
 			{
 				case 1:
-					return enmJaarType.Oplevering;
+					return enmJaarType.nazorgjaar;
 				case 2:
-					return enmJaarType.Absoluut;
+					return enmJaarType.nazorgjaar;
 				case 3:
-					return enmJaarType.LooptNog;
+					return enmJaarType.eeuwigdurend;
 				default:
 					throw new NotImplementedException();
 			}
@@ -416,11 +416,11 @@ namespace Renneno.RnB.Tasks
 			switch (clOptieKosten)
 			{
 				case 1:
-					return enmBedragType.Investering;
+					return enmBedragType.alsPerc;
 				case 2:
-					return enmBedragType.Totaal;
+					return enmBedragType.vastbedrag;
 				case 3:
-					return enmBedragType.StandaardPrijs;
+					return enmBedragType.pereenheid;
 				default:
 					throw new NotImplementedException();
 			}
@@ -442,6 +442,15 @@ namespace Renneno.RnB.Tasks
 			{
 				MarkeerLegeGroepen(subGroep);
 			}
+		}
+
+		/// <summary>
+		/// Checklist codes of bytStartBA/bytEindBA; Buiten marks a year counted from the construction of the top sealing.
+		/// </summary>
+		private enum BA_enmBuitenBinnen
+		{
+			Buiten = 1,
+			Binnen
 		}
 	}
 

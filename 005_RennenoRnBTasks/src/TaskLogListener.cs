@@ -10,4 +10,11 @@ namespace Renneno.RnB.Tasks
 	public partial class TaskLogListener : RnBLogger
 	{
 	}
+
+	/// <summary>
+	/// Base of the loggers that write task loggings.
+	/// </summary>
+	public class RnBLogger
+	{
+	}
 }

@@ -20,4 +20,11 @@ namespace Renneno.RnB.Tasks
 		private static RnB.Tasks.TaskManager _taskManager;
 		private TaskInfo _taskInfo;
 	}
+
+	/// <summary>
+	/// Information about a task, held by the <see cref="TaskManager"/>.
+	/// </summary>
+	public class TaskInfo
+	{
+	}
 }

@@ -31,7 +31,7 @@ namespace Renneno.RnB.Tasks
                 // start year 1 lands in column 7 and, in the four-year layout, the value columns
                 // run from 7 through 14.
                 m_iColstartJaar1 = beginKostenGroepKolommen + 2;    // + 2 i.v.m. Omschrijving (kolom A+B) en Omschrijving (kolom C)
-                if (m_jaarTypeNCWrap == enmJaarTypeRapportage.vierjaar)
+                if (m_jaarTypeNCWrap == enmJaarTypeRapportage.zowelNazJrAlsKalJr)
                 {
                     m_iColstartJaar2 = m_iColstartJaar1 + 1;
                     // In the four-year layout the columns run start year 1, start year 2, end year
@@ -76,9 +76,9 @@ namespace Renneno.RnB.Tasks
                 #region EXCEL starten en generieke acties op Excelboek uitvoeren
 
                 // Start Excel
-                ExtraMessage("- " + MUI.TaskOpstellenExcelRap_ExtraMessageLadenExcel, MessageTypes.Info);
+                ExtraMessage("- " + MUI.TaskOpstellenExcelRap_ExtraMessageLadenExcel, enmExtraMessageType.Info);
                 m_excelApp = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
-                ExtraMessage("- " + String.Format(MUI.TaskOpstellenExcelRap_ExtraMessageExcelGeladen, m_excelApp.Version), MessageTypes.Info);
+                ExtraMessage("- " + String.Format(MUI.TaskOpstellenExcelRap_ExtraMessageExcelGeladen, m_excelApp.Version), enmExtraMessageType.Info);
 
 
                 // Maak werkmap aan, met standaardsjablonen (Werkmapinvoegtoepassingen)
@@ -181,7 +181,7 @@ namespace Renneno.RnB.Tasks
                 success = false;
                 // Errors are reported and turned into a false result instead of being rethrown.
                 // The finally block still releases the COM objects.
-                ExtraMessage(MUI.TaskOpstellenExcelRap_FoutWegschrijvenExcel + ": " + ex.Message, MessageTypes.Error);
+                ExtraMessage(MUI.TaskOpstellenExcelRap_FoutWegschrijvenExcel + ": " + ex.Message, enmExtraMessageType.Error);
             }
             finally
             {

@@ -47,9 +47,9 @@ namespace Renneno.RnB.Tasks
 
             if (m_includeNCWrap)
             {
-                // Calendar-year reports show start and end both as aftercare year and calendar
+                // Reports of both year kinds show start and end as aftercare year and as calendar
                 // year, so they need the second pair of columns.
-                if (m_jaarTypeNCWrap == enmJaarTypeRapportage.kalenderjaar)
+                if (m_jaarTypeNCWrap == enmJaarTypeRapportage.zowelNazJrAlsKalJr)
                 {
                     m_excelSheet.Cells[iRij, m_iColstartJaar1] = MUI.Start + " (" + MUI.nazorgjaarAbbr + ")";
                     m_excelSheet.Cells[iRij, m_iColstartJaar2] = MUI.Start + " (" + MUI.kaljaarAbbr + ")";
@@ -86,7 +86,7 @@ namespace Renneno.RnB.Tasks
                 }
                 catch (Exception ex)
                 {
-                    ExtraMessage(MUI.TaskOpstellenExcelRap_KolomcountOverflowError + " " + ex.Message, enmTaskLogMessageType.error);
+                    ExtraMessage(MUI.TaskOpstellenExcelRap_KolomcountOverflowError + " " + ex.Message, enmExtraMessageType.Error);
                 }
             }
         }

@@ -18,15 +18,15 @@ namespace Renneno.RnB.Tasks
             // throws instead of returning an empty text.
             switch (m_prijspeilTypeBegrotingsRap)
             {
-                case enmPrijsPeiltype.Originele_Prijspeil:
+                case enmPrijsPeiltype.invoer:
                     // Only the first financial setting is read, so SettingFinancieel must hold at
                     // least one entry here.
                     sPrijspeilInformatie = MUI.TaskOpstellenExcelRap_Prijspeil + " " + MUI.TaskOpstellenExcelRap_Invoer + " (" + m_rappKostengroep.SettingFinancieel[0].JaarPrijspeil.ToString() + "), " + MUI.exbtw;
                     break;
-                case enmPrijsPeiltype.Prijspeil_Aanvang_Nazorg:
+                case enmPrijsPeiltype.aanvangnazorg:
                     sPrijspeilInformatie = MUI.TaskOpstellenExcelRap_Prijspeil + " " + MUI.aanvang_nazorg + " (" + m_rappKostengroep.SettingFinancieel[0].AanvangsjaarNcwcalc.ToString() + "), " + MUI.exbtw;
                     break;
-                case enmPrijsPeiltype.Prijspeil_Jaar_van_uitgeven:
+                case enmPrijsPeiltype.jaaruitgave:
                     // The year of spending differs per amount, so no single year is shown.
                     sPrijspeilInformatie = MUI.TaskOpstellenExcelRap_Prijspeil + " " + MUI.jaar_van_uitgave + ", " + MUI.exbtw;
                     break;

@@ -28,29 +28,29 @@ namespace Renneno.RnB.Tasks
 
             switch ((enmKostenpostType)kostenPost.KostenpostType)
             {
-                case enmKostenpostType.standaard:
+                case enmKostenpostType.standaardPost:
 
                     // In start/end-year mode each year gets two columns, one rendered as start
                     // year and one as end year; any other mode uses only the first column of each
                     // pair.
-                    if (m_jaarTypeNCWrap == enmJaarTypeRapportage.startEindjaar)
+                    if (m_jaarTypeNCWrap == enmJaarTypeRapportage.zowelNazJrAlsKalJr)
                     {
-                        WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColstartJaar1], new SetCellValue(() => periode.StartjaarTextRap(enmJaarTypeRapportage.startjaar)));
-                        WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColstartJaar2], new SetCellValue(() => periode.StartjaarTextRap(enmJaarTypeRapportage.eindjaar)));
+                        WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColstartJaar1], new SetCellValue(() => periode.StartjaarTextRap(enmJaarTypeRapportage.nazorgjaar)));
+                        WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColstartJaar2], new SetCellValue(() => periode.StartjaarTextRap(enmJaarTypeRapportage.kalenderjaar)));
 
                         // A single occurrence in the period has no end year, so the end year cells
                         // are left as they are rather than written.
-                        if (periode.FreqType != (int)enmFreqType.Enkele_keer_in_periode)
+                        if (periode.FreqType != (int)enmFreqType.eenmalig)
                         {
-                            WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColeindjaar1], new SetCellValue(() => periode.EindjaarTextRap(enmJaarTypeRapportage.startjaar)));
-                            WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColeindjaar2], new SetCellValue(() => periode.EindjaarTextRap(enmJaarTypeRapportage.eindjaar)));
+                            WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColeindjaar1], new SetCellValue(() => periode.EindjaarTextRap(enmJaarTypeRapportage.nazorgjaar)));
+                            WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColeindjaar2], new SetCellValue(() => periode.EindjaarTextRap(enmJaarTypeRapportage.kalenderjaar)));
                         }
                     }
                     else
                     {
                         WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColstartJaar1], new SetCellValue(() => periode.StartjaarTextRap(m_jaarTypeNCWrap)));
 
-                        if (periode.FreqType != (int)enmFreqType.Enkele_keer_in_periode)
+                        if (periode.FreqType != (int)enmFreqType.eenmalig)
                         {
                             WriteExcelCellText(m_excelSheet.Cells[iRij, m_iColeindjaar1], new SetCellValue(() => periode.EindjaarTextRap(m_jaarTypeNCWrap)));
                         }
@@ -63,15 +63,15 @@ namespace Renneno.RnB.Tasks
                     m_excelSheet.Cells[iRij, m_iColNCWrel] = periode.NcwCalcResultRelText;            
                     // Only the NCW cell is coloured red when the result type differs from
                     // versiondefault; the relative NCW cell keeps its font colour.
-                    if  (periode.NcwCalcResultTypeST != enmNCWcalcResultType.versiondefault)
+                    if  (periode.NcwCalcResultTypeST != enmNCWcalcResultType.calculatieSuccesvol)
                         m_excelSheet.Cells[iRij, m_iColNCW].Font.Color = System.Drawing.ColorTranslator.ToOle(Color.Red); 
                     break;
 
-                case enmKostenpostType.budget:
+                case enmKostenpostType.aggregatiePost:
                     // Budget items have no years, cost per occurrence or frequency, so these cells
                     // are written as empty strings; the number of year cells blanked follows the
                     // same year mode as regular items.
-                    if (m_jaarTypeNCWrap == enmJaarTypeRapportage.startEindjaar)
+                    if (m_jaarTypeNCWrap == enmJaarTypeRapportage.zowelNazJrAlsKalJr)
                     {
                         m_excelSheet.Cells[iRij, m_iColstartJaar1] = "";
                         m_excelSheet.Cells[iRij, m_iColstartJaar2] = "";
@@ -88,13 +88,13 @@ namespace Renneno.RnB.Tasks
                     m_excelSheet.Cells[iRij, m_iColSamenloop] = periode.KostenPost.SamenloopText;
                     m_excelSheet.Cells[iRij, m_iColNCW] = periode.NCWCalcResultText;
                     m_excelSheet.Cells[iRij, m_iColNCWrel] = periode.NcwCalcResultRelText;
-                    if (periode.NcwCalcResultTypeST != enmNCWcalcResultType.versiondefault)
+                    if (periode.NcwCalcResultTypeST != enmNCWcalcResultType.calculatieSuccesvol)
                         m_excelSheet.Cells[iRij, m_iColNCW].Font.Color = System.Drawing.ColorTranslator.ToOle(Color.Red);
                     break;
 
                 // Informational items clear only the first column of each year pair, regardless of
                 // the year mode.
-                case enmKostenpostType.informatief:
+                case enmKostenpostType.ncwPost:
                     m_excelSheet.Cells[iRij, m_iColstartJaar1] = "";
                     m_excelSheet.Cells[iRij, m_iColeindjaar1] = "";
                     m_excelSheet.Cells[iRij, m_iColkostenPerKeer] = "";
@@ -105,7 +105,7 @@ namespace Renneno.RnB.Tasks
                     m_excelSheet.Cells[iRij, m_iColNCW] = kostenPost.NCWCalcResultText;
 
                     m_excelSheet.Cells[iRij, m_iColNCWrel] = kostenPost.NcwCalcResultRelText; 
-                    if (kostenPost.NcwCalcResultTypeST != enmNCWcalcResultType.versiondefault)
+                    if (kostenPost.NcwCalcResultTypeST != enmNCWcalcResultType.calculatieSuccesvol)
                         m_excelSheet.Cells[iRij, m_iColNCW].Font.Color = System.Drawing.ColorTranslator.ToOle(Color.Red);
                     break;
 

@@ -19,7 +19,7 @@ namespace Renneno.RnB.Tasks
                 int numVastgesteldeComponenten = 0;
                 // Years with no result, or with zero determined components, leave their cell
                 // untouched.
-                if (incwResult.GetCashflowTotaal(iKolom, out pwTotaal, out econTotaalInkomende, out econTotaalUitgaande, out numVastgesteldeComponenten) &&
+                if (incwResult.GetCashflowTotaal(iKolom, ref pwTotaal, ref econTotaalInkomende, ref econTotaalUitgaande, ref numVastgesteldeComponenten) &&
                     numVastgesteldeComponenten > 0)
                 {
                     // One column per year, offset from the first budget column; with start year
@@ -27,15 +27,15 @@ namespace Renneno.RnB.Tasks
                     dynamic xlCell = m_excelSheet.Cells[iRij, m_iColEersteBegrotingsColumn + (iKolom - m_jaarBegrotingStart)];
                     switch (m_prijspeilTypeBegrotingsRap)
                     {
-                        case enmPrijsPeiltype.Post:
+                        case enmPrijsPeiltype.invoer:
                             // Writes text rather than a number, so the cell can't be summed in the
                             // sheet. Thousands and decimal separators follow the current culture.
                             xlCell.Value2 = string.Format("€ {0:#,##0.00}", pwTotaal); 
                             break;
-                        case enmPrijsPeiltype.Uitgaande:
+                        case enmPrijsPeiltype.aanvangnazorg:
                             xlCell.Value2 = string.Format("€ {0:#,##0.00}", econTotaalUitgaande);
                             break;
-                        case enmPrijsPeiltype.Inkomende:
+                        case enmPrijsPeiltype.jaaruitgave:
                             xlCell.Value2 = string.Format("€ {0:#,##0.00}", econTotaalInkomende);
                             break;
                         default:

@@ -62,7 +62,7 @@ namespace Renneno.RnB.Tasks
 
                 // Every result type other than Met_bron_en_voldoet is shown in red, not only
                 // outright failures.
-                if (incwResult.NcwCalcResultTypeST != enmNCWcalcResultType.Met_bron_en_voldoet)
+                if (incwResult.NcwCalcResultTypeST != enmNCWcalcResultType.calculatieSuccesvol)
                     m_excelSheet.Cells[iRij, m_iColNCW].Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Red);
             }
             // Budget columns are written whether or not the benchmark columns are included.

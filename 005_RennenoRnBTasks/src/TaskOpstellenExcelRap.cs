@@ -75,10 +75,10 @@ namespace Renneno.RnB.Tasks
         private int m_jaarBegrotingEind;
 
         // Excel handles
-        object m_excelApp;
-        object m_excelBook;
-        object m_excelSheet;
-        object m_excelBooks;
+        dynamic m_excelApp;
+        dynamic m_excelBook;
+        dynamic m_excelSheet;
+        dynamic m_excelBooks;
 
         // kostengroep
         private KostenGroepEntity m_rappKostengroep;

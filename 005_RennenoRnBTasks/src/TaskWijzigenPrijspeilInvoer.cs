@@ -39,8 +39,8 @@ namespace Renneno.RnB.Tasks
 
         public TaskWijzigenPrijspeilInvoer() : base(false) { }
 
-        public TaskWijzigenPrijspeilInvoer(bool showUserInformer, TaskThreadedRunCallbackDeleg callBackMethod,
-                                           System.Windows.Threading.Dispatcher callingThreadDispatcher)
+        public TaskWijzigenPrijspeilInvoer(bool showUserInformer, TaskThreadedRunCallbackDeleg callBackMethod = null,
+                                           System.Windows.Threading.Dispatcher callingThreadDispatcher = null)
             : base(showUserInformer, callBackMethod, callingThreadDispatcher) {}
 
         public bool Run(KostenGroepEntity kostenGroep, int nieuwPrijspeilJaar, double correctieFactor, bool corrigeerBestaandePrijzen)
@@ -65,7 +65,7 @@ namespace Renneno.RnB.Tasks
             if (m_corrigeerBestaandePrijzen)
                 RefreshKostenpostenInGroep(m_project);
 
-            ExtraMessage(String.Format(MUI.TaskWijzigenPrijspeilInvoer_ExtraMsg1, m_nieuwPrijspeilJaar.ToString()), (byte)MessageClass.INFO);
+            ExtraMessage(String.Format(MUI.TaskWijzigenPrijspeilInvoer_ExtraMsg1, m_nieuwPrijspeilJaar.ToString()), enmExtraMessageType.Info);
             // Only the first financial settings record of the project gets the new year.
             m_project.SettingFinancieel[0].JaarPrijspeil = m_nieuwPrijspeilJaar;
 
@@ -88,7 +88,7 @@ namespace Renneno.RnB.Tasks
         /// </summary>
         private void RefreshKostenpostenInGroep(KostenGroepEntity kg)
         {
-            ExtraMessage( "- " + kg.ToString().ToUpper(), (byte)MessageClass.INFO);
+            ExtraMessage( "- " + kg.ToString().ToUpper(), enmExtraMessageType.Info);
 
             foreach (KostenPostEntity kp in kg.KostenPost)
                 foreach (KostenPeriodeEntity kpe in kp.KostenPeriode)
@@ -102,27 +102,27 @@ namespace Renneno.RnB.Tasks
         {
             // Non-constructive and aggregation items are only reported and never scaled; an
             // unknown type throws.
-            if (kostenPeriode.KostenPost.KostenpostType == (int)Common.enmKostenpostType.NietConstructief)
+            if (kostenPeriode.KostenPost.KostenpostType == (int)Common.enmKostenpostType.ncwPost)
             {
-                ExtraMessage(INDENT + String.Format(MUI.TaskWijzigenPrijspeilInvoer_NcwPostNietPrijspeilCorrigeerbaar, kostenPeriode.ToString(), kostenPeriode.KostenPost.UserFriendlyTypeName), (byte)MessageClass.WARNING);
+                ExtraMessage(INDENT + String.Format(MUI.TaskWijzigenPrijspeilInvoer_NcwPostNietPrijspeilCorrigeerbaar, kostenPeriode.ToString(), kostenPeriode.KostenPost.UserFriendlyTypeName), enmExtraMessageType.Warning);
             }
-            else if (kostenPeriode.KostenPost.KostenpostType == (int)Common.enmKostenpostType.Aggregatiepost)
+            else if (kostenPeriode.KostenPost.KostenpostType == (int)Common.enmKostenpostType.aggregatiePost)
             {
-                ExtraMessage(INDENT + String.Format(MUI.TaskWijzigenPrijspeilInvoer_AggrPostNietPrijspeilCorrigeerbaar, kostenPeriode.ToString(), kostenPeriode.KostenPost.UserFriendlyTypeName), (byte)MessageClass.WARNING);
+                ExtraMessage(INDENT + String.Format(MUI.TaskWijzigenPrijspeilInvoer_AggrPostNietPrijspeilCorrigeerbaar, kostenPeriode.ToString(), kostenPeriode.KostenPost.UserFriendlyTypeName), enmExtraMessageType.Warning);
             }
-            else if (kostenPeriode.KostenPost.KostenpostType == (int)Common.enmKostenpostType.Normaal)
+            else if (kostenPeriode.KostenPost.KostenpostType == (int)Common.enmKostenpostType.standaardPost)
             {
                 // Periods with invalid input or no amount are skipped with a warning and do not
                 // mark the task as failed.
                 if (kostenPeriode.ValideerInvoer() == false)
                 {
-                    ExtraMessage(INDENT + String.Format(MUI.TaskWijzigenPrijspeilInvoer_InvoerfoutNietPrijspeilCorrigeerbaar, kostenPeriode.ToString()), (byte)MessageClass.WARNING);
+                    ExtraMessage(INDENT + String.Format(MUI.TaskWijzigenPrijspeilInvoer_InvoerfoutNietPrijspeilCorrigeerbaar, kostenPeriode.ToString()), enmExtraMessageType.Warning);
                     return;
                 }
 
                 if (!kostenPeriode.BedragEuro.HasValue)
                 {
-                    ExtraMessage(INDENT + String.Format(MUI.TaskWijzigenPrijspeilInvoer_GeenBedragIngevuldNietPrijspeilCorrigeerbaar, kostenPeriode.ToString()), (byte)MessageClass.WARNING);
+                    ExtraMessage(INDENT + String.Format(MUI.TaskWijzigenPrijspeilInvoer_GeenBedragIngevuldNietPrijspeilCorrigeerbaar, kostenPeriode.ToString()), enmExtraMessageType.Warning);
                     return;
                 }
                 try
@@ -132,13 +132,13 @@ namespace Renneno.RnB.Tasks
                     // decimal, and a failure there or in the multiply is logged and the task
                     // marked failed.
                     kostenPeriode.BedragEuro = (decimal)m_correctieFactor * kostenPeriode.BedragEuro.Value;
-                    ExtraMessage( MUI.TaskWijzigenPrijspeilInvoer_PrijspeilCorrectieResultaat, (byte)MessageClass.INFO,
+                    ExtraMessage( MUI.TaskWijzigenPrijspeilInvoer_PrijspeilCorrectieResultaat, (byte)enmExtraMessageType.Info,
                                   kostenPeriode.Naam, PerKeerTextOld, kostenPeriode.PrijsPerKeerText );
                 }
                 catch (Exception ex)
                 {
                     m_ok = false;
-                    ExtraMessage( MUI.TaskWijzigenPrijspeilInvoer_PrijspeilCorrectieFout + kostenPeriode.ToString() + "': " + ex.Message, (byte)MessageClass.ERROR );
+                    ExtraMessage( MUI.TaskWijzigenPrijspeilInvoer_PrijspeilCorrectieFout + kostenPeriode.ToString() + "': " + ex.Message, enmExtraMessageType.Error );
                 }
             }
             else
