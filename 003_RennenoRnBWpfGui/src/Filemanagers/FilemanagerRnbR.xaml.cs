@@ -85,11 +85,11 @@ namespace Renneno.RnB.WpfGui.Filemanagers
                 // Als je een filemanager afsluit, dan kun je wel eenzelfde entity nog een keer openen.
                 // Je kunt dan meerdere keren de selectiedialoogbox openen en 2 keer een raming van dezelfde bestandslocatie openen.
                 // Niet netjes, maar dit willen we toestaan. Dan moeten de dubbel gemultiple lang-elementen niet worden verwijderd.
-                if (ramn.CurrentTaal == enmTaalIso.NietbeschikbaarderhalveDefault)
+                if (ramn.CurrentTaal == default(enmTaalIso))
                     ramn.CurrentTaal = Main.ApplicationRnB.AppCultureController.CurrentResourcingTaalIso;
 
                 // Runs after the language fallback above, so no entity reaches this call with
-                // NietbeschikbaarderhalveDefault as its current language.
+                // no data language (default) as its current language.
                 ramn.MultilingualExtender.EnsureMLTeksten();
             }
 
@@ -105,10 +105,10 @@ namespace Renneno.RnB.WpfGui.Filemanagers
 			// Draai het met LLBLGen
 			KostenGroepCollection lijsten = new KostenGroepCollection();
 			IPredicateExpression filter = new PredicateExpression();
-            // IN filter on two types: Projectinformatie or Raming. Together with the null parent
-            // below, only top-level groups of those types are returned.
+            // IN filter on both project types. Together with the null parent below, only
+            // top-level groups of those types are returned.
             filter.Add(new FieldCompareRangePredicate(KostenGroepFields.KostenGroepType, 
-                    new object[] {enmKostenGroepType.Projectinformatie, enmKostenGroepType.Raming}));
+                    new object[] {(int)enmKostenGroepType.projectEenvoudig, (int)enmKostenGroepType.projectComplex}));
             filter.Add(new FieldCompareNullPredicate(KostenGroepFields.KostenGroepParentId));
 			ISortExpression sorter = null;
 

@@ -134,7 +134,7 @@ namespace Renneno.RnB.WpfGui.Main
             bool isKaderwet = (kentalGroep.KentalGroepId.ToString() == "7443f050-b8fc-4158-9921-3aed6a09b9de");
             
             // Expand the treeitem in current cultuur by default
-            bool doExpand = !(isKaderwet && ApplicationRnB.AppCultureController.CurrentResourcingTaalIso  != enmTaalIso.Nederlands); ;
+            bool doExpand = !(isKaderwet && ApplicationRnB.AppCultureController.CurrentResourcingTaalIso  != enmTaalIso.nl); ;
             // The node expanded is the tree's current selection, which DisplayEntity on the tree
             // is expected to have set.
             ucTree1.ExpandNode((TreeViewItem)ucTree1.tvw1.SelectedItem, -1, doExpand);
@@ -490,11 +490,11 @@ namespace Renneno.RnB.WpfGui.Main
             switch (editActie)
             {
                 // Opslaan ongedaan
-                case enmEditActie.Opslaan:
+                case enmEditActie.save:
                     displayedEntity = ucDetail1.GetDisplayEntity(true);
                     // The action is chosen before saving because a successful save clears IsNew,
                     // after which a new entity could no longer be told apart from an edited one.
-                    action = displayedEntity.IsNew ? enmPersistResult.ChangeIsBouwObj : enmPersistResult.Changed;
+                    action = displayedEntity.IsNew ? enmPersistResult.InsertPersisted : enmPersistResult.UpdatePersisted;
 
                     // Opslaan naar db
                     success = MainDAL.EntityToDb(displayedEntity, true, out errorMsg);
@@ -503,13 +503,13 @@ namespace Renneno.RnB.WpfGui.Main
                     if (success)
                     {
                         // Verwerken wijzigingen in GUI
-                        if (action == enmPersistResult.ChangeIsBouwObj)
+                        if (action == enmPersistResult.InsertPersisted)
                         {
                             //Nieuwe naam bovenin ruimtenlijst zetten
                             ucTree1.UpdateTreeviewItem(displayedEntity);
                             ucList1.Display(displayedEntity);
                         }
-                        else if (action == enmPersistResult.Changed)
+                        else if (action == enmPersistResult.UpdatePersisted)
                         {
                             ucTree1.UpdateTreeviewItem(displayedEntity);
                         }
@@ -527,7 +527,7 @@ namespace Renneno.RnB.WpfGui.Main
                     break;
 
                 // Wijzigingen ongedaan maken
-                case enmEditActie.WijzigingenOngedaanMaken:
+                case enmEditActie.undo:
                     // A new entity has no database row to refetch from, so undoing it removes it
                     // from its group and from the tree. Only IKentalgroepChild entities support
                     // this; any other new entity throws.
@@ -557,7 +557,7 @@ namespace Renneno.RnB.WpfGui.Main
                     break;
 
                 // knip
-                case enmEditActie.Knippen:
+                case enmEditActie.cut:
                     displayedEntity = ucDetail1.GetDisplayEntity(false);
                     // Plaats entity in clipboard
                     OrmEntityClipboard.EntityOnClipboard = displayedEntity;
@@ -565,7 +565,7 @@ namespace Renneno.RnB.WpfGui.Main
                     break;
 
                 // kopieer
-                case enmEditActie.Kopieren:
+                case enmEditActie.copy:
                     displayedEntity = ucDetail1.GetDisplayEntity(false);
                     // Plaats entity in clipboard
                     OrmEntityClipboard.EntityOnClipboard = displayedEntity;
@@ -573,7 +573,7 @@ namespace Renneno.RnB.WpfGui.Main
                     break;
 
                 // Nieuw kental
-                case enmEditActie.MaakNieuw:
+                case enmEditActie.add:
                     // With a group shown, the new kental goes into that group. With a child shown,
                     // it goes into the child's group. Anything else does nothing.
                     displayedEntity = ucDetail1.GetDisplayEntity(false);
@@ -588,7 +588,7 @@ namespace Renneno.RnB.WpfGui.Main
                     break;
 
                 // Kental verwijderen
-                case enmEditActie.Verwijderen:
+                case enmEditActie.delete:
                     displayedEntity = ucDetail1.GetDisplayEntity(false);
 
                     // toon waarschuwing
@@ -685,23 +685,23 @@ namespace Renneno.RnB.WpfGui.Main
             {
                 if (e.Command == ApplicationCommands.Save)
                 {
-                    DoEditActie(enmEditActie.Opslaan);
+                    DoEditActie(enmEditActie.save);
                 }
                 else if (e.Command == ApplicationCommands.Undo)
                 {
-                    DoEditActie(enmEditActie.WijzigingenOngedaanMaken);
+                    DoEditActie(enmEditActie.undo);
                 }
                 else if (e.Command == ApplicationCommands.Delete)
                 {
-                    DoEditActie(enmEditActie.Verwijderen);
+                    DoEditActie(enmEditActie.delete);
                 }
                 else if (e.Command == ApplicationCommands.Copy)
                 {
-                    DoEditActie(enmEditActie.Kopieren);
+                    DoEditActie(enmEditActie.copy);
                 }
                 else if (e.Command == ApplicationCommands.New)
                 {
-                    DoEditActie(enmEditActie.MaakNieuw);
+                    DoEditActie(enmEditActie.add);
                 }
                 else
                 {
@@ -722,7 +722,7 @@ namespace Renneno.RnB.WpfGui.Main
             // Undo from a text box obeys the same permission as the Undo command.
             if (ucDetail1.AllowCommandExecution(ApplicationCommands.Undo))
             {
-                DoEditActie(enmEditActie.WijzigingenOngedaanMaken);
+                DoEditActie(enmEditActie.undo);
             }
         } 
         #endregion

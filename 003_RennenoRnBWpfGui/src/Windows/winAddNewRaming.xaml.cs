@@ -46,8 +46,8 @@ namespace Renneno.RnB.WpfGui.Windows
         {
             get 
             {
-                if ((bool)radComplex.IsChecked) return enmKostenGroepType.Bestekpost;
-                if ((bool)radEenvoudig.IsChecked) return enmKostenGroepType.Systeem;
+                if ((bool)radComplex.IsChecked) return enmKostenGroepType.projectComplex;
+                if ((bool)radEenvoudig.IsChecked) return enmKostenGroepType.projectEenvoudig;
 
                 throw new NotImplementedException();
             }

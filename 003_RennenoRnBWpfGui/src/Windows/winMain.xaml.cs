@@ -416,7 +416,7 @@ namespace Renneno.RnB.WpfGui.Windows
 					var strDefaultNaam = MUI.NieuweKostengroep;	// bRtn = string output, strNaam = default input naam
 					// Unlike a new estimate, the subgroup is not written with EntityToDb here.
 					var newEntity2 = MainDAL.AddKostenGroep(baseKostenGroep, strDefaultNaam,
-						enmKostenGroepType.NietDefinieerbaar, null, null);
+						enmKostenGroepType.kostengroep, null, null);
 					ucTree1.AddKostenGroepNode2(baseKostenGroep, newEntity2, true);
 					ucList1.Display(ucTree1.SelectedEntity);
 					ucDetail1.EntityToUI(ucTree1.SelectedEntity);
@@ -430,7 +430,7 @@ namespace Renneno.RnB.WpfGui.Windows
 					strDefaultNaam = MUI.NieuweAggrPost;
 					try
 					{
-						var newEntity = MainDAL.AddKostenpost(baseKostenGroep, strDefaultNaam, enmKostenpostType.Aggregaat);
+						var newEntity = MainDAL.AddKostenpost(baseKostenGroep, strDefaultNaam, enmKostenpostType.aggregatiePost);
 						ucTree1.AddKostenpostNode(baseKostenGroep, newEntity, true);
 						ucList1.Display(ucTree1.SelectedEntity);
 						ucDetail1.EntityToUI(ucTree1.SelectedEntity);
@@ -446,7 +446,7 @@ namespace Renneno.RnB.WpfGui.Windows
 					strDefaultNaam = MUI.risico;
 					try
 					{
-						var newEntity = MainDAL.AddKostenpost(baseKostenGroep, strDefaultNaam, enmKostenpostType.Normcomponent);
+						var newEntity = MainDAL.AddKostenpost(baseKostenGroep, strDefaultNaam, enmKostenpostType.ncwPost);
 						ucTree1.AddKostenpostNode(baseKostenGroep, newEntity, true);
 						ucList1.Display(ucTree1.SelectedEntity);
 						ucDetail1.EntityToUI(ucTree1.SelectedEntity);
@@ -729,7 +729,7 @@ namespace Renneno.RnB.WpfGui.Windows
 					break;
 
 				case "Delete":
-					DoEditActie(enmEditActie.Verwijderen);
+					DoEditActie(enmEditActie.delete);
 					break;
 
 				default:
@@ -753,7 +753,7 @@ namespace Renneno.RnB.WpfGui.Windows
 			var strDefaultNaam = MUI.NieuweKostenpost;
 			try
 			{
-				var strKostenPost = MainDAL.AddKostenpost(kostenGroep, strDefaultNaam, enmKostenpostType.Normal);
+				var strKostenPost = MainDAL.AddKostenpost(kostenGroep, strDefaultNaam, enmKostenpostType.standaardPost);
 				ucTree1.AddKostenpostNode(kostenGroep, strKostenPost, true);
 				ucList1.Display(ucTree1.SelectedEntity);
 				ucDetail1.EntityToUI(ucTree1.SelectedEntity);
@@ -939,21 +939,21 @@ namespace Renneno.RnB.WpfGui.Windows
 
 			switch (editActie)
 			{
-				case enmEditActie.Opslaan:
+				case enmEditActie.save:
 					entity = ucDetail1.GetDisplayEntity(true);
 
 					// Stap 1: Opslaan
-					result = (entity.IsNew) ? enmPersistResult.EntityAdded : enmPersistResult.EntityChanged;
+					result = (entity.IsNew) ? enmPersistResult.InsertPersisted : enmPersistResult.UpdatePersisted;
 					
 					ok = MainDAL.EntityToDb(entity, true, out outMessage);
 					if (ok)
 					{
-						if (result == enmPersistResult.EntityAdded)
+						if (result == enmPersistResult.InsertPersisted)
 						{
 							ucTree1.UpdateTreeviewItem(entity);
 							ucList1.Display(entity);
 						}
-						else if (result == enmPersistResult.EntityChanged)
+						else if (result == enmPersistResult.UpdatePersisted)
 						{
 							ucTree1.UpdateTreeviewItem(entity);
 							ucList1.Display(entity);
@@ -974,7 +974,7 @@ namespace Renneno.RnB.WpfGui.Windows
 					}
 					break;
 
-				case enmEditActie.AnnuleerOpgeslagen:
+				case enmEditActie.undo:
 					entity = ucDetail1.GetDisplayEntity(false);
 
 					if (entity is KostenPostEntity)
@@ -1038,19 +1038,19 @@ namespace Renneno.RnB.WpfGui.Windows
 
 					break;
 
-				case enmEditActie.Kopieren:
+				case enmEditActie.copy:
 					entity = ucDetail1.GetDisplayEntity(false);
 					OrmEntityClipboard.EntityOnClipboard = entity;
 					OrmEntityClipboard.IsCopying = true;
 					break;
 
-				case enmEditActie.Knippen:
+				case enmEditActie.cut:
 					entity = ucDetail1.GetDisplayEntity(false);
 					OrmEntityClipboard.EntityOnClipboard = entity;
 					OrmEntityClipboard.IsCopying = false;
 					break;
 
-				case enmEditActie.Toevoegen:
+				case enmEditActie.add:
 					entity = ucDetail1.GetDisplayEntity(false);
 					// Always adds a Normal KostenPost, either under the shown group or under the
 					// shown child's group. Other entity types do nothing.
@@ -1064,7 +1064,7 @@ namespace Renneno.RnB.WpfGui.Windows
 					}
 					break;
 
-				case enmEditActie.Verwijderen:
+				case enmEditActie.delete:
 					entity = ucDetail1.GetDisplayEntity(false);
 					// Error? Messagebox eerst indien kostenpost->kostenperiode
 					if (entity is KostenPeriodeEntity)
@@ -1400,7 +1400,7 @@ namespace Renneno.RnB.WpfGui.Windows
 				if (MessageBox.Show(msg, MUI.WinMainRaming_ApplyBasiskentalErrorHeader, MessageBoxButton.OKCancel, MessageBoxImage.Information) == MessageBoxResult.OK)
 				{
 					// Voeg kostenpost toe, tbv doorsluis kentallenfaseringen.
-					newEntity = MainDAL.AddKostenpost(bNodige, string.Format("{0} {1}", MUI.WinMainRaming_ApplyBasiskentalPostOpBasisVan, kental.Naam), enmKostenpostType.Normal);
+					newEntity = MainDAL.AddKostenpost(bNodige, string.Format("{0} {1}", MUI.WinMainRaming_ApplyBasiskentalPostOpBasisVan, kental.Naam), enmKostenpostType.standaardPost);
 					MainDAL.ApplyBasisKental(newEntity, kental, kentallenbestand, inflatiefactor);
 					ucTree1.AddKostenpostNode(bNodige, newEntity, true);
 
@@ -1409,7 +1409,7 @@ namespace Renneno.RnB.WpfGui.Windows
 
 					// This saves whatever entity the detail pane shows, so the refresh just above
 					// must run first.
-					DoEditActie(enmEditActie.Opslaan);
+					DoEditActie(enmEditActie.save);
 				}
 			}
 			#endregion
@@ -1430,23 +1430,23 @@ namespace Renneno.RnB.WpfGui.Windows
 			{
 				if (e.Command == ApplicationCommands.Save)
 				{
-					DoEditActie(enmEditActie.Opslaan);
+					DoEditActie(enmEditActie.save);
 				}
 				else if (e.Command == ApplicationCommands.Undo)
 				{
-					DoEditActie(enmEditActie.AnnuleerOpgeslagen);
+					DoEditActie(enmEditActie.undo);
 				}
 				else if (e.Command == ApplicationCommands.Delete)
 				{
-					DoEditActie(enmEditActie.Verwijderen);
+					DoEditActie(enmEditActie.delete);
 				}
 				else if (e.Command == ApplicationCommands.Copy)
 				{
-					DoEditActie(enmEditActie.Kopieren);
+					DoEditActie(enmEditActie.copy);
 				}
 				else if (e.Command == ApplicationCommands.New)
 				{
-					DoEditActie(enmEditActie.Toevoegen);
+					DoEditActie(enmEditActie.add);
 				}
 				else
 				{
@@ -1473,7 +1473,7 @@ namespace Renneno.RnB.WpfGui.Windows
 			// Per-control undo reuses the whole-entity undo, guarded by the same check as the Undo
 			// command.
 			if (ucDetail1.AllowCommandExecution(ApplicationCommands.Undo))
-				DoEditActie(enmEditActie.AnnuleerOpgeslagen);
+				DoEditActie(enmEditActie.undo);
 		}
 		#endregion
 		#region Button, menu,

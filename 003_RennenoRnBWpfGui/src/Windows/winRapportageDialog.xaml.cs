@@ -128,11 +128,11 @@ namespace Renneno.RnB.WpfGui.Windows
                 // Only one button in the group can be checked at a time, so the order of these
                 // tests does not change the result.
                 if ((bool)radPrijspeilInvoer.IsChecked)
-                    return enmPrijsPeiltype.Invoerjaar;
+                    return enmPrijsPeiltype.invoer;
                 else if ((bool)radPrijspeilJaaruitgave.IsChecked)
-                    return enmPrijsPeiltype.Jaaruitgave;
+                    return enmPrijsPeiltype.jaaruitgave;
                 else if ((bool)radPrijspeilJaarAanvangNazorg.IsChecked)
-                    return enmPrijsPeiltype.JaarAanvangNazorg;
+                    return enmPrijsPeiltype.aanvangnazorg;
                 else throw new InvalidOperationException();
             }
         }
@@ -148,13 +148,13 @@ namespace Renneno.RnB.WpfGui.Windows
                 // The XAML checks radJarenDisplayInvoerformat by default, so one of the four
                 // buttons is checked unless code clears them all.
                 if ((bool)radJarenDisplayInvoerformat.IsChecked)
-                    return enmJaarTypeRapportage.Invoerformat;
+                    return enmJaarTypeRapportage.conformInvoer;
                 else if ((bool)radJarenDisplayKalenderjaar.IsChecked)
-                    return enmJaarTypeRapportage.Kalenderjaar;
+                    return enmJaarTypeRapportage.kalenderjaar;
                 else if ((bool)radJarenDisplayNazENkaljaar.IsChecked)
-                    return enmJaarTypeRapportage.NazorgENKalenderjaar;
+                    return enmJaarTypeRapportage.zowelNazJrAlsKalJr;
                 else if ((bool)radJarenDisplayNazorgjaar.IsChecked)
-                    return enmJaarTypeRapportage.Nazorgjaar;
+                    return enmJaarTypeRapportage.nazorgjaar;
                 else throw new InvalidOperationException();
             }
         }

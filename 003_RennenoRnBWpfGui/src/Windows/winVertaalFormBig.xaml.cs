@@ -195,7 +195,7 @@ namespace Renneno.RnB.WpfGui.Windows
             Guid entiteitId = Guid.Parse(s[1]);
             enmMLTekstVeldId veldId = (enmMLTekstVeldId)byte.Parse(s[2]);
 
-            _mlTekstenForDetailcontrol = _tekstenAll.Where(x => x.EntiteitTypeId == (byte)entiteitTypeId && x.EntiteitId == entiteitId && x.VeldId == (byte)veldId).OrderBy(x => x.TaalId);
+            _mlTekstenForDetailcontrol = _tekstenAll.AsEnumerable<IMltekstEntity>().Where(x => x.EntiteitTypeId == (byte)entiteitTypeId && x.EntiteitId == entiteitId && x.VeldId == (byte)veldId).OrderBy(x => x.TaalId);
             uC_InlineVertalen1.EntityToUI(_mlTekstenForDetailcontrol, _isUnmutable);
         }
         private void listView1_SizeChanged(object sender, SizeChangedEventArgs e)
@@ -248,9 +248,9 @@ namespace Renneno.RnB.WpfGui.Windows
             try
             {
                 if (sender == this.btnUndo)
-                    DoEditActie(enmEditActie.Cancel); 
+                    DoEditActie(enmEditActie.undo); 
                 else if (sender == this.btnSave)
-                    DoEditActie(enmEditActie.Save);
+                    DoEditActie(enmEditActie.save);
             }
             catch (Exception ex)
             {
@@ -265,7 +265,7 @@ namespace Renneno.RnB.WpfGui.Windows
         {
             switch (editActie)
             {
-                case enmEditActie.Save:
+                case enmEditActie.save:
                     uC_InlineVertalen1.EndGridEditState();
                     PivottedMasterGrid.Focus();
                     DatataalDAL.SaveTeksten(_mlTekstenForDetailcontrol);
@@ -273,7 +273,7 @@ namespace Renneno.RnB.WpfGui.Windows
                     TekstToPivotrow();
                     listView1_SelectionChanged(null, null);
                     break;
-                case enmEditActie.Cancel:
+                case enmEditActie.undo:
                     uC_InlineVertalen1.EndGridEditState();
                     btnOK.Focus();
                     // The pivot row holds the last loaded or saved values. A DBNull cell restores
@@ -327,9 +327,9 @@ namespace Renneno.RnB.WpfGui.Windows
             try
             {
                 if (e.Command == ApplicationCommands.Save)
-                    DoEditActie(enmEditActie.Save);
+                    DoEditActie(enmEditActie.save);
                 else if (e.Command == ApplicationCommands.Undo)
-                    DoEditActie(enmEditActie.Cancel);
+                    DoEditActie(enmEditActie.undo);
                 else
                     throw new NotImplementedException();
                 // Marked handled only when the action succeeded.

@@ -129,15 +129,15 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 // change together.
                 switch ((enmFreqType)m_kental.FreqTypeMin)
                 {
-                    case enmFreqType.Daily:
+                    case enmFreqType.keerperjaar:
                         radKeerPerJaarMin.IsCheckedEx = true;
                         txtKeerPerJaarMin.Text = m_kental.FreqValueMin.ToString();
                         break;
-                    case enmFreqType.Monthly:
+                    case enmFreqType.jaarperkeer:
                         radJaarPerKeerMin.IsCheckedEx = true;
                         txtJaarPerKeerMin.Text = m_kental.FreqValueMin.ToString();
                         break;
-                    case enmFreqType.Once:
+                    case enmFreqType.eenmalig:
                         radEenmaligMin.IsCheckedEx = true;
                         break;
                     default:
@@ -153,15 +153,15 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 chkHasFrequentieMax.IsCheckedEx = true;
                 switch ((enmFreqType)m_kental.FreqTypeMax)
                 {
-                    case enmFreqType.Daily:
+                    case enmFreqType.keerperjaar:
                         radKeerPerJaarMax.IsCheckedEx = true;
                         txtKeerPerJaarMax.Text = m_kental.FreqValueMax.ToString();
                         break;
-                    case enmFreqType.Monthly:
+                    case enmFreqType.jaarperkeer:
                         radJaarPerKeerMax.IsCheckedEx = true;
                         txtJaarPerKeerMax.Text = m_kental.FreqValueMax.ToString();
                         break;
-                    case enmFreqType.Once:
+                    case enmFreqType.eenmalig:
                         radEenmaligMax.IsCheckedEx = true;
                         break;
                     default:
@@ -179,7 +179,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 chkHasKostenPerKeerMin.IsCheckedEx = true;
                 switch ((enmBedragType)m_kental.BedragTypeMin)
                 {
-                    case enmBedragType.Eenheid:
+                    case enmBedragType.pereenheid:
                         radPerEenheidMin.IsCheckedEx = true;
                         // "#.00" always gives two decimals and drops a leading zero, using the
                         // current culture's separator. For example, 12.5 becomes "12.50" and 0.5
@@ -187,12 +187,12 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                         txtBedragEuroPerEenheidMin.Text = String.Format("{0:#.00}", m_kental.BedragEuroMin);
                         txtBedragEenheidMin.Text = m_kental.BedragEenheidMin.ToString();
                         break;
-                    case enmBedragType.AlsPerc:
+                    case enmBedragType.alsPerc:
                         radAlsPercMin.IsCheckedEx = true;
                         txtBedragAantalAlsPercMin.Text = m_kental.BedragAantalMin.ToString();
                         txtBedragEuroAlsPercMin.Text = String.Format("{0:#.00}", m_kental.BedragEuroMin);
                         break;
-                    case enmBedragType.Bedrag:
+                    case enmBedragType.vastbedrag:
                         radVastbedragMin.IsCheckedEx = true;
                         txtBedragEuroVastbedragMin.Text = String.Format("{0:#.00}", m_kental.BedragEuroMin);
                         break;
@@ -208,17 +208,17 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 chkHasKostenPerKeerMax.IsCheckedEx = true;
                 switch ((enmBedragType)m_kental.BedragTypeMax)
                 {
-                    case enmBedragType.Eenheid:
+                    case enmBedragType.pereenheid:
                         radPerEenheidMax.IsCheckedEx = true;
                         txtBedragEuroPerEenheidMax.Text = String.Format("{0:#.00}",m_kental.BedragEuroMax);
                         txtBedragEenheidMax.Text = m_kental.BedragEenheidMax.ToString();
                         break;
-                    case enmBedragType.AlsPerc:
+                    case enmBedragType.alsPerc:
                         radAlsPercMax.IsCheckedEx = true;
                         txtBedragAantalAlsPercMax.Text = m_kental.BedragAantalMax.ToString();
                         txtBedragEuroAlsPercMax.Text = String.Format("{0:#.00}", m_kental.BedragEuroMax);
                         break;
-                    case enmBedragType.Bedrag:
+                    case enmBedragType.vastbedrag:
                         radVastbedragMax.IsCheckedEx = true;
                         txtBedragEuroVastbedragMax.Text = String.Format("{0:#.00}", m_kental.BedragEuroMax);
                         break;
@@ -245,11 +245,11 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 chkHasEindjaarMin.IsCheckedEx = true;
                 switch ((enmJaarType)m_kental.EindJaarTypeMin)
                 {
-                    case enmJaarType.Nazorgjaar:
+                    case enmJaarType.nazorgjaar:
                         radEindjaarNazorgjaarMin.IsCheckedEx = true;
                         txtEindjaarNazorgjaarMin.Text = m_kental.EindjaarMin.ToString();
                         break;
-                    case enmJaarType.OnDeterminated:
+                    case enmJaarType.eeuwigdurend:
                         radEindjaarEeuwigdurendMin.IsCheckedEx = true;
                         break;
                     default:
@@ -262,11 +262,11 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 chkHasEindjaarMax.IsCheckedEx = true;
                 switch ((enmJaarType)m_kental.EindJaarTypeMax)
                 {
-                    case enmJaarType.Nazorgjaar:
+                    case enmJaarType.nazorgjaar:
                         radEindjaarNazorgjaarMax.IsCheckedEx = true;
                         txtEindjaarNazorgjaarMax.Text = m_kental.EindjaarMax.ToString();
                         break;
-                    case enmJaarType.OnDeterminated:
+                    case enmJaarType.eeuwigdurend:
                         radEindjaarEeuwigdurendMax.IsCheckedEx = true;
                         break;
                     default:
@@ -327,23 +327,23 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 // so every section checkbox must be true or false here.
                 if (chkHasFrequentieMin.IsCheckedEx.Value == false)
                 {
-                    m_kental.FreqTypeMin = (int)enmFreqType.Undefined;
+                    m_kental.FreqTypeMin = (int)enmFreqType.onbekend;
                 }
                 else //chkHasFrequentieMin.IsCheckedEx == true
                 {
                     if (radKeerPerJaarMin.IsCheckedEx.Value == true)
                     {
-                        m_kental.FreqTypeMin = (int)enmFreqType.Daily;
+                        m_kental.FreqTypeMin = (int)enmFreqType.keerperjaar;
                         m_kental.FreqValueMin = txtKeerPerJaarMin.ValueInteger;
                     }
                     else if (radJaarPerKeerMin.IsCheckedEx.Value == true)
                     {
-                        m_kental.FreqTypeMin = (int)enmFreqType.Monthly;
+                        m_kental.FreqTypeMin = (int)enmFreqType.jaarperkeer;
                         m_kental.FreqValueMin = txtJaarPerKeerMin.ValueInteger;
                     }
                     else if (radEenmaligMin.IsCheckedEx.Value == true)
                     {
-                        m_kental.FreqTypeMin = (int)enmFreqType.Once;
+                        m_kental.FreqTypeMin = (int)enmFreqType.eenmalig;
                         // A one-off frequency has no count, so the value is stored as null.
                         m_kental.FreqValueMin = null;
                     }
@@ -353,23 +353,23 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 
                 if (chkHasFrequentieMax.IsCheckedEx.Value == false)
                 {
-                    m_kental.FreqTypeMax = (int)enmFreqType.Undefined;
+                    m_kental.FreqTypeMax = (int)enmFreqType.onbekend;
                 }
                 else //chkHasFrequentieMax.IsCheckedEx == true
                 {
                     if (radKeerPerJaarMax.IsCheckedEx.Value == true)
                     {
-                        m_kental.FreqTypeMax = (int)enmFreqType.Daily;
+                        m_kental.FreqTypeMax = (int)enmFreqType.keerperjaar;
                         m_kental.FreqValueMax = txtKeerPerJaarMax.ValueInteger;
                     }
                     else if (radJaarPerKeerMax.IsCheckedEx.Value == true)
                     {
-                        m_kental.FreqTypeMax = (int)enmFreqType.Monthly;
+                        m_kental.FreqTypeMax = (int)enmFreqType.jaarperkeer;
                         m_kental.FreqValueMax = txtJaarPerKeerMax.ValueInteger;
                     }
                     else if (radEenmaligMax.IsCheckedEx.Value == true)
                     {
-                        m_kental.FreqTypeMax = (int)enmFreqType.Once;
+                        m_kental.FreqTypeMax = (int)enmFreqType.eenmalig;
                         m_kental.FreqValueMax = null;
                     }
                     else
@@ -378,7 +378,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 
                 if (chkHasKostenPerKeerMin.IsCheckedEx.Value == false)
                 {
-                    m_kental.BedragTypeMin = (int)enmBedragType.Undefined;
+                    m_kental.BedragTypeMin = (int)enmBedragType.onbekend;
                     // Clearing the cost section also clears the amount and unit, not only the
                     // type.
                     m_kental.BedragEuroMin = null;
@@ -388,7 +388,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 {
                     if (radPerEenheidMin.IsCheckedEx.Value == true)
                     {
-                        m_kental.BedragTypeMin = (int)enmBedragType.Eenheid;
+                        m_kental.BedragTypeMin = (int)enmBedragType.pereenheid;
                         // The amount passes through a float, so only about seven significant
                         // digits survive the conversion to decimal. 12345.67 comes back unchanged,
                         // but 1234567.89 becomes 1234568.
@@ -398,13 +398,13 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                     }
                     else if (radAlsPercMin.IsCheckedEx.Value == true)
                     {
-                        m_kental.BedragTypeMin = (int)enmBedragType.AlsPerc;
+                        m_kental.BedragTypeMin = (int)enmBedragType.alsPerc;
                         m_kental.BedragAantalMin = txtBedragAantalAlsPercMin.ValueSingle;
                         m_kental.BedragEuroMin = (decimal?)txtBedragEuroAlsPercMin.ValueSingle;
                     }
                     else if (radVastbedragMin.IsCheckedEx.Value == true)
                     {
-                        m_kental.BedragTypeMin = (int)enmBedragType.Bedrag;
+                        m_kental.BedragTypeMin = (int)enmBedragType.vastbedrag;
                         m_kental.BedragEuroMin = (decimal?)txtBedragEuroVastbedragMin.ValueSingle;
                     }
                     else
@@ -412,7 +412,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 }
                 if (chkHasKostenPerKeerMax.IsCheckedEx.Value == false)
                 {
-                    m_kental.BedragTypeMax = (int)enmBedragType.Undefined;
+                    m_kental.BedragTypeMax = (int)enmBedragType.onbekend;
                     m_kental.BedragEuroMax = null;
                     m_kental.BedragEenheidMax = null;
                 }
@@ -420,19 +420,19 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 {
                     if (radPerEenheidMax.IsCheckedEx.Value == true)
                     {
-                        m_kental.BedragTypeMax = (int)enmBedragType.Eenheid;
+                        m_kental.BedragTypeMax = (int)enmBedragType.pereenheid;
                         m_kental.BedragEuroMax = (decimal?)txtBedragEuroPerEenheidMax.ValueSingle;
                         m_kental.BedragEenheidMax = txtBedragEenheidMax.Text;
                     }
                     else if (radAlsPercMax.IsCheckedEx.Value == true)
                     {
-                        m_kental.BedragTypeMax = (int)enmBedragType.AlsPerc;
+                        m_kental.BedragTypeMax = (int)enmBedragType.alsPerc;
                         m_kental.BedragAantalMax = txtBedragAantalAlsPercMax.ValueSingle;
                         m_kental.BedragEuroMax = (decimal?)txtBedragEuroAlsPercMax.ValueSingle;
                     }
                     else if (radVastbedragMax.IsCheckedEx.Value == true)
                     {
-                        m_kental.BedragTypeMax = (int)enmBedragType.Bedrag;
+                        m_kental.BedragTypeMax = (int)enmBedragType.vastbedrag;
                         m_kental.BedragEuroMax = (decimal?)txtBedragEuroVastbedragMax.ValueSingle;
                     }
                     else
@@ -451,7 +451,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 }
                 // The start year type is always Nazorgjaar, whether or not a start year is
                 // present.
-                m_kental.StartjaarTypeMin = (int)enmJaarType.Nazorgjaar;
+                m_kental.StartjaarTypeMin = (int)enmJaarType.nazorgjaar;
 
                 if (txtStartjaarNazorgjaarMax.ValueInteger == null)
                 {
@@ -461,26 +461,26 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 {
                     m_kental.StartjaarMax = txtStartjaarNazorgjaarMax.ValueInteger;
                 }
-                m_kental.StartjaarTypeMax = (int)enmJaarType.Nazorgjaar;
+                m_kental.StartjaarTypeMax = (int)enmJaarType.nazorgjaar;
 
                 if (chkHasEindjaarMin.IsCheckedEx.Value == false)
                 {
                     // Without an end year, both the type and the year are cleared.
-                    m_kental.EindJaarTypeMin = (int)enmJaarType.Undefined;
+                    m_kental.EindJaarTypeMin = (int)enmJaarType.onbekend;
                     m_kental.EindjaarMin = null;
                 }
                 else //chkHasEindjaarMin.IsCheckedEx == true
                 {
                     if (radEindjaarNazorgjaarMin.IsCheckedEx.Value == true)
                     {
-                        m_kental.EindJaarTypeMin = (int)enmJaarType.Nazorgjaar;
+                        m_kental.EindJaarTypeMin = (int)enmJaarType.nazorgjaar;
                         // The year is null when the text is empty or unparseable, even though the
                         // Nazorgjaar type is still stored.
                         m_kental.EindjaarMin = txtEindjaarNazorgjaarMin.ValueInteger;
                     }
                     else if (radEindjaarEeuwigdurendMin.IsCheckedEx.Value == true)
                     {
-                        m_kental.EindJaarTypeMin = (int)enmJaarType.OnDeterminated;
+                        m_kental.EindJaarTypeMin = (int)enmJaarType.eeuwigdurend;
                         // An end year marked eeuwigdurend has no year number, so it is stored as
                         // null.
                         m_kental.EindjaarMin = null;
@@ -490,19 +490,19 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 }
                 if (chkHasEindjaarMax.IsCheckedEx.Value == false)
                 {
-                    m_kental.EindJaarTypeMax = (int)enmJaarType.Undefined;
+                    m_kental.EindJaarTypeMax = (int)enmJaarType.onbekend;
                     m_kental.EindjaarMax = null;
                 }
                 else //chkHasEindjaarMax.IsCheckedEx == true
                 {
                     if (radEindjaarNazorgjaarMax.IsCheckedEx.Value == true)
                     {
-                        m_kental.EindJaarTypeMax = (int)enmJaarType.Nazorgjaar;
+                        m_kental.EindJaarTypeMax = (int)enmJaarType.nazorgjaar;
                         m_kental.EindjaarMax = txtEindjaarNazorgjaarMax.ValueInteger;
                     }
                     else if (radEindjaarEeuwigdurendMax.IsCheckedEx.Value == true)
                     {
-                        m_kental.EindJaarTypeMax = (int)enmJaarType.OnDeterminated;
+                        m_kental.EindJaarTypeMax = (int)enmJaarType.eeuwigdurend;
                         m_kental.EindjaarMax = null;
                     }
                     else

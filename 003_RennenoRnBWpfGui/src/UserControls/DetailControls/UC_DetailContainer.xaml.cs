@@ -103,7 +103,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             // The result icon is shown only when the NCW validation succeeded. Every other result
             // type, and every entity type without INCWResult, hides it.
             if (m_displayEntity is INCWResult) {
-                imgNCWCalcResult.Visibility = (((INCWResult) m_displayEntity).NcwCalcResultTypeST == enmNCWcalcResultType.ValidationSuccesful ? Visibility.Visible : Visibility.Collapsed);
+                imgNCWCalcResult.Visibility = (((INCWResult) m_displayEntity).NcwCalcResultTypeST == enmNCWcalcResultType.calculatieSuccesvol ? Visibility.Visible : Visibility.Collapsed);
             } else {
                 imgNCWCalcResult.Visibility = Visibility.Collapsed;
             }
@@ -162,17 +162,17 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                     ((UC_DetailKentalGroep) m_detailControl).VergrendelingRequested += new EventHandler(UC_DetailContainer_VergrendelingRequested);
                 }
             } else if (m_displayEntity is KostenPostEntity) {
-                // Complex cost items get the NCW form. Kleindraaiend and Normaal share the
+                // NCW cost items get the NCW form. Aggregation and standard items share the
                 // ordinary cost item form.
                 switch (((KostenPostEntity) m_displayEntity).KostenpostType) {
-                    case enmKostenpostType.Complex:
+                    case (int)enmKostenpostType.ncwPost:
                         if (m_detailControl == null || !(m_detailControl is UC_DetailKostenpostNCW)) {
                             m_detailControl = new UC_DetailKostenpostNCW();
                             cctDetails.Content = m_detailControl;
                         }
                         break;
-                    case enmKostenpostType.Kleindraaiend:
-                    case enmKostenpostType.Normaal:
+                    case (int)enmKostenpostType.aggregatiePost:
+                    case (int)enmKostenpostType.standaardPost:
                         if (m_detailControl == null || !(m_detailControl is UC_DetailKostenpost)) {
                             m_detailControl = new UC_DetailKostenpost();
                             ((UC_DetailKostenpost) m_detailControl).KostenperiodeSelectedByUI += new EventHandler(UC_DetailContainer_KostenperiodeSelectedByUI);
@@ -390,13 +390,13 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             try {
                 // Bubbel omhoog dat er een actie is uitgevoerd op de displayenity; UC_Browse_Main.HandleOnEditActieRequested() vangt dit event op.
                 if (sender == btnCopy) {
-                    EditActieRequested(enmEditActie.Copy);
+                    EditActieRequested(enmEditActie.copy);
                 } else if (sender == btnDelete) {
-                    EditActieRequested(enmEditActie.Delete);
+                    EditActieRequested(enmEditActie.delete);
                 } else if (sender == btnUndo) {
-                    EditActieRequested(enmEditActie.Undo);
+                    EditActieRequested(enmEditActie.undo);
                 } else if (sender == btnSave) {
-                    EditActieRequested(enmEditActie.Save);
+                    EditActieRequested(enmEditActie.save);
                 }
             } catch (Exception e2) {
                 ApplicationRnB.HandleException(e2);

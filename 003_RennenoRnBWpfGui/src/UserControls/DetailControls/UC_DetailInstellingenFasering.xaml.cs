@@ -56,7 +56,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 
             // Opmerking en vertalingen
             txtOpmerking.Text = m_setting.MultilingualExtender.Opmerking;
-            txtOpmerking.SetMLteksten(m_setting.MultilingualExtender, enmMLTekstVeldId.Opmerking);
+            txtOpmerking.SetMLteksten(m_setting.MultilingualExtender, enmMLTekstVeldId.Opmerkingen);
 
             dataGridControl1.ItemsSource = m_setting.Fase;
 

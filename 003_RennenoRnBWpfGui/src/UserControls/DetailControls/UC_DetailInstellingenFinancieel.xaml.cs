@@ -53,7 +53,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             txtAanvangsjaarInflatie.Text = string.Format("{0:0}", m_setting.AanvangsjaarNcwcalc);
             lblPrijspeilInvoer.Content = string.Format("{0:0}", m_setting.JaarPrijspeil);
             txtOpmerking.Text = m_setting.MultilingualExtender.Opmerking;
-            txtOpmerking.SetMLteksten(m_setting.MultilingualExtender, enmMLTekstVeldId.Opmerking);
+            txtOpmerking.SetMLteksten(m_setting.MultilingualExtender, enmMLTekstVeldId.Opmerkingen);
 
             // Sorted ascending by KalJaarVanaf before binding so the rates appear in year order.
             m_setting.Inflatie.Sort(InflatieFields.KalJaarVanaf.FieldIndex, ListSortDirection.Ascending);

@@ -54,7 +54,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             txtNaam.SetMLteksten(m_kostenPost.MultilingualExtender, enmMLTekstVeldId.Naam);
             txtSamenloop.Text = m_kostenPost.Samenloop.ToString();
             txtOpmerking.Text = m_kostenPost.MultilingualExtender.Opmerking;
-            txtOpmerking.SetMLteksten(m_kostenPost.MultilingualExtender, enmMLTekstVeldId.Opmerking);
+            txtOpmerking.SetMLteksten(m_kostenPost.MultilingualExtender, enmMLTekstVeldId.Opmerkingen);
 
             SetFaseringControls();
             SetTabcontrol();
@@ -178,7 +178,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 
             // With the simple option or no configured phases there is nothing to pick, so phasing
             // cannot be switched on here.
-            if (sf.FaseringOptie == (int)enmFaseringOptie.Eenvoudig || sf.Fase.Count == 0)
+            if (sf.FaseringOptie == (int)enmFaseringsType.ongefaseerd || sf.Fase.Count == 0)
             {
                 this.faseCheckboxPanel.Visibility = Visibility.Collapsed;
                 radFaseringOn.IsEnabled = false;

@@ -31,7 +31,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             txtNaam.Text = m_entity.Naam;
             txtNaam.SetMLteksten(m_entity.MultilingualExtender, enmMLTekstVeldId.Naam);
             txtOpmerking.Text = m_entity.MultilingualExtender.Opmerking;
-            txtOpmerking.SetMLteksten(m_entity.MultilingualExtender, enmMLTekstVeldId.Opmerking);
+            txtOpmerking.SetMLteksten(m_entity.MultilingualExtender, enmMLTekstVeldId.Opmerkingen);
             txtNCWinvoer.Text = String.Format("{0}", m_entity.Ncwinvoer);
 
             this.lblNaam.Content = MUI.UC_DetailKostenpostNCW_NaamRisico;

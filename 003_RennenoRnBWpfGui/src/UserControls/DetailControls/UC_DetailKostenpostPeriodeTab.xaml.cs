@@ -145,17 +145,17 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 				// Frequentietype
 				switch ((enmFreqType)m_kostenPeriode.FreqType)
 				{
-					case enmFreqType.PerJaar:
+					case enmFreqType.keerperjaar:
 						this.radKeerPerJaar.IsCheckedEx   = true;
 						this.txtKeerPerJaar.Text            = m_kostenPeriode.FreqValue.ToString();
 						break;
 
-					case enmFreqType.JaarPer:
+					case enmFreqType.jaarperkeer:
 						this.radJaarPerKeer.IsCheckedEx   = true;
 						this.txtJaarPerKeer.Text            = m_kostenPeriode.FreqValue.ToString();
 						break;
 
-					case enmFreqType.Eenmalig:
+					case enmFreqType.eenmalig:
 						this.radEenmalig.IsCheckedEx      = true;
 						break;
 
@@ -168,7 +168,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 				// Bedragtype
 				switch ((enmBedragType)m_kostenPeriode.BedragType)
 				{
-					case enmBedragType.PerEenheid:
+					case enmBedragType.pereenheid:
 						this.radPerEenheid.IsCheckedEx                   = true;
 						// "#.00" always gives two decimals but drops a leading zero. For example
 						// 0.5 shows as ".50", 0 as ".00" and 1234.5 as "1234.50". The decimal
@@ -176,16 +176,16 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 						this.txtBedragEuroPerEenheid.Text                = string.Format("{0:#.00}", m_kostenPeriode.BedragEuro);
 						this.txtBedragAantalPerEenheid.Text              = m_kostenPeriode.BedragAantal.ToString();
 						this.txtBedragEenheid.Text                       = m_kostenPeriode.MultilingualExtender.Eenheid;
-						txtBedragEenheid.SetMLteksten(((IMultilingualEntity)m_kostenPeriode).MultilingualExtender, enmMLTekstVeldId.teksteenheidperiode);
+						txtBedragEenheid.SetMLteksten(((IMultilingualEntity)m_kostenPeriode).MultilingualExtender, enmMLTekstVeldId.BedragEenheid);
 						break;
 
-					case enmBedragType.AlsPercentageVan:
+					case enmBedragType.alsPerc:
 						this.radAlsPerc.IsCheckedEx                      = true;
 						this.txtBedragAantalAlsPerc.Text                 = m_kostenPeriode.BedragAantal.ToString();
 						this.txtBedragEuroAlsPerc.Text                   = string.Format("{0:#.00}", m_kostenPeriode.BedragEuro);
 						break;
 
-					case enmBedragType.Vastbedrag:
+					case enmBedragType.vastbedrag:
 						this.radVastbedrag.IsCheckedEx                   = true;
 						this.txtBedragEuroVastbedrag.Text                = string.Format("{0:#.00}", m_kostenPeriode.BedragEuro);
 						break;
@@ -200,12 +200,12 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 				// Start/eindjaren
 				switch ((enmJaarType)m_kostenPeriode.StartjaarType)
 				{
-					case enmJaarType.Nazorgjaar:
+					case enmJaarType.nazorgjaar:
 						this.radStartjaarNazorgjaar.IsCheckedEx     = true;
 						this.txtStartjaarNazorgjaar.Text            = m_kostenPeriode.Startjaar.ToString();
 						break;
 
-					case enmJaarType.Kalenderjaar:
+					case enmJaarType.kalenderjaar:
 						this.radStartjaarKalenderjaar.IsCheckedEx   = true;
 						this.txtStartjaarKalenderjaar.Text          = m_kostenPeriode.Startjaar.ToString();
 						break;
@@ -216,17 +216,17 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 
 				switch ((enmJaarType)m_kostenPeriode.EindJaarType)
 				{
-					case enmJaarType.Nazorgjaar:
+					case enmJaarType.nazorgjaar:
 						this.radEindjaarNazorgjaar.IsCheckedEx      = true;
 						this.txtEindjaarNazorgjaar.Text             = m_kostenPeriode.Eindjaar.ToString();
 						break;
 
-					case enmJaarType.Kalenderjaar:
+					case enmJaarType.kalenderjaar:
 						this.radEindjaarKalenderjaar.IsCheckedEx    = true;
 						this.txtEindjaarKalenderjaar.Text           = m_kostenPeriode.Eindjaar.ToString();
 						break;
 
-					case enmJaarType.Eeuwigdurend:
+					case enmJaarType.eeuwigdurend:
 						this.radEindjaarEeuwigdurend.IsCheckedEx    = true;
 						break;
 
@@ -253,7 +253,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 			#endregion
 
 			// Verwerk pnlMainContentStandaard als aggregatie_ of standaardpost
-			WpfUtils.UpdateDescendants(this.pnlMainContentStandaard, allowOnlyNumerics: false, allowOnlyText: false, disableIfEntityReadonly: true, allowUpToTwoDecimals: true);
+			WpfUtils.UpdateDescendants(this.pnlMainContentStandaard, doActivate: true, isDescendantICheckedEx: false, manipulateControlValue: false, manipulateControlEnabledState: true);
 
 			// Start-/eindjaar kunnen alleen worden verschoven in het scherm van hoeveelheiden
 			grpStartjaar.IsEnabled = !IsGefaseerd;
@@ -261,7 +261,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 
 			// Opmerking
 			this.txtOpmerking.Text = m_kostenPeriode.MultilingualExtender.Opmerking;
-			this.txtOpmerking.SetMLteksten(((IMultilingualEntity)m_kostenPeriode).MultilingualExtender, enmMLTekstVeldId.opmerking);
+			this.txtOpmerking.SetMLteksten(((IMultilingualEntity)m_kostenPeriode).MultilingualExtender, enmMLTekstVeldId.Opmerkingen);
 
 			#region E) Basiskental
 
@@ -318,17 +318,17 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 					{
 						// The first checked radio in each group wins. If no radio in a group is
 						// checked, the getter throws and nothing after that group is written.
-						m_kostenPeriode.FreqType          = (int)enmFreqType.PerJaar;
+						m_kostenPeriode.FreqType          = (int)enmFreqType.keerperjaar;
 						m_kostenPeriode.FreqValue     = txtKeerPerJaar.ValueInteger;
 					}
 					else if (radJaarPerKeer.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.FreqType          = (int)enmFreqType.JaarPer;
+						m_kostenPeriode.FreqType          = (int)enmFreqType.jaarperkeer;
 						m_kostenPeriode.FreqValue     = txtJaarPerKeer.ValueInteger;
 					}
 					else if (radEenmalig.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.FreqType          = (int)enmFreqType.Eenmalig;
+						m_kostenPeriode.FreqType          = (int)enmFreqType.eenmalig;
 						// Null means no frequency value applies to a one-off cost.
 						m_kostenPeriode.FreqValue     = null;
 					}
@@ -342,20 +342,20 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 					// Bedragtype
 					if (radPerEenheid.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.BedragType        = (int)enmBedragType.PerEenheid;
+						m_kostenPeriode.BedragType        = (int)enmBedragType.pereenheid;
 						m_kostenPeriode.BedragEuro        = (decimal?)txtBedragEuroPerEenheid.ValueSingle;
 						m_kostenPeriode.BedragAantal      = txtBedragAantalPerEenheid.ValueSingle;
 						m_kostenPeriode.MultilingualExtender.Eenheid = txtBedragEenheid.Text;
 					}
 					else if (radAlsPerc.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.BedragType        = (int)enmBedragType.AlsPercentageVan;
+						m_kostenPeriode.BedragType        = (int)enmBedragType.alsPerc;
 						m_kostenPeriode.BedragAantal      = txtBedragAantalAlsPerc.ValueSingle;
 						m_kostenPeriode.BedragEuro        = (decimal?)txtBedragEuroAlsPerc.ValueSingle;
 					}
 					else if (radVastbedrag.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.BedragType        = (int)enmBedragType.Vastbedrag;
+						m_kostenPeriode.BedragType        = (int)enmBedragType.vastbedrag;
 						m_kostenPeriode.BedragEuro        = (decimal?)txtBedragEuroVastbedrag.ValueSingle;
 					}
 					else
@@ -367,12 +367,12 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 					// Start en eindjaren
 					if (radStartjaarNazorgjaar.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.StartjaarType    = (int)enmJaarType.Nazorgjaar;
+						m_kostenPeriode.StartjaarType    = (int)enmJaarType.nazorgjaar;
 						m_kostenPeriode.Startjaar        = txtStartjaarNazorgjaar.ValueInteger;
 					}
 					else if (radStartjaarKalenderjaar.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.StartjaarType    = (int)enmJaarType.Kalenderjaar;
+						m_kostenPeriode.StartjaarType    = (int)enmJaarType.kalenderjaar;
 						m_kostenPeriode.Startjaar        = txtStartjaarKalenderjaar.ValueInteger;
 					}
 					else
@@ -380,17 +380,17 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 
 					if (radEindjaarNazorgjaar.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.EindJaarType     = (int)enmJaarType.Nazorgjaar;
+						m_kostenPeriode.EindJaarType     = (int)enmJaarType.nazorgjaar;
 						m_kostenPeriode.Eindjaar         = txtEindjaarNazorgjaar.ValueInteger;
 					}
 					else if (radEindjaarKalenderjaar.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.EindJaarType     = (int)enmJaarType.Kalenderjaar;
+						m_kostenPeriode.EindJaarType     = (int)enmJaarType.kalenderjaar;
 						m_kostenPeriode.Eindjaar         = txtEindjaarKalenderjaar.ValueInteger;
 					}
 					else if (radEindjaarEeuwigdurend.IsCheckedEx.Value)
 					{
-						m_kostenPeriode.EindJaarType     = (int)enmJaarType.Eeuwigdurend;
+						m_kostenPeriode.EindJaarType     = (int)enmJaarType.eeuwigdurend;
 						// Null end year means the cost runs on without end.
 						m_kostenPeriode.Eindjaar         = null;
 					}
@@ -431,7 +431,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 		/// <summary>
 		/// Requires this control to be hosted directly in a TabItem, or the cast on Parent throws.
 		/// A warning icon is added when the NCW result type is anything other than
-		/// KosteninvoerIsValide.
+		/// calculatieSuccesvol.
 		/// </summary>
 		private StackPanel SetTabHeader()
 		{
@@ -459,7 +459,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 			}
 			sp.Children.Add(tb);
 
-			if (m_kostenPeriode.NcwCalcResultTypeST != enmNCWcalcResultType.KosteninvoerIsValide)
+			if (m_kostenPeriode.NcwCalcResultTypeST != enmNCWcalcResultType.calculatieSuccesvol)
 			{
 				var ctrl       = new Control();
 				ctrl.Margin    = new Thickness(4, 0, 0, 0);
@@ -483,7 +483,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 			GroupBox grp                 = (GroupBox)((StackPanel)radSelected.Parent).Parent;
 
 			// Verwerk de controls in de groep van de gekozen radiobutton
-			WpfUtils.UpdateDescendants(grp, allowOnlyNumerics: false, allowOnlyText: false, disableIfEntityReadonly: true, allowUpToTwoDecimals: true);
+			WpfUtils.UpdateDescendants(grp, doActivate: true, isDescendantICheckedEx: false, manipulateControlValue: false, manipulateControlEnabledState: true);
 
 			this.EnableControls();
 		}

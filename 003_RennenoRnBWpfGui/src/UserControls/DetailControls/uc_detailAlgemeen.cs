@@ -48,7 +48,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             this.txtGlobiscode.Text = m_setting.GlobisCode;
 
             txtOpmerking.Text = m_setting.MultilingualExtender.Opmerking;
-            txtOpmerking.SetMLteksten(m_setting.MultilingualExtender, enmMLTekstVeldId.AlgemeenOpmerking);
+            txtOpmerking.SetMLteksten(m_setting.MultilingualExtender, enmMLTekstVeldId.Opmerkingen);
             
             // Sorted before binding so the rows appear in Sleutel order.
             m_setting.AlgInvoerItem.Sort((int)AlgInvoerItemFieldIndex.Sleutel, System.ComponentModel.ListSortDirection.Ascending);

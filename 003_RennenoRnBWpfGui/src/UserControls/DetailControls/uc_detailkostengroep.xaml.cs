@@ -41,10 +41,10 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
       this.lblRamingenBestandsnaam.Text = myDbManager.CurrentAppSettingsSdfFileBestand;
 
       this.txtNaam.Text = m_entity.Naam;
-      this.txtNaam.SetMLteksten(m_entity.MultilingualExtender, enmMLTekstVeldId.naam);
+      this.txtNaam.SetMLteksten(m_entity.MultilingualExtender, enmMLTekstVeldId.Naam);
 
       this.txtOpmerking.Text = m_entity.MultilingualExtender.Opmerking;
-      this.txtOpmerking.SetMLteksten(m_entity.MultilingualExtender, enmMLTekstVeldId.opmerking);
+      this.txtOpmerking.SetMLteksten(m_entity.MultilingualExtender, enmMLTekstVeldId.Opmerkingen);
 
       // Type, lock and data-language panels apply only to the top-level estimate; groups below it
       // hide them.
@@ -57,12 +57,12 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
         // here.
         switch ((enmKostenGroepType)m_entity.KostenGroepType)
         {
-          case enmKostenGroepType.complex:
+          case enmKostenGroepType.projectComplex:
             this.lblKostengroepType.Content = MUI.RamingtypeComplex;
             // Hidden, not Collapsed, keeps the button's space so the panel layout does not shift.
             this.btnUpgradeComplex.Visibility = Visibility.Hidden;
             break;
-          case enmKostenGroepType.eenvoudig:
+          case enmKostenGroepType.projectEenvoudig:
             this.lblKostengroepType.Content = MUI.RamingtypeEenvoudig;
             this.btnUpgradeComplex.Visibility = Visibility.Visible;
             break;
@@ -88,11 +88,11 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 
         switch ((enmKostenGroepType)m_entity.KostenGroepType)
         {
-          case enmKostenGroepType.complex:
+          case enmKostenGroepType.projectComplex:
             this.lblKostengroepType.Content = MUI.RamingtypeComplex;
             this.btnUpgradeComplex.Visibility = Visibility.Hidden;
             break;
-          case enmKostenGroepType.eenvoudig:
+          case enmKostenGroepType.projectEenvoudig:
             this.lblKostengroepType.Content = MUI.RamingtypeEenvoudig;
             this.btnUpgradeComplex.Visibility = Visibility.Visible;
             break;
