@@ -36,7 +36,7 @@ namespace Renneno.RnB.Tests
 
 		public GuiTests()
 		{
-			TaskBase.UserInformer = new Informer();
+			TaskBase.UserInformer = new TestInformer();
 		}
 
 		public void Dispose()
@@ -202,24 +202,9 @@ namespace Renneno.RnB.Tests
 		/// <summary>A copy of one of the data-file templates that the GUI embeds.</summary>
 		private string UitSjabloon(string sjabloon)
 		{
-			string map = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(map, "RnB.sln")))
-				map = Path.GetDirectoryName(map.TrimEnd(Path.DirectorySeparatorChar));
-			string bestand = Path.Combine(Path.GetTempPath(), "rnb-" + Guid.NewGuid().ToString("N") + Path.GetExtension(sjabloon));
-			File.Copy(Path.Combine(map, "003_RennenoRnBWpfGui", "src", "Resources", sjabloon), bestand);
+			string bestand = TestBestanden.UitSjabloon(sjabloon);
 			_bestanden.Add(bestand);
 			return bestand;
-		}
-
-		private sealed class Informer : IUserInformer
-		{
-			public void StartTask(string taskName) { }
-			public void SetExtraMessage(string taskName, int errorCode) { }
-			public void EndTask(string taskName) { }
-			public void HandleException(Exception ex) { throw new Exception("Taak mislukt", ex); }
-			public void EnableCloseButton() { }
-			public void SetProgress(int progress) { }
-			public void CreateNewTabInvocation(string tabHeaderText) { }
 		}
 	}
 }

@@ -29,7 +29,7 @@ namespace Renneno.RnB.Tests
 	/// </summary>
 	public class MainDalTests : IDisposable
 	{
-		private readonly Informer _informer = new Informer();
+		private readonly TestInformer _informer = new TestInformer();
 		private readonly List<string> _bestanden = new List<string>();
 
 		public MainDalTests()
@@ -549,33 +549,11 @@ namespace Renneno.RnB.Tests
 		/// <summary>An empty data file made from the schema script that ships with the ORM part.</summary>
 		private string NieuwBestand(string ormMap, string extensie)
 		{
-			string map = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(map, "RnB.sln")))
-				map = Path.GetDirectoryName(map.TrimEnd(Path.DirectorySeparatorChar));
-			string script = Directory.GetFiles(Path.Combine(map, ormMap), "*.sql").Single();
-			string bestand = Path.Combine(Path.GetTempPath(), "rnb-" + Guid.NewGuid().ToString("N") + extensie);
-			File.WriteAllBytes(bestand, new byte[0]);
+			string bestand = TestBestanden.NieuwBestand(ormMap, extensie);
 			_bestanden.Add(bestand);
-			using (var verbinding = new SqlCeConnection("Data Source=" + bestand))
-			{
-				verbinding.Open();
-				new SqlCeCommand(File.ReadAllText(script), verbinding).ExecuteNonQuery();
-			}
 			return bestand;
 		}
 
-		/// <summary>Records what the tasks report, in place of the GUI's WinUserInformer.</summary>
-		private sealed class Informer : IUserInformer
-		{
-			public readonly List<KeyValuePair<string, int>> Meldingen = new List<KeyValuePair<string, int>>();
-			public void StartTask(string taskName) { }
-			public void SetExtraMessage(string taskName, int errorCode) { Meldingen.Add(new KeyValuePair<string, int>(taskName, errorCode)); }
-			public void EndTask(string taskName) { }
-			public void HandleException(Exception ex) { throw new Exception("Taak mislukt", ex); }
-			public void EnableCloseButton() { }
-			public void SetProgress(int progress) { }
-			public void CreateNewTabInvocation(string tabHeaderText) { }
-		}
 		#endregion
 	}
 }

@@ -23,16 +23,7 @@ namespace Renneno.RnB.Tests
 
 		public OrmKentallenTests()
 		{
-			string map = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(map, "RnB.sln")))
-				map = Path.GetDirectoryName(map.TrimEnd(Path.DirectorySeparatorChar));
-			_bestand = Path.Combine(Path.GetTempPath(), "ormkentallen-" + Guid.NewGuid().ToString("N") + ".rnbK");
-			File.WriteAllBytes(_bestand, new byte[0]);
-			using (var verbinding = new SqlCeConnection("Data Source=" + _bestand))
-			{
-				verbinding.Open();
-				new SqlCeCommand(File.ReadAllText(Path.Combine(map, "002_RennenoRnBOrmKentallen", "RnBKentallen.sql")), verbinding).ExecuteNonQuery();
-			}
+			_bestand = TestBestanden.NieuwBestand("002_RennenoRnBOrmKentallen", ".rnbK");
 			DbUtils.ActualConnectionString = "Data Source=" + _bestand;
 		}
 

@@ -22,16 +22,7 @@ namespace Renneno.RnB.Tests
 
 		public OrmRamingTests()
 		{
-			string map = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(map, "RnB.sln")))
-				map = Path.GetDirectoryName(map.TrimEnd(Path.DirectorySeparatorChar));
-			_bestand = Path.Combine(Path.GetTempPath(), "ormraming-" + Guid.NewGuid().ToString("N") + ".rnbR");
-			File.WriteAllBytes(_bestand, new byte[0]);
-			using (var verbinding = new SqlCeConnection("Data Source=" + _bestand))
-			{
-				verbinding.Open();
-				new SqlCeCommand(File.ReadAllText(Path.Combine(map, "001_RennenoRnBOrmRaming", "RnBRaming.sql")), verbinding).ExecuteNonQuery();
-			}
+			_bestand = TestBestanden.NieuwBestand("001_RennenoRnBOrmRaming", ".rnbR");
 			DbUtils.ActualConnectionString = "Data Source=" + _bestand;
 		}
 

@@ -23,21 +23,8 @@ namespace Renneno.RnB.Tests
 	[Collection("RnB database")]
 	public class TasksTests : IDisposable
 	{
-		/// <summary>Stands in for the GUI's WinUserInformer and records the exceptions the tasks report.</summary>
-		private sealed class RecordingInformer : IUserInformer
-		{
-			public readonly List<Exception> Exceptions = new List<Exception>();
-			public void StartTask(string TaskName) { }
-			public void SetExtraMessage(string TaskName, int errorCode) { }
-			public void EndTask(string TaskName) { }
-			public void HandleException(Exception ex) { Exceptions.Add(ex); }
-			public void EnableCloseButton() { }
-			public void SetProgress(int progress) { }
-			public void CreateNewTabInvocation(string tabHeaderText) { }
-		}
-
 		private readonly string m_file;
-		private readonly RecordingInformer m_informer = new RecordingInformer();
+		private readonly TestInformer m_informer = new TestInformer();
 		private KostenGroepEntity m_project;
 		private KostenPostEntity m_eenmalig, m_elkeTweeJaar, m_driemaalPerJaar, m_aggr, m_ncw, m_leeg;
 
@@ -46,16 +33,7 @@ namespace Renneno.RnB.Tests
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("nl-NL");
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo("nl-NL");
 
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "001_RennenoRnBOrmRaming")))
-				dir = Path.GetDirectoryName(dir);
-			m_file = Path.Combine(Path.GetTempPath(), "TasksTests_" + Guid.NewGuid().ToString("N") + ".rnbR");
-			File.WriteAllBytes(m_file, new byte[0]);
-			using (var conn = new SqlCeConnection("Data Source=" + m_file))
-			{
-				conn.Open();
-				new SqlCeCommand(File.ReadAllText(Path.Combine(dir, "001_RennenoRnBOrmRaming", "RnBRaming.sql")), conn).ExecuteNonQuery();
-			}
+			m_file = TestBestanden.NieuwBestand("001_RennenoRnBOrmRaming", ".rnbR");
 			DbUtils.ActualConnectionString = "Data Source=" + m_file;
 			TaskBase.UserInformer = m_informer;
 			MaakRaming();
@@ -125,7 +103,7 @@ namespace Renneno.RnB.Tests
 
 		private string Fouten()
 		{
-			return string.Join("\n", m_informer.Exceptions);
+			return string.Join("\n", m_informer.Meldingen);
 		}
 
 		private static double Contant(double bedrag, int kalJaar)
@@ -137,7 +115,6 @@ namespace Renneno.RnB.Tests
 		public void BerekenenNcw_ResultsPerPostKindAreSavedInTheFile()
 		{
 			Assert.True(new TaskBerekenenNcw(true).Run(Herlaad(), true, true, null), Fouten());
-			Assert.Empty(m_informer.Exceptions);
 
 			KostenGroepEntity terug = Herlaad();
 			double w = Math.Sqrt(1.25);
@@ -181,7 +158,6 @@ namespace Renneno.RnB.Tests
 			task.RnBAggrpostInfo += (jaar, tekst, bedrag, fout) => info.Add(Tuple.Create(jaar, bedrag, fout));
 			Assert.True(task.Run(aggr, new InflatieCorrectieCalculator(aggr.GetSettingFinancieel())), Fouten());
 			Assert.Equal(Tuple.Create(1, -1m, true), info[0]);
-			Assert.Empty(m_informer.Exceptions);
 		}
 
 		[Fact]
@@ -191,7 +167,6 @@ namespace Renneno.RnB.Tests
 			double factor = new InflatieCorrectieCalculator(project.SettingFinancieel[0]).GetInflatiefactor(2020, 2022);
 
 			Assert.True(new TaskWijzigenPrijspeilInvoer(true).Run(project, 2022, factor, true), Fouten());
-			Assert.Empty(m_informer.Exceptions);
 
 			// Price level 2022: an amount spent in K is now raised by 1.25^(K-2022)·√1.25, and by 1 in 2020.
 			KostenGroepEntity terug = Herlaad();
