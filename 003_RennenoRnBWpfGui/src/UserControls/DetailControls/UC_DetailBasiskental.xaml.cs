@@ -289,7 +289,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             // The checkbox handler is run by hand to apply the enabled state for these sections.
             // It ignores e, so null is acceptable.
             chkHasXXX_Changed(chkHasStartjaarMin, null);
-            chkHasXXX_Changed(chkHasEindjaarMax, null);
+            chkHasXXX_Changed(chkHasStartjaarMax, null);
 
             // Only a new record gets focus and selection in the name field, so the user can
             // overwrite it at once.
