@@ -106,9 +106,10 @@ namespace Renneno.RnB.Tasks
                 }
             }
 
-            // The entity is removed before inserting, so when it came before the target the target
-            // index shifts down by one and the item lands directly before the target.
+            // The target's index is taken again after the removal, so the item lands directly
+            // before the target.
             collectie.Remove(entityToMove);
+            if (insertBeforeEntity != null) indexInsertBefore = collectie.IndexOf(insertBeforeEntity);
             collectie.Insert(indexInsertBefore, entityToMove);
 
             int i = 0;

@@ -149,7 +149,7 @@ namespace Renneno.RnB.Tests
 			Assert.True(MainDAL.SortNrMoveBefore(groep.KostenPost, a, c, true));
 			var posten = Groep(Heropen(raming.KostenGroepId), "Afdichting").KostenPost;
 			Assert.Equal(new[] { 0, 1, 2 }, posten.Select(p => p.SortNr).OrderBy(n => n));
-			Assert.Equal("B", posten.OrderBy(p => p.SortNr).First().Naam);
+			Assert.Equal(new[] { "B", "A", "C" }, posten.OrderBy(p => p.SortNr).Select(p => p.Naam));
 
 			// winMain.DoEditActie(Verwijderen) on a post and on a group holding a post
 			string fout;

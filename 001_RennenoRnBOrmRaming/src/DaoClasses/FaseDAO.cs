@@ -11,6 +11,7 @@ using Renneno.RnB.OrmRaming.DaoClasses;
 using Renneno.RnB.OrmRaming.HelperClasses;
 using Renneno.RnB.OrmRaming.RelationClasses;
 using Renneno.RnB.OrmRaming.FactoryClasses;
+using Renneno.RnB.OrmRaming.LinqMetaData;
 
 namespace Renneno.RnB.OrmRaming.DaoClasses
 {

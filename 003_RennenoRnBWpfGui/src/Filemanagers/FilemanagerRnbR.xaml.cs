@@ -105,10 +105,10 @@ namespace Renneno.RnB.WpfGui.Filemanagers
 			// Draai het met LLBLGen
 			KostenGroepCollection lijsten = new KostenGroepCollection();
 			IPredicateExpression filter = new PredicateExpression();
-            // IN filter on both project types. Together with the null parent below, only
-            // top-level groups of those types are returned.
+            // IN filter on two types: Projectinformatie or Raming. Together with the null parent
+            // below, only top-level groups of those types are returned.
             filter.Add(new FieldCompareRangePredicate(KostenGroepFields.KostenGroepType, 
-                    new object[] {(int)enmKostenGroepType.projectEenvoudig, (int)enmKostenGroepType.projectComplex}));
+                    new object[] {enmKostenGroepType.projectEenvoudig, enmKostenGroepType.projectComplex}));
             filter.Add(new FieldCompareNullPredicate(KostenGroepFields.KostenGroepParentId));
 			ISortExpression sorter = null;
 

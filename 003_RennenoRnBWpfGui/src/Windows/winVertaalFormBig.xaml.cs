@@ -195,7 +195,7 @@ namespace Renneno.RnB.WpfGui.Windows
             Guid entiteitId = Guid.Parse(s[1]);
             enmMLTekstVeldId veldId = (enmMLTekstVeldId)byte.Parse(s[2]);
 
-            _mlTekstenForDetailcontrol = _tekstenAll.AsEnumerable<IMltekstEntity>().Where(x => x.EntiteitTypeId == (byte)entiteitTypeId && x.EntiteitId == entiteitId && x.VeldId == (byte)veldId).OrderBy(x => x.TaalId);
+            _mlTekstenForDetailcontrol = _tekstenAll.Where(x => x.EntiteitTypeId == (byte)entiteitTypeId && x.EntiteitId == entiteitId && x.VeldId == (byte)veldId).OrderBy(x => x.TaalId);
             uC_InlineVertalen1.EntityToUI(_mlTekstenForDetailcontrol, _isUnmutable);
         }
         private void listView1_SizeChanged(object sender, SizeChangedEventArgs e)
