@@ -58,7 +58,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public bool AllowEdit { get; set; } = true;
 		public bool AllowRemove { get; set; } = true;
 
-		/// <summary>When set, entities removed from this collection are added to it; SaveMulti deletes them from the database.</summary>
+		/// <summary>When set, entities removed from this collection are added to it; the caller deletes them (MainDAL.EntityToDb).</summary>
 		public IEntityCollection RemovedEntitiesTracker { get { return _removedEntitiesTracker; } set { _removedEntitiesTracker = value; } }
 
 		public bool ContainsDirtyContents { get { return _items.Any(e => e.IsDirty); } }
@@ -275,7 +275,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		#endregion
 
 		#region persistence
-		/// <summary>Deletes the tracked removed entities, then saves the dirty entities (with recurse: each one's graph), in the
+		/// <summary>Saves the dirty entities (with recurse: each one's graph), in the
 		/// collection's transaction or a new one.</summary>
 		public int SaveMulti() { return SaveMulti(false); }
 
@@ -283,15 +283,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		{
 			return InTransaction("SaveMulti", transaction =>
 			{
-				if (_removedEntitiesTracker != null)
-				{
-					foreach (var removed in _removedEntitiesTracker.Cast<EntityBase>().ToList())
-					{
-						if (transaction != null && !removed.ParticipatesInTransaction) transaction.Add(removed);
-						removed.Delete();
-					}
-					_removedEntitiesTracker.Clear();
-				}
 				int saved = 0;
 				var visited = new HashSet<EntityBase>();
 				foreach (var entity in _items.ToList())

@@ -238,10 +238,19 @@ namespace System.Data.SqlServerCe
 				return Translate(() => command.ExecuteScalar());
 		}
 
+		private SqliteCommand _readerCommand;
+
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
-			var command = ToSqlite();
-			return Translate(() => command.ExecuteReader(behavior));
+			if (_readerCommand != null) _readerCommand.Dispose();
+			_readerCommand = ToSqlite();
+			return Translate(() => _readerCommand.ExecuteReader(behavior));
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && _readerCommand != null) { _readerCommand.Dispose(); _readerCommand = null; }
+			base.Dispose(disposing);
 		}
 
 		/// <summary>SQLite errors surface as SqlCeException, with the native numbers that SQL CE gives.</summary>

@@ -28,6 +28,13 @@ namespace Xceed.Wpf.DataGrid
 	/// <summary>The grid: rows are DataRow containers, edits go through the items' collection view.</summary>
 	public class DataGridControl : System.Windows.Controls.DataGrid
 	{
+		/// <summary>Rows are added and removed by the GUI's own buttons (MainDAL), not in the grid.</summary>
+		public DataGridControl()
+		{
+			CanUserAddRows = false;
+			CanUserDeleteRows = false;
+		}
+
 		public bool ReadOnly { get { return IsReadOnly; } set { IsReadOnly = value; } }
 		public bool AutoCreateColumns { get { return AutoGenerateColumns; } set { AutoGenerateColumns = value; } }
 

@@ -125,7 +125,13 @@ namespace Renneno.RnB.Tests
 			string fout;
 			Assert.True(manager.ConnectToDb(hoofd, out fout, true), fout);
 			var raming = MainDAL.AddKostenGroep(null, "Stortplaats Zuid", enmKostenGroepType.projectComplex, 2015, enmTaalIso.nl);
-			MainDAL.AddKostenpost(MainDAL.AddKostenGroep(raming, "Afdichting", enmKostenGroepType.kostengroep, null, null), "Folie", enmKostenpostType.standaardPost);
+			var afdichting = MainDAL.AddKostenGroep(raming, "Afdichting", enmKostenGroepType.kostengroep, null, null);
+			MainDAL.AddKostenpost(afdichting, "Folie", enmKostenpostType.standaardPost);
+			var aanleg = MainDAL.AddFase(raming.SettingFasering[0], "Aanleg");
+			aanleg.Duur = 5;
+			var drainage = MainDAL.AddKostenpost(afdichting, "Drainage", enmKostenpostType.standaardPost);
+			MainDAL.KostenpostSetGefaseerd(drainage);
+			MainDAL.AddKostenperiodeGefaseerd(drainage, aanleg);
 			Assert.True(MainDAL.EntityToDb(raming, true, out fout), fout);
 
 			// ExportEntity: the listed estimate is marked new while the main file is connected,
@@ -156,7 +162,10 @@ namespace Renneno.RnB.Tests
 				Assert.Equal("Stortplaats Zuid", terug.Naam);
 				var groep = Assert.Single(terug.KostenGroepChildren);
 				Assert.Equal("Afdichting", groep.Naam);
-				Assert.Equal("Folie", Assert.Single(groep.KostenPost).Naam);
+				Assert.Equal(new[] { "Drainage", "Folie" }, groep.KostenPost.Select(p => p.Naam).OrderBy(n => n));
+				// The phased post keeps its phase, which is copied along with the phasing.
+				var fase = Assert.Single(Assert.Single(terug.SettingFasering).Fase);
+				Assert.Equal(fase.FaseId, groep.KostenPost.Single(p => p.Naam == "Drainage").KostenPeriode.Single().FaseId);
 				Assert.Single(terug.SettingFinancieel);
 			}
 		}

@@ -163,6 +163,11 @@ namespace Renneno.RnB.Tests
 			Assert.Equal(0, Rijen(new KostenPostCollection(), KostenPostFields.KostenGroepId == sub.KostenGroepId));
 			Assert.Equal(0, Rijen(new KostenPeriodeCollection(), KostenPeriodeFields.KostenPostId == d.KostenPostId));
 			Assert.Equal(0, Rijen(new KostenPeriodeCollection(), KostenPeriodeFields.KostenPostId == b.KostenPostId));
+
+			// A move after the delete saves the group's posts again: the deleted post's removal
+			// tracker takes no moved post along.
+			Assert.True(MainDAL.SortNrMoveBefore(groep.KostenPost, c, a, true));
+			Assert.Equal(new[] { "C", "A" }, Groep(Heropen(raming.KostenGroepId), "Afdichting").KostenPost.OrderBy(p => p.SortNr).Select(p => p.Naam));
 		}
 
 		[Fact]

@@ -863,6 +863,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 		public void MarkeerTreeAsNew()
 		{
 			// Self
+			this.IsDirty = true;
 			this.IsNew = true;
 			// Fields
 			for (int i = 0; i < this.Fields.Count; i++)

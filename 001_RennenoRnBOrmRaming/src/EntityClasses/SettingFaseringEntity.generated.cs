@@ -1333,6 +1333,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
         /// </summary>
         public void MarkeerTreeAsNew()
         {
+            this.IsDirty = true;
             this.IsNew = true;
             // IsNew alone would insert only the changed fields; flagging every field makes the
             // insert write all column values.
