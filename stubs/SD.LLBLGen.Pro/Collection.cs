@@ -12,14 +12,13 @@ using System.Runtime.Serialization;
 namespace SD.LLBLGen.Pro.ORMSupportClasses
 {
 	[Serializable]
-	public abstract class EntityCollectionBase<TEntity> : IEntityCollection, IList<TEntity>, ISerializable, IEntityCollectionInternal
+	public abstract class EntityCollectionBase<TEntity> : IEntityCollection, IList<TEntity>, IEntityCollectionInternal
 		where TEntity : EntityBase, IEntity
 	{
 		private List<TEntity> _items = new List<TEntity>();
 		private IEntityFactory _entityFactoryToUse;
 		private IEntityCollection _removedEntitiesTracker;
 		[NonSerialized] private ITransaction _transaction;
-		[NonSerialized] private Context _activeContext;
 		[NonSerialized] private IEntity _containingEntity;
 		[NonSerialized] private string _containingEntityFieldName;
 
@@ -32,19 +31,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			_entityFactoryToUse = entityFactoryToUse;
 		}
 
-		protected EntityCollectionBase(SerializationInfo info, StreamingContext context)
-		{
-			_entityFactoryToUse = (IEntityFactory)info.GetValue("_entityFactoryToUse", typeof(IEntityFactory));
-			_items = new List<TEntity>((TEntity[])info.GetValue("_items", typeof(TEntity[])));
-			MaxNumberOfItemsToReturn = info.GetInt64("_maxNumberOfItemsToReturn");
-		}
-
-		public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
-		{
-			info.AddValue("_entityFactoryToUse", _entityFactoryToUse);
-			info.AddValue("_items", _items.ToArray());
-			info.AddValue("_maxNumberOfItemsToReturn", MaxNumberOfItemsToReturn);
-		}
+		/// <summary>Collections are not serialized here: this only compiles the generated deserialization constructors.</summary>
+		protected EntityCollectionBase(SerializationInfo info, StreamingContext context) { }
 
 		protected abstract IDao CreateDAOInstance();
 		protected virtual ITransaction CreateTransaction(IsolationLevel levelOfIsolation, string name) { return null; }
@@ -75,16 +63,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public void TransactionCommit() { }
 		public void TransactionRollback() { }
 
-		public Context ActiveContext
-		{
-			get { return _activeContext; }
-			set
-			{
-				if (_activeContext == value) return;
-				_activeContext = value;
-				foreach (var entity in _items) entity.ActiveContext = value;
-			}
-		}
+		public Context ActiveContext { get; set; }
 		#endregion
 
 		#region fetch
@@ -102,17 +81,9 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			return CreateDAOInstance().GetMulti(_transaction, this, maxNumberOfItemsToReturn, sortClauses, _entityFactoryToUse, selectFilter, relations, pageNumber, pageSize);
 		}
 
-		public int GetDbCount() { return GetDbCount(null, null); }
-		public int GetDbCount(IPredicate filter) { return GetDbCount(filter, null); }
-		public virtual int GetDbCount(IPredicate filter, IRelationCollection relations)
-		{
-			return CreateDAOInstance().GetDbCount(_entityFactoryToUse.CreateFields(), _transaction, filter, relations);
-		}
-
 		void IEntityCollectionInternal.AddFetched(IEntity entity)
 		{
 			var typed = (TEntity)entity;
-			if (_activeContext != null) typed = (TEntity)_activeContext.Get(typed);
 			if (_transaction != null && !typed.ParticipatesInTransaction) _transaction.Add(typed);
 			Add(typed);
 		}

@@ -21,11 +21,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	/// <summary>Reads, inserts, updates and deletes the rows of one entity type.</summary>
 	public abstract class DaoBase : IDao
 	{
-		private readonly string _entityName;
-
 		protected DaoBase(IInheritanceInfoProvider inheritanceInfoProviderToUse, DynamicQueryEngineBase dqeToUse, InheritanceHierarchyType typeOfInheritance, string entityName, IEntityFactory entityFactory)
 		{
-			_entityName = entityName;
 			EntityFactoryToUse = entityFactory;
 		}
 
@@ -138,9 +135,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 					return true;
 				}
 			});
-			if (!found) return;
-			((EntityBase)entityToFetch).OnFetchedFromDb();
-			if (contextToUse != null) entityToFetch.ActiveContext = contextToUse;
+			if (found) ((EntityBase)entityToFetch).OnFetchedFromDb();
 		}
 
 		public bool GetMulti(ITransaction containingTransaction, IEntityCollection collectionToFill, long maxNumberOfItemsToReturn, ISortExpression sortClauses, IEntityFactory entityFactoryToUse, IPredicate selectFilter, IRelationCollection relations, int pageNumber, int pageSize)
@@ -195,77 +190,20 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			return true;
 		}
 
+		/// <summary>DataTable fetches, scalar queries (and typed lists) are reached only from generated members that no job calls.</summary>
 		protected DataTable PerformGetMultiAsDataTableAction(long maxNumberOfItemsToReturn, ISortExpression sortClauses, IPredicate selectFilter, IRelationCollection relations, int pageNumber, int pageSize)
 		{
-			var table = new DataTable(_entityName);
-			PerformGetMultiAsDataTableAction(EntityFactoryToUse.CreateFields(), table, maxNumberOfItemsToReturn, sortClauses, selectFilter, relations, relations == null || relations.Count == 0, null, null, pageNumber, pageSize);
-			return table;
+			throw new NotSupportedException();
 		}
 
-		/// <summary>Fills the table with the given fields (columns named after the fields) of the rows the filter selects.</summary>
 		protected bool PerformGetMultiAsDataTableAction(IEntityFields fieldsToReturn, DataTable tableToFill, long maxNumberOfItemsToReturn, ISortExpression sortClauses, IPredicate selectFilter, IRelationCollection relations, bool allowDuplicates, IGroupByCollection groupByClause, ITransaction transactionToUse, int pageNumber, int pageSize)
 		{
-			var builder = new SqlBuilder();
-			string columns = string.Join(", ", fieldsToReturn.Cast<IEntityField>().Select(f => Projection(f) + " AS " + SqlBuilder.Quote(f.Alias ?? f.Name)));
-			string sql = "SELECT " + (allowDuplicates ? string.Empty : "DISTINCT ") + columns + builder.From(TableOf(fieldsToReturn), relations)
-				+ builder.Where(selectFilter) + GroupBy(groupByClause) + SqlBuilder.OrderBy(sortClauses) + SqlBuilder.Limit(maxNumberOfItemsToReturn, pageNumber, pageSize);
-			Run(transactionToUse, sql, builder, command =>
-			{
-				using (var reader = command.ExecuteReader()) tableToFill.Load(reader);
-				return true;
-			});
-			return true;
+			throw new NotSupportedException();
 		}
 
-		private static string GroupBy(IGroupByCollection groupByClause)
-		{
-			if (groupByClause == null || groupByClause.Count == 0) return string.Empty;
-			return " GROUP BY " + string.Join(", ", groupByClause.Cast<IEntityField>().Select(f => SqlBuilder.Column(f, f.ObjectAlias)));
-		}
-
-		/// <summary>The column, wrapped in its aggregate function when one is set.</summary>
-		private static string Projection(IEntityField field)
-		{
-			string column = SqlBuilder.Column(field, field.ObjectAlias);
-			switch (field.AggregateFunctionToApply)
-			{
-				case AggregateFunction.Count: return "COUNT(" + column + ")";
-				case AggregateFunction.CountDistinct: return "COUNT(DISTINCT " + column + ")";
-				case AggregateFunction.CountRow: return "COUNT(*)";
-				case AggregateFunction.Sum: return "SUM(" + column + ")";
-				case AggregateFunction.SumDistinct: return "SUM(DISTINCT " + column + ")";
-				case AggregateFunction.Avg: return "AVG(" + column + ")";
-				case AggregateFunction.AvgDistinct: return "AVG(DISTINCT " + column + ")";
-				case AggregateFunction.Max: return "MAX(" + column + ")";
-				case AggregateFunction.Min: return "MIN(" + column + ")";
-				default: return column;
-			}
-		}
-
-		/// <summary>The value of the first field (with its aggregate) over the rows the filter selects.</summary>
 		public object GetScalar(IEntityFields fields, ITransaction containingTransaction, IPredicate filter, IRelationCollection relations, IGroupByCollection groupByClause)
 		{
-			var field = (IEntityField)fields[0];
-			var builder = new SqlBuilder();
-			string sql = "SELECT " + Projection(field) + builder.From(TableOf(fields), relations) + builder.Where(filter) + GroupBy(groupByClause);
-			object value = Run(containingTransaction, sql, builder, command => command.ExecuteScalar());
-			if (value == null || value == DBNull.Value) return value;
-			switch (field.AggregateFunctionToApply)
-			{
-				case AggregateFunction.Count:
-				case AggregateFunction.CountDistinct:
-				case AggregateFunction.CountRow: return Convert.ToInt32(value, CultureInfo.InvariantCulture);
-				case AggregateFunction.Avg:
-				case AggregateFunction.AvgDistinct: return value;
-				default: return ConvertFromDb(value, field.DataType);
-			}
-		}
-
-		public int GetDbCount(IEntityFields fields, ITransaction containingTransaction, IPredicate filter, IRelationCollection relations)
-		{
-			var builder = new SqlBuilder();
-			string sql = "SELECT COUNT(*) FROM (SELECT DISTINCT " + SelectList(fields) + builder.From(TableOf(fields), relations) + builder.Where(filter) + ")";
-			return Convert.ToInt32(Run(containingTransaction, sql, builder, command => command.ExecuteScalar()), CultureInfo.InvariantCulture);
+			throw new NotSupportedException();
 		}
 		#endregion
 
@@ -459,9 +397,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	[Serializable]
 	public class ORMException : Exception
 	{
-		public ORMException(string message) : base(message) { }
 		public ORMException(string message, Exception innerException) : base(message, innerException) { }
-		protected ORMException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
 	}
 
 	/// <summary>A query failed; InnerException is the provider's exception (e.g. SqlCeException with its NativeError).</summary>
@@ -473,18 +409,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			QueryExecuted = queryExecuted;
 		}
 
-		protected ORMQueryExecutionException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
-		{
-			QueryExecuted = info.GetString("QueryExecuted");
-		}
-
 		public string QueryExecuted { get; private set; }
-
-		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
-		{
-			base.GetObjectData(info, context);
-			info.AddValue("QueryExecuted", QueryExecuted);
-		}
 	}
 }
 
@@ -496,6 +421,6 @@ namespace SD.LLBLGen.Pro.DQE.SqlServer
 	public class DynamicQueryEngine : DynamicQueryEngineBase
 	{
 		public static bool ArithAbortOn { get; set; }
-		public static SqlServerCompatibilityLevel CompatibilityLevel { get; set; } = SqlServerCompatibilityLevel.SqlServer2005;
+		public static SqlServerCompatibilityLevel CompatibilityLevel { get; set; }
 	}
 }

@@ -12,15 +12,11 @@ using System.Runtime.Serialization;
 namespace SD.LLBLGen.Pro.ORMSupportClasses
 {
 	[Serializable]
-	public abstract class EntityBase : IEntity, ISerializable, IEditableObject
+	public abstract class EntityBase : IEntity, IEditableObject
 	{
 		private IEntityFields _fields;
-		private bool _markedForDeletion;
 		[NonSerialized] private IValidator _validator;
 		[NonSerialized] private ITransaction _transaction;
-		[NonSerialized] private Context _activeContext;
-		[NonSerialized] private bool _isDeserializing;
-		[NonSerialized] private SerializationInfo _deserializationInfo;
 		[NonSerialized] private EntityFields _transactionSnapshot;
 		[NonSerialized] private EntityFields _editSnapshot;
 		[NonSerialized] private ITypeDefaultValue _typeDefaultValueProvider;
@@ -32,12 +28,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 		protected EntityBase() { }
 
-		protected EntityBase(SerializationInfo info, StreamingContext context)
-		{
-			_isDeserializing = true;
-			_deserializationInfo = info;
-			_markedForDeletion = info.GetBoolean("_markedForDeletion");
-		}
+		/// <summary>Entities are not serialized here: this and GetObjectData only compile the generated (de)serialization members.</summary>
+		protected EntityBase(SerializationInfo info, StreamingContext context) { }
 
 		#region field values and state
 		public virtual IEntityFields Fields
@@ -67,10 +59,10 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			set { _fields.IsDirty = value; }
 		}
 
-		public bool MarkedForDeletion { get { return _markedForDeletion; } set { _markedForDeletion = value; } }
+		public bool MarkedForDeletion { get { return false; } }
 		public IValidator Validator { get { return _validator; } set { _validator = value; } }
 		protected bool IsSerializing { get { return false; } }
-		protected bool IsDeserializing { get { return _isDeserializing; } }
+		protected bool IsDeserializing { get { return false; } }
 		protected bool InDesignMode { get { return false; } }
 
 		/// <summary>The value of a field; null values give the type's default when asked (the generated non-nullable properties do).</summary>
@@ -260,17 +252,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 				_transactionSnapshot = (EntityFields)_fields.Clone();
 		}
 
-		public Context ActiveContext
-		{
-			get { return _activeContext; }
-			set
-			{
-				if (_activeContext == value) return;
-				_activeContext = value;
-				if (value != null) value.Add(this);
-				AddInternalsToContext();
-			}
-		}
+		public Context ActiveContext { get; set; }
 		#endregion
 
 		#region persistence
@@ -360,29 +342,12 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		#region serialization
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			info.AddValue("_markedForDeletion", _markedForDeletion);
-			info.AddValue("_values", _fields.Cast<IEntityField>().Select(f => f.CurrentValue).ToArray());
-			info.AddValue("_changed", _fields.Cast<IEntityField>().Select(f => f.IsChanged).ToArray());
-			info.AddValue("_state", (int)_fields.State);
-			info.AddValue("_isDirty", _fields.IsDirty);
+			throw new NotSupportedException();
 		}
 
-		/// <summary>Rebuilds the fields after deserialization and puts the serialized values back.</summary>
 		protected void FixupDeserialization(IFieldInfoProvider fieldInfoProvider, IPersistenceInfoProvider persistenceInfoProvider)
 		{
-			var info = _deserializationInfo;
-			_fields = fieldInfoProvider.GetEntityFields(GetInheritanceInfoProvider(), persistenceInfoProvider, LLBLGenProEntityName);
-			var values = (object[])info.GetValue("_values", typeof(object[]));
-			var changed = (bool[])info.GetValue("_changed", typeof(bool[]));
-			for (int i = 0; i < values.Length && i < _fields.Count; i++)
-			{
-				_fields[i].CurrentValue = values[i];
-				_fields[i].IsChanged = changed[i];
-			}
-			_fields.State = (EntityState)info.GetInt32("_state");
-			_fields.IsDirty = info.GetBoolean("_isDirty");
-			_deserializationInfo = null;
-			_isDeserializing = false;
+			throw new NotSupportedException();
 		}
 		#endregion
 	}
@@ -401,35 +366,13 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public abstract string ForEntityName { get; }
 	}
 
-	/// <summary>Keeps one instance per entity type and primary key: Get gives the instance already known, or adds the one passed.</summary>
+	/// <summary>The identity map that generated code looks entities up in; RnB never creates one, so no ActiveContext is ever set.</summary>
 	public class Context
 	{
-		private readonly Dictionary<string, IEntity> _entities = new Dictionary<string, IEntity>();
-
-		public Context() { }
-		public Context(bool setExistingFieldValues) { }
-
-		private static string Key(IEntity entity)
-		{
-			return entity.LLBLGenProEntityName + "|" + string.Join("|", entity.PrimaryKeyFields.Select(f => Convert.ToString(f.CurrentValue)));
-		}
-
-		public void Add(IEntity entity)
-		{
-			if (entity == null || entity.IsNew) return;
-			string key = Key(entity);
-			if (!_entities.ContainsKey(key)) _entities[key] = entity;
-		}
-
 		public IEntity Get(IEntity entity)
 		{
-			IEntity known;
-			if (entity != null && !entity.IsNew && _entities.TryGetValue(Key(entity), out known)) return known;
-			Add(entity);
-			return entity;
+			throw new NotSupportedException();
 		}
-
-		public void Clear() { _entities.Clear(); }
 	}
 
 	/// <summary>A list of fields to leave out of (or limit) a fetch; RnB passes none, so every fetch reads all fields.</summary>

@@ -127,9 +127,10 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			return new FieldCompareValuePredicate(field, ComparisonOperator.Equal, value);
 		}
 
+		/// <summary>Only declared because C# pairs it with ==; no caller compares fields with !=.</summary>
 		public static FieldCompareValuePredicate operator !=(EntityField field, object value)
 		{
-			return new FieldCompareValuePredicate(field, ComparisonOperator.NotEqual, value);
+			throw new NotSupportedException();
 		}
 
 		public override string ToString() { return ContainingObjectName + "." + Name; }

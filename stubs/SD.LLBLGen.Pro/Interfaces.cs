@@ -9,15 +9,14 @@ using System.Data;
 
 namespace SD.LLBLGen.Pro.ORMSupportClasses
 {
-	public enum EntityState { New, Fetched, OutOfSync, Deleted }
+	public enum EntityState { New, Fetched, Deleted }
 	public enum RelationType { OneToMany, ManyToOne, OneToOne, ManyToMany }
-	public enum InheritanceHierarchyType { None, TargetPerEntity, TargetPerEntityHierarchy }
-	public enum JoinHint { None, Inner, Left, Right, Cross }
-	public enum AggregateFunction { None, Count, CountDistinct, CountRow, Sum, SumDistinct, Avg, AvgDistinct, Max, Min }
-	public enum ComparisonOperator { Equal, GreaterEqual, GreaterThan, LessEqual, LesserThan, NotEqual }
-	public enum SortOperator { Ascending, Descending }
-	public enum PredicateExpressionOperator { And, Or }
-	public enum SqlServerCompatibilityLevel { SqlServer2000, SqlServer2005, SqlServer2008, SqlServer2012 }
+	public enum InheritanceHierarchyType { None }
+	public enum JoinHint { None }
+	public enum AggregateFunction { None }
+	public enum ComparisonOperator { Equal }
+	public enum SortOperator { Ascending }
+	public enum SqlServerCompatibilityLevel { }
 
 	public interface ITransactionalElement
 	{
@@ -206,14 +205,12 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	{
 		IPredicateExpression Add(IPredicate predicateToAdd);
 		IPredicateExpression AddWithAnd(IPredicate predicateToAdd);
-		IPredicateExpression AddWithOr(IPredicate predicateToAdd);
 		int Count { get; }
 	}
 
 	public interface ISortClause
 	{
 		IEntityFieldCore FieldToSortCore { get; }
-		SortOperator SortOperatorToUse { get; set; }
 		string ObjectAlias { get; set; }
 	}
 
@@ -225,7 +222,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 	public interface IRelation
 	{
-		JoinHint HintForJoins { get; set; }
 		string AliasStartEntity { get; set; }
 		string AliasEndEntity { get; set; }
 	}
@@ -268,8 +264,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		bool DeleteExisting(IEntityFields fields, ITransaction containingTransaction);
 		int UpdateMulti(IEntity entityWithNewValues, ITransaction containingTransaction, IPredicate updateFilter);
 		int DeleteMulti(ITransaction containingTransaction, IPredicate deleteFilter);
-		object GetScalar(IEntityFields fields, ITransaction containingTransaction, IPredicate filter, IRelationCollection relations, IGroupByCollection groupByClause);
-		int GetDbCount(IEntityFields fields, ITransaction containingTransaction, IPredicate filter, IRelationCollection relations);
 	}
 
 	public interface IActionQuery

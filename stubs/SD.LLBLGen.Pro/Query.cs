@@ -53,7 +53,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			for (int i = 0; i < sortClauses.Count; i++)
 			{
 				var clause = sortClauses[i];
-				parts.Add(Column(clause.FieldToSortCore, clause.ObjectAlias) + (clause.SortOperatorToUse == SortOperator.Descending ? " DESC" : " ASC"));
+				parts.Add(Column(clause.FieldToSortCore, clause.ObjectAlias) + " ASC");
 			}
 			return " ORDER BY " + string.Join(", ", parts);
 		}
@@ -80,7 +80,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 				bool joinEnd = !present.Contains(endName);
 				string joinTable = joinEnd ? endTable : startTable, joinName = joinEnd ? endName : startName;
 				if (present.Contains(joinName)) continue;
-				sql.Append(relation.HintForJoins == JoinHint.Left ? " LEFT JOIN " : " INNER JOIN ").Append(TableWithAlias(joinTable, joinName)).Append(" ON ");
+				sql.Append(" INNER JOIN ").Append(TableWithAlias(joinTable, joinName)).Append(" ON ");
 				string pkName = relation.StartEntityIsPkSide ? startName : endName, fkName = relation.StartEntityIsPkSide ? endName : startName;
 				var conditions = new List<string>();
 				for (int i = 0; i < relation.AmountFields; i++)
@@ -119,23 +119,20 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		}
 	}
 
-	/// <summary>Predicates joined with AND/OR, in the order added.</summary>
+	/// <summary>Predicates joined with AND, in the order added.</summary>
 	[Serializable]
 	public class PredicateExpression : Predicate, IPredicateExpression
 	{
-		private readonly List<KeyValuePair<PredicateExpressionOperator, IPredicate>> _items = new List<KeyValuePair<PredicateExpressionOperator, IPredicate>>();
+		private readonly List<IPredicate> _items = new List<IPredicate>();
 
 		public PredicateExpression() { }
 		public PredicateExpression(IPredicate predicate) { Add(predicate); }
 
 		public int Count { get { return _items.Count; } }
 		public IPredicateExpression Add(IPredicate predicateToAdd) { return AddWithAnd(predicateToAdd); }
-		public IPredicateExpression AddWithAnd(IPredicate predicateToAdd) { return AddCore(PredicateExpressionOperator.And, predicateToAdd); }
-		public IPredicateExpression AddWithOr(IPredicate predicateToAdd) { return AddCore(PredicateExpressionOperator.Or, predicateToAdd); }
-
-		private IPredicateExpression AddCore(PredicateExpressionOperator op, IPredicate predicate)
+		public IPredicateExpression AddWithAnd(IPredicate predicateToAdd)
 		{
-			if (predicate != null) _items.Add(new KeyValuePair<PredicateExpressionOperator, IPredicate>(op, predicate));
+			if (predicateToAdd != null) _items.Add(predicateToAdd);
 			return this;
 		}
 
@@ -144,42 +141,35 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			var sql = new StringBuilder();
 			foreach (var item in _items)
 			{
-				string part = ((Predicate)item.Value).ToSql(builder);
+				string part = ((Predicate)item).ToSql(builder);
 				if (part.Length == 0) continue;
-				if (sql.Length > 0) sql.Append(item.Key == PredicateExpressionOperator.Or ? " OR " : " AND ");
+				if (sql.Length > 0) sql.Append(" AND ");
 				sql.Append(part);
 			}
 			return sql.Length == 0 ? string.Empty : "(" + sql + ")";
 		}
 	}
 
-	/// <summary>field (op) value; without a value the field's current value is compared.</summary>
+	/// <summary>field = value (IS NULL for null); without a value the field's current value is compared.</summary>
 	[Serializable]
 	public class FieldCompareValuePredicate : Predicate
 	{
-		private static readonly string[] Operators = { "=", ">=", ">", "<=", "<", "<>" };
-
 		public FieldCompareValuePredicate(IEntityField field, ComparisonOperator comparisonOperator) : this(field, comparisonOperator, field.CurrentValue) { }
 		public FieldCompareValuePredicate(IEntityField field, ComparisonOperator comparisonOperator, object value) : this(field, comparisonOperator, value, null) { }
 		public FieldCompareValuePredicate(IEntityField field, ComparisonOperator comparisonOperator, object value, string objectAlias)
 		{
-			Field = field; Operator = comparisonOperator; Value = value; ObjectAlias = objectAlias;
+			Field = field; Value = value; ObjectAlias = objectAlias;
 		}
 
 		public IEntityField Field { get; private set; }
-		public ComparisonOperator Operator { get; set; }
 		public object Value { get; set; }
 		public string ObjectAlias { get; set; }
 
 		internal override string ToSqlCore(SqlBuilder builder)
 		{
 			string column = SqlBuilder.Column(Field, ObjectAlias ?? Field.ObjectAlias);
-			if (Value == null || Value == DBNull.Value)
-			{
-				if (Operator == ComparisonOperator.Equal) return column + " IS NULL";
-				if (Operator == ComparisonOperator.NotEqual) return column + " IS NOT NULL";
-			}
-			return column + " " + Operators[(int)Operator] + " " + builder.Parameter(Value);
+			if (Value == null || Value == DBNull.Value) return column + " IS NULL";
+			return column + " = " + builder.Parameter(Value);
 		}
 	}
 
@@ -234,11 +224,10 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public SortClause(IEntityField field, SortOperator operatorToUse) : this(field, operatorToUse, null) { }
 		public SortClause(IEntityField field, SortOperator operatorToUse, string objectAlias)
 		{
-			FieldToSortCore = field; SortOperatorToUse = operatorToUse; ObjectAlias = objectAlias;
+			FieldToSortCore = field; ObjectAlias = objectAlias;
 		}
 
 		public IEntityFieldCore FieldToSortCore { get; private set; }
-		public SortOperator SortOperatorToUse { get; set; }
 		public string ObjectAlias { get; set; }
 	}
 
@@ -269,7 +258,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public RelationType TypeOfRelation { get; private set; }
 		public string MappedFieldName { get; private set; }
 		public bool StartEntityIsPkSide { get; private set; }
-		public JoinHint HintForJoins { get; set; }
 		public string AliasStartEntity { get; set; }
 		public string AliasEndEntity { get; set; }
 		public IInheritanceInfo InheritanceInfoPkSideEntity { get; set; }
@@ -315,13 +303,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public IRelation Add(IEntityRelation relationToAdd, string aliasRelationStartEntity, string aliasRelationEndEntity, JoinHint hint)
 		{
 			relationToAdd.SetAliases(aliasRelationStartEntity, aliasRelationEndEntity);
-			relationToAdd.HintForJoins = hint;
 			base.Add(relationToAdd);
 			return relationToAdd;
 		}
 	}
-
-	/// <summary>A field list for a custom projection (GROUP BY is given as a list of fields).</summary>
-	[Serializable]
-	public class GroupByCollection : ArrayList, IGroupByCollection { }
 }

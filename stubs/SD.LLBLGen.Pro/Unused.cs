@@ -37,7 +37,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	{
 		protected DynamicRelationBase() { }
 
-		public JoinHint HintForJoins { get; set; }
 		public string AliasStartEntity { get; set; }
 		public string AliasEndEntity { get; set; }
 		public IPredicate OnClause { get; private set; }
@@ -46,7 +45,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 		protected void InitClass(JoinHint joinType, string aliasLeftOperand, string aliasRightOperand, IPredicate onClause, object leftOperand, object rightOperand)
 		{
-			HintForJoins = joinType; AliasStartEntity = aliasLeftOperand; AliasEndEntity = aliasRightOperand;
+			AliasStartEntity = aliasLeftOperand; AliasEndEntity = aliasRightOperand;
 			OnClause = onClause; LeftOperand = leftOperand; RightOperand = rightOperand;
 		}
 
