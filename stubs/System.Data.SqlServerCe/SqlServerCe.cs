@@ -61,7 +61,6 @@ namespace System.Data.SqlServerCe
 
 		public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
 
-		public new SqlCeTransaction BeginTransaction() { return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.ReadCommitted); }
 		public new SqlCeTransaction BeginTransaction(IsolationLevel isolationLevel) { return (SqlCeTransaction)BeginDbTransaction(isolationLevel); }
 		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
 		{
@@ -273,7 +272,6 @@ namespace System.Data.SqlServerCe
 	public sealed class SqlCeParameter : DbParameter
 	{
 		public SqlCeParameter() { }
-		public SqlCeParameter(string parameterName, object value) { ParameterName = parameterName; Value = value; }
 		public SqlCeParameter(string parameterName, SqlDbType dbType) { ParameterName = parameterName; SqlDbType = dbType; }
 
 		public SqlDbType SqlDbType { get; set; }
@@ -296,13 +294,6 @@ namespace System.Data.SqlServerCe
 		public SqlCeParameter Add(string parameterName, SqlDbType dbType)
 		{
 			var parameter = new SqlCeParameter(parameterName, dbType);
-			_items.Add(parameter);
-			return parameter;
-		}
-
-		public SqlCeParameter AddWithValue(string parameterName, object value)
-		{
-			var parameter = new SqlCeParameter(parameterName, value);
 			_items.Add(parameter);
 			return parameter;
 		}
@@ -332,11 +323,9 @@ namespace System.Data.SqlServerCe
 	public sealed class SqlCeDataAdapter : DbDataAdapter
 	{
 		public SqlCeDataAdapter() { }
-		public SqlCeDataAdapter(SqlCeCommand selectCommand) { SelectCommand = selectCommand; }
 	}
 
 	/// <summary>An error of the data provider; NativeError carries SQL CE's number (25016: duplicate key).</summary>
-	[Serializable]
 	public class SqlCeException : DbException
 	{
 		public const int DuplicateKey = 25016;
@@ -344,17 +333,6 @@ namespace System.Data.SqlServerCe
 		public SqlCeException(string message, int nativeError) : this(message, nativeError, null) { }
 		public SqlCeException(string message, int nativeError, Exception inner) : base(message, inner) { NativeError = nativeError; }
 
-		private SqlCeException(Runtime.Serialization.SerializationInfo info, Runtime.Serialization.StreamingContext context) : base(info, context)
-		{
-			NativeError = info.GetInt32("NativeError");
-		}
-
 		public int NativeError { get; }
-
-		public override void GetObjectData(Runtime.Serialization.SerializationInfo info, Runtime.Serialization.StreamingContext context)
-		{
-			base.GetObjectData(info, context);
-			info.AddValue("NativeError", NativeError);
-		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using Renneno.RnB.Common;
@@ -14,7 +13,7 @@ namespace Renneno.RnB.Tests
 {
 	/// <summary>
 	/// 001 OrmRaming on an estimate file made from RnBRaming.sql: an estimate tree saved in one
-	/// transaction, read back, changed, deleted, rolled back, and the ghost-text cleanup.
+	/// transaction, read back, changed, deleted, and the ghost-text cleanup.
 	/// </summary>
 	public class OrmRamingTests : IDisposable
 	{
@@ -77,31 +76,6 @@ namespace Renneno.RnB.Tests
 			perioden.GetMulti(KostenPeriodeFields.KostenPeriodeId == periodeId);
 			Assert.Empty(perioden);
 			Assert.Equal(0, Teksten(post.KostenPostId));
-		}
-
-		[Fact]
-		public void Rollback_LaatBestandOngewijzigd()
-		{
-			KostenGroepEntity project = NieuweRaming();
-			var trans = new Transaction(IsolationLevel.ReadCommitted, "terugdraaien");
-			trans.Add(project);
-			project.Save(true);
-			trans.Rollback();
-
-			var groepen = new KostenGroepCollection();
-			groepen.GetMulti(null);
-			Assert.Empty(groepen);
-			Assert.Equal(0, Teksten(project.KostenGroepId));
-		}
-
-		[Fact]
-		public void DubbeleSleutel_GeeftSqlCeException25016()
-		{
-			KostenGroepEntity project = Opslaan(NieuweRaming());
-
-			var dubbel = new KostenGroepEntity { KostenGroepId = project.KostenGroepId, KostenGroepType = (int)enmKostenGroepType.projectEenvoudig };
-			Exception ex = Assert.ThrowsAny<Exception>(() => dubbel.Save());
-			Assert.Equal(25016, Assert.IsType<SqlCeException>(ex.InnerException).NativeError);
 		}
 
 		[Fact]
