@@ -216,9 +216,9 @@ namespace Renneno.RnB.OrmRaming.Datataal
                                 var entity = (IMultilingualEntity) o;
 
                                 // Texts are saved after the owner, only when something changed;
-                                // this assumes the texts were loaded, as _mlTeksten is read
-                                // without a load.
-                                if (entity.MultilingualExtender._mlTeksten.ContainsDirtyContents)
+                                // texts that were never loaded have nothing to save.
+                                if (entity.MultilingualExtender._mlTeksten != null &&
+                                    entity.MultilingualExtender._mlTeksten.ContainsDirtyContents)
                                   DatataalDAL.SaveTeksten(entity);
                               };
 
