@@ -356,7 +356,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 						// fields are which is important if this new entity is saved. Otherwise, the
 						// generated query to save this entity would not update any entities because
 						// the WHERE clause would refer to non-existent data in the persistent storage.
-						if(shouldProcessLazyLoad || (!shouldProcessLazyLoad && this.SettingFasering == null))
+						if(shouldProcessLazyLoad || (!shouldProcessLazyLoad && _settingFasering == null))
 						{
 							this.SettingFasering = newEntity;
 						}
