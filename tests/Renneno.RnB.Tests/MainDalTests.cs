@@ -95,6 +95,9 @@ namespace Renneno.RnB.Tests
 		{
 			var raming = NieuweRaming();
 			var groep = NieuweGroep(raming, "Afdichting");
+			// UC_DetailInstellingenFasering: the group gets its own phasing ("Zelf")
+			MainDAL.AddSettingFasering(groep).FaseringOptie = (int)enmFaseringsType.concreet;
+			Opslaan(groep);
 			var doel = NieuweGroep(raming, "Drainage");
 			var standaard = StandaardPost(groep, "Folie", 1000m);
 			// winMain "AddKostenPostAggr" and "AddKostenPostNCW", then the detail saved
@@ -127,6 +130,7 @@ namespace Renneno.RnB.Tests
 			Assert.Equal(5000m, terugDoel.KostenPost.Single(p => p.Naam == MUI.risico).KostenPeriode[0].NcwcalcResult);
 
 			var terugKopie = Groep(terugDoel, "Afdichting" + kopie);
+			Assert.NotEqual(groep.SettingFasering[0].SettingFaseringId, Assert.Single(terugKopie.SettingFasering).SettingFaseringId);
 			Assert.Equal(new[] { "Folie", MUI.NieuweAggrPost, MUI.risico }, Namen(terugKopie.KostenPost));
 			var kopieStandaard = terugKopie.KostenPost.Single(p => p.Naam == "Folie");
 			Assert.NotEqual(standaard.KostenPostId, kopieStandaard.KostenPostId);

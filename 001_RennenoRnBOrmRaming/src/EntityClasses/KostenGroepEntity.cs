@@ -1913,7 +1913,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses {
 						// A Zelf setting is copied only when the target's effective setting is a
 						// different one. If it is the same, the copy shares it through
 						// inheritance.
-						if (targetParentKostenGroep.GetSettingFaseringConcreet().SettingFaseringId != kopie.GetSettingFaseringConcreet().SettingFaseringId)
+						if (targetParentKostenGroep.GetSettingFaseringConcreet().SettingFaseringId != this.GetSettingFaseringConcreet().SettingFaseringId)
 						{
 							originalFaseringSetting = this.GetSettingFaseringConcreet().GetClone();
 						}
