@@ -1261,10 +1261,9 @@ namespace Renneno.RnB.OrmKentallen.EntityClasses
 			// Mindest- und Maximalfrequenz sind bekannt
 			if (this.HasFrequentieMax && this.HasFrequentieMin)
 			{
-				// Only an irregular minimum short-circuits to IRREGULAR. An irregular maximum with
-				// a regular minimum is averaged with 500, so min 2/year and irregular max give
-				// (2+500)/2 = 251 per year.
-				if (freqMin == 500)
+				// An irregular minimum or maximum short-circuits to IRREGULAR, so the 500 marker
+				// is never averaged as a rate.
+				if (freqMin == 500 || freqMax == 500)
 				{
 					freqType = enmFreqType.eenmalig;
 					freqValue = null;
