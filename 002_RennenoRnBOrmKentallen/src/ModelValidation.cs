@@ -43,7 +43,7 @@ namespace Renneno.RnB.OrmKentallen
 					error = MUI.TaskMuteerData_ValidatieBasiskental_FrequentieMin;
 				}
 			}
-			else if (kental.HasKostenPerKeerMin == true && kental.HasKostenPerKeerMax == true)
+			if (error == string.Empty && kental.HasKostenPerKeerMin == true && kental.HasKostenPerKeerMax == true)
 			{
 				if (kental.BedragTypeMin != kental.BedragTypeMax)
 				{
@@ -54,7 +54,7 @@ namespace Renneno.RnB.OrmKentallen
 					error = MUI.TaskMuteerData_ValidatieBasiskental_KostenperkeerEenheid;
 				}
 			}
-			else if (kental.HasEindjaarMin == true && kental.HasEindjaarMax == true && kental.EindJaarTypeMin != kental.EindJaarTypeMax)
+			if (error == string.Empty && kental.HasEindjaarMin == true && kental.HasEindjaarMax == true && kental.EindJaarTypeMin != kental.EindJaarTypeMax)
 			{
 				error = MUI.TaskMuteerData_ValidatieBasiskental_Eindjaar;
 			}

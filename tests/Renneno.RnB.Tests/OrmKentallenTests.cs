@@ -103,6 +103,12 @@ namespace Renneno.RnB.Tests
 			kental.FreqTypeMin = (int)enmFreqType.eenmalig;
 			Assert.False(ModelValidation.ValidateBasiskental(kental, out fout));
 			Assert.Equal(MUI.TaskMuteerData_ValidatieBasiskental_FrequentieEenmalig, fout);
+
+			// With both frequency bounds valid, the cost bounds are still checked.
+			kental.FreqTypeMin = (int)enmFreqType.jaarperkeer;
+			kental.BedragTypeMax = (int)enmBedragType.vastbedrag;
+			Assert.False(ModelValidation.ValidateBasiskental(kental, out fout));
+			Assert.Equal(MUI.TaskMuteerData_ValidatieBasiskental_KostenperkeerType, fout);
 		}
 
 		/// <summary>A key-figure list as MainDAL.AddKentalGroep/AddKental build it: a list, two groups, one key figure.</summary>
