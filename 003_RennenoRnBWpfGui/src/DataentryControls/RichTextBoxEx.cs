@@ -77,9 +77,9 @@ namespace Renneno.RnB.WpfGui.DataentryControls
         {
             if (!IsUnmutable && !m_onderdrukSetDirtyEvent)
             {
-                // Modifiers must equal Control exactly. Ctrl+Shift combinations, arrow keys and
-                // other keys that do not edit still mark the form dirty.
-                if (Keyboard.Modifiers != ModifierKeys.Control)
+                // Modifiers must equal Control exactly to skip, except for paste and cut. Ctrl+Shift
+                // combinations, arrow keys and other keys that do not edit still mark the form dirty.
+                if (Keyboard.Modifiers != ModifierKeys.Control || e.Key == Key.V || e.Key == Key.X)
                 {
                    DirtyController.SetParentDirty((FrameworkElement)this.Parent);
                 }
