@@ -198,11 +198,14 @@ namespace Renneno.RnB.WpfGui.Filemanagers
                 if (msgResult == MessageBoxResult.OK)
                 {
                     KentalGroepCollection lvwEntitiesItemsSource = (KentalGroepCollection)lvwEntities.ItemsSource;
-                    // Taken out of the shown list before the delete call below.
-                    lvwEntitiesItemsSource.Remove(ent);
 
                     // Verwijder object en haal eventueel van clipboard af
-                    Renneno.RnB.Tasks.MainDAL.DeleteAndRemoveItemFromCollection(null, ent, out foutTxt);
+                    bool gelukt = Renneno.RnB.Tasks.MainDAL.DeleteAndRemoveItemFromCollection(null, ent, out foutTxt);
+                    // Taken out of the shown list only when the delete call succeeded.
+                    if (gelukt)
+                        lvwEntitiesItemsSource.Remove(ent);
+                    else
+                        MessageBox.Show(foutTxt, MUI.Verwijderen + " " + ent.UserFriendlyTypeName + " " + MUI.mislukt + ".", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 }
             }
         }
