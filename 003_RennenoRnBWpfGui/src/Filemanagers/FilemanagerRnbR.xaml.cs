@@ -227,6 +227,7 @@ namespace Renneno.RnB.WpfGui.Filemanagers
                     KostenGroepCollection lvwEntitiesItemsSource = (KostenGroepCollection)lvwEntities.ItemsSource;
 
                     // bij de lvw meekrijgen uit opmaakredenen.
+                    int oudeIndex = lvwEntitiesItemsSource.IndexOf(ent);
                     lvwEntitiesItemsSource.Remove(ent);
 
                     // Gezien het vinden van elementen in overledenlijsten veel tijd kan kosten, hier een melding naar de statusbar.
@@ -241,9 +242,15 @@ namespace Renneno.RnB.WpfGui.Filemanagers
                     MessageDoorgeefluik.MessageReceived += this.WriteToStatusbar;
 
                     // Verwijder object en haal eventueel van clipboard af
-                    Renneno.RnB.Tasks.MainDAL.DeleteAndRemoveItemFromCollection(null, ent, out foutTxt);
+                    bool gelukt = Renneno.RnB.Tasks.MainDAL.DeleteAndRemoveItemFromCollection(null, ent, out foutTxt);
                     statusbar1.Visibility = Visibility.Collapsed;
                     MessageDoorgeefluik.MessageReceived -= this.WriteToStatusbar;
+
+                    if (!gelukt)
+                    {
+                        lvwEntitiesItemsSource.Insert(oudeIndex, ent);
+                        MessageBox.Show(foutTxt, MUI.Verwijderen + " " + this.ItemNaam + " " + MUI.mislukt + ".", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    }
                 }
             }
         }
