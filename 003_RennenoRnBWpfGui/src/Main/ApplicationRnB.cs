@@ -54,6 +54,7 @@ namespace Renneno.RnB.WpfGui.Main
         // Polls every 200 ms, so the splash closes up to about 200 ms after the three seconds.
         while (DateTime.Now < closeTime)
         {
+          System.Windows.Forms.Application.DoEvents();
           Thread.Sleep(200);
         }
 
