@@ -118,9 +118,9 @@ namespace Renneno.RnB.WpfGui.Main
                                 ((ICheckedEx)child).IsCheckedEx = false;
                             }
                                 
-                            // Below a nested ICheckedEx, descendants are always passed doActivate
-                            // false.
-                            UpdateDescendants(childFrame, false, true, manipulateControlValue, manipulateControlEnabledState);
+                            // Below a nested ICheckedEx, descendants are passed the same
+                            // doActivate.
+                            UpdateDescendants(childFrame, doActivate, true, manipulateControlValue, manipulateControlEnabledState);
                         }
                     }
                     else if (child is TextBoxEx)
@@ -296,7 +296,10 @@ namespace Renneno.RnB.WpfGui.Main
                         }
                     }
 
-                    CascadeResetControlStates((FrameworkElement)child, reset, manipulateControlValue, manipulateControlEnabledState);
+                    if (!(child is RadiobuttonEx) || reset || !manipulateControlEnabledState)
+                    {
+                        CascadeResetControlStates((FrameworkElement)child, reset, manipulateControlValue, manipulateControlEnabledState);
+                    }
                 }
             }
         }
