@@ -126,7 +126,7 @@ namespace Renneno.RnB.WpfGui.UserControls.CollectionControls
                 // The container for the current item is a ListViewItem whose Content is the bound
                 // KentalEntity.
                 ListViewItem item = (ListViewItem)listView1.ItemContainerGenerator.ContainerFromItem(listView1.Items.CurrentItem);
-                return (KentalEntity)item.Content;
+                return (KentalEntity)(item != null ? item.Content : listView1.Items.CurrentItem);
             }
 
             set
