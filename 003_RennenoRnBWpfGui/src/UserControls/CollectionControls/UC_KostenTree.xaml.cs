@@ -1130,7 +1130,7 @@ namespace Renneno.RnB.WpfGui.UserControls.CollectionControls
 
             if (entity is KostenPeriodeEntity)
             {
-                ChangeTreeviewItemImage(itemToDelete, TaskImageBroker.GetImageFilepath((KostenPostEntity)entity));
+                ChangeTreeviewItemImage(itemToDelete, TaskImageBroker.GetImageFilepath(entity));
                 return;
             }
 
