@@ -73,6 +73,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             #region Vaststellen of record vergrendelt is
             // The lock comes from the owning project. Any shown entity must implement
             // IProjectGetter or IKentalgroepChild, otherwise loading throws.
+            m_isUndirtyable = false;
             if (m_displayEntity != null) {
                 if (m_displayEntity is IProjectGetter) {
                     m_isUndirtyable = ((IProjectGetter) m_displayEntity).GetProject().IsVergrendeld;
@@ -264,9 +265,12 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 if (value == m_isDirty) { return; }
 
                 m_isDirty = value;
-                // Dirty maps to writing and clean maps to reading. Both Save/Undo and Copy/Delete
+                // Dirty maps to writing and clean maps to reading, unless the record is locked (readOnly)
+                // or nothing is shown (readingNoData). Both Save/Undo and Copy/Delete
                 // follow from this state.
-                m_crudToolbarState = (m_isDirty ? enmCrudToolBarState.writing : enmCrudToolBarState.reading);
+                m_crudToolbarState = (m_isUndirtyable ? enmCrudToolBarState.readOnly
+                    : m_displayEntity == null ? enmCrudToolBarState.readingNoData
+                    : (m_isDirty ? enmCrudToolBarState.writing : enmCrudToolBarState.reading));
 
                 // Event vuren naar Browse control en andere die hiernaar luisteren
                 if (DirtyChanged != null) { DirtyChanged(IsDirty, null); }
