@@ -48,6 +48,12 @@ namespace Renneno.RnB.WpfGui.DataentryControls
 			set { Text = value.HasValue ? value.Value.ToString(CultureInfo.CurrentCulture) : string.Empty; }
 		}
 
+		/// <summary>Empty text gives null; text that is no number throws. Read as decimal, so an amount keeps its cents.</summary>
+		public decimal? ValueDecimal
+		{
+			get { return (decimal?)ParseValue(s => decimal.Parse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture)); }
+		}
+
 		private object ParseValue(Func<string, object> parse)
 		{
 			if (string.IsNullOrWhiteSpace(Text)) return null;

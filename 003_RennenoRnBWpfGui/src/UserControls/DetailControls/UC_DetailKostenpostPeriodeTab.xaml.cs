@@ -343,7 +343,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 					if (radPerEenheid.IsCheckedEx.Value)
 					{
 						m_kostenPeriode.BedragType        = (int)enmBedragType.pereenheid;
-						m_kostenPeriode.BedragEuro        = (decimal?)txtBedragEuroPerEenheid.ValueSingle;
+						m_kostenPeriode.BedragEuro        = txtBedragEuroPerEenheid.ValueDecimal;
 						m_kostenPeriode.BedragAantal      = txtBedragAantalPerEenheid.ValueSingle;
 						m_kostenPeriode.MultilingualExtender.Eenheid = txtBedragEenheid.Text;
 					}
@@ -351,12 +351,12 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 					{
 						m_kostenPeriode.BedragType        = (int)enmBedragType.alsPerc;
 						m_kostenPeriode.BedragAantal      = txtBedragAantalAlsPerc.ValueSingle;
-						m_kostenPeriode.BedragEuro        = (decimal?)txtBedragEuroAlsPerc.ValueSingle;
+						m_kostenPeriode.BedragEuro        = txtBedragEuroAlsPerc.ValueDecimal;
 					}
 					else if (radVastbedrag.IsCheckedEx.Value)
 					{
 						m_kostenPeriode.BedragType        = (int)enmBedragType.vastbedrag;
-						m_kostenPeriode.BedragEuro        = (decimal?)txtBedragEuroVastbedrag.ValueSingle;
+						m_kostenPeriode.BedragEuro        = txtBedragEuroVastbedrag.ValueDecimal;
 					}
 					else
 					{ throw new NotImplementedException(); }
