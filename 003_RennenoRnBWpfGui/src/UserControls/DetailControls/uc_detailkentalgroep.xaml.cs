@@ -74,12 +74,16 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
       {
         m_entity.Naam = this.txtNaam.Text;
 
-        // The year is written back only for an existing top-level group whose year really changed,
+        // For an existing top-level group the year is written back only when it really changed,
         // and only after the user has seen the warning with the old and new year.
         if (!m_entity.IsNew && m_entity.IsProject && m_entity.JaarPrijspeil != this.txtPrijspeilInvoer.ValueInteger.Value)
         {
           string boodschap = String.Format(MUI.UC_DetailKentalGroep_AanpassingPrijspeilWarningMessage, m_entity.JaarPrijspeil, this.txtPrijspeilInvoer.ValueInteger.Value, "\n\n");
           MessageBox.Show(boodschap, MUI.UC_DetailKentalGroep_AanpassingPrijspeilWarningHeader, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+          m_entity.JaarPrijspeil = this.txtPrijspeilInvoer.ValueInteger.Value;
+        }
+        else if (m_entity.IsNew && m_entity.IsProject && this.txtPrijspeilInvoer.ValueInteger.HasValue)
+        {
           m_entity.JaarPrijspeil = this.txtPrijspeilInvoer.ValueInteger.Value;
         }
 
