@@ -37,6 +37,7 @@ namespace Renneno.RnB.WpfGui.Windows
         static Dictionary<System.Int32, bool> m_urgentMessagesReported;
         static Dictionary<System.Int32, System.Threading.Thread> m_threads;
         static int m_uiThread_ID;
+        static readonly object m_tablesLock = new object();
         private bool m_isHidden = true;
         private delegate void CrossThreadDelegate1(int threadId, string threadName);
         private delegate void CrossThreadDelegate2(int threadId, int bullentIndent, string tekst, Color kleur);
@@ -104,10 +105,18 @@ namespace Renneno.RnB.WpfGui.Windows
             int threadId = CurrentThreadId;
             // Only the first StartTask on a thread creates a tab. Nested tasks on the same thread
             // reuse it.
-            if (!m_taskStacks.ContainsKey(threadId))
+            bool isNewTask;
+            lock (m_tablesLock)
+            {
+                isNewTask = !m_taskStacks.ContainsKey(threadId);
+                if (isNewTask)
+                {
+                    m_threads.Add(threadId, System.Threading.Thread.CurrentThread);
+                }
+            }
+            if (isNewTask)
             {
                 // nieuwe Task > nieuwe tab > op UIthread uitvoeren.
-                m_threads.Add(threadId, System.Threading.Thread.CurrentThread);
 
                 // Invoke blocks until the tab exists. The stack that StartTask pushes onto next is
                 // created there, not here.
@@ -218,13 +227,16 @@ namespace Renneno.RnB.WpfGui.Windows
                     m_setUserinformerToForegroundOnUIThread, System.Windows.Threading.DispatcherPriority.Background, new object[] { -1, string.Empty });
 
                 // Sla de tijd voor de 1e task op.
-                if (!m_startTimes.ContainsKey(threadId))
+                lock (m_startTimes)
                 {
-                    m_startTimes.Add(threadId, System.DateTime.Now);
-                }
-                else
-                {
-                    m_startTimes[threadId] = System.DateTime.Now;
+                    if (!m_startTimes.ContainsKey(threadId))
+                    {
+                        m_startTimes.Add(threadId, System.DateTime.Now);
+                    }
+                    else
+                    {
+                        m_startTimes[threadId] = System.DateTime.Now;
+                    }
                 }
             }
 
@@ -427,6 +439,7 @@ namespace Renneno.RnB.WpfGui.Windows
 
         private static void CleanUp(int taskThreadId, bool exceptionOccurred)
         {
+            lock (m_tablesLock)
             if (exceptionOccurred)
             {
                 // reset urgent messages.
@@ -469,8 +482,11 @@ namespace Renneno.RnB.WpfGui.Windows
             Thickness m = new Thickness(12);
 
             // Add thread specific containers.
-            m_taskStacks.Add(threadId, new Stack<string>());
-            m_urgentMessagesReported.Add(threadId, false);
+            lock (m_tablesLock)
+            {
+                m_taskStacks.Add(threadId, new Stack<string>());
+                m_urgentMessagesReported.Add(threadId, false);
+            }
 
             TabItem tabPage = new TabItem();
             tabPage.Name = "tab" + threadId.ToString();
@@ -539,7 +555,10 @@ namespace Renneno.RnB.WpfGui.Windows
             DockPanel.SetDock(taskRtbMessages, Dock.Top);
             pnl.Children.Add(taskRtbMessages);
 
-            m_tabPages.Add(threadId, tabPage);
+            lock (m_tablesLock)
+            {
+                m_tabPages.Add(threadId, tabPage);
+            }
 
             tabControl1.SelectedItem = tabPage;
 
@@ -605,7 +624,11 @@ namespace Renneno.RnB.WpfGui.Windows
                 RichTextBox rtbMessages = GetRtb(threadId);
 
                 // Take gereed melden in loggin.
-                TimeSpan totalTime = System.DateTime.Now.Subtract(m_startTimes[threadId]);
+                TimeSpan totalTime;
+                lock (m_startTimes)
+                {
+                    totalTime = System.DateTime.Now.Subtract(m_startTimes[threadId]);
+                }
                 Paragraph message = null;
                 if (!urgentMessagesReported)
                 {
