@@ -34,7 +34,7 @@ namespace Renneno.RnB.WpfGui.Windows
 
         public int JaarPrijspeil
         {
-            get { return int.Parse(txtPrijspeil.Text); }
+            get { int jaar; return int.TryParse(txtPrijspeil.Text, out jaar) ? jaar : DateTime.Now.Year; }
         }
 
         public enmTaalIso DataTaal
