@@ -130,9 +130,11 @@ namespace Renneno.RnB.WpfGui.Windows
                     // The task reports back through GevAnaCompleted with the given dispatcher. The
                     // result is read from m_taskBerekenGevAna, so this field must still refer to
                     // this run when the callback arrives.
-                    m_taskBerekenGevAna = new TaskBerekenGevAna(true,
-                                                                ok => this.GevAnaCompleted(ok),
-                                                                this.Dispatcher);
+                    TaskBerekenGevAna task = null;
+                    task = new TaskBerekenGevAna(true,
+                                                 ok => { if (task == m_taskBerekenGevAna) this.GevAnaCompleted(ok); },
+                                                 this.Dispatcher);
+                    m_taskBerekenGevAna = task;
                     // The estimate scope runs on the whole project; otherwise it runs on this cost
                     // group only.
                     if (this.radScopeIsRaming.IsChecked.Value)
