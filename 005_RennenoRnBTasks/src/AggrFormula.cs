@@ -78,7 +78,7 @@ namespace Renneno.RnB.Tasks
                         throw new RnBExceptionOverig("Geen kostenpost met naam '" + kpName + "' gevonden in deze kostengroep");
 
                     // Vervang de { } gedeelten met de kostenpost-id (GUID)
-                    text = text.Replace(kpName, kostenpost.KostenPostId.ToString());
+                    text = text.Replace(item.Value, "{" + kostenpost.KostenPostId.ToString() + "}");
                 }
             }
 

@@ -193,5 +193,17 @@ namespace Renneno.RnB.Tests
 			Assert.Equal(-1m, resultaat);
 			Assert.False(string.IsNullOrEmpty(fout));
 		}
+
+		[Fact]
+		public void RawFormula_NameInsideAnotherNameStillBecomesItsOwnId()
+		{
+			// UC_DetailKostenpostPeriodeTab saves the typed formula through TextBoxAggr.GetRawFormulaFromText
+			var posten = new[] { "Folie", "Folie extra" }.ToDictionary(naam => naam, naam => new KostenPostEntity { KostenPostId = Guid.NewGuid() });
+			var formule = new AggrFormula();
+			formule.KostenPostRequestedByNaam += naam => posten[naam];
+
+			Assert.Equal("{" + posten["Folie"].KostenPostId + "} + {" + posten["Folie extra"].KostenPostId + "}",
+				formule.GetRawFormulaFromText("{Folie} + {Folie extra}"));
+		}
 	}
 }
