@@ -197,9 +197,13 @@ namespace Renneno.RnB.Tasks
             catch (Exception exception)
             {
                 m_userInformer.EnableCloseButton();
-                // No callback is made on a general exception, so a waiting caller is never
+                // On a general exception the callback reports failure, so a waiting caller is
                 // notified.
                 m_userInformer.HandleException(exception);
+                if (m_callBackMethod != null)
+                {
+                    m_callBackMethod(false);
+                }
             }
         }
         #endregion

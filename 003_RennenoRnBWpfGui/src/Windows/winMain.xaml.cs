@@ -247,9 +247,9 @@ namespace Renneno.RnB.WpfGui.Windows
 			// Built from the key only. The deep fetch fills it and then calls back through
 			// DisplayRamingMainThread.
 			var raming = new KostenGroepEntity(ramingId);
-			var task = new TaskDeepFetchRaming(true, delegate
+			var task = new TaskDeepFetchRaming(true, delegate(bool ok)
 							{
-								DisplayRamingMainThread(raming);
+								if (ok) DisplayRamingMainThread(raming);
 							}, this.Dispatcher);
 			task.Run(raming, ApplicationRnB.AppCultureController.CurrentResourcingTaalIso);
 		}
