@@ -126,6 +126,9 @@ namespace Renneno.RnB.Tasks
                 ExecuteScenario(gevAnaInfo);
             }
 
+            // Recalculate the base so the group holds the base values again
+            m_taskBerekenNCW.Run(m_kostenGroep, true, false, null);
+
             return true;
         }
 
