@@ -166,7 +166,7 @@ namespace Renneno.RnB.Tasks
 				switch (bedragtype)
 				{
 					case enmBedragType.StandaardPrijs:
-						if (rd["sngPrijsPEmin"] != System.DBNull.Value) { kental.BedragEuroMin = (decimal)rd["sngPrijsPEmin"]; }
+						if (rd["sngPrijsPEmin"] != System.DBNull.Value) { kental.BedragEuroMin = (decimal)(Single)rd["sngPrijsPEmin"]; }
 						break;
 					case enmBedragType.Investering:
 						if (rd["sngKostenInvestMIN"] != System.DBNull.Value) { kental.BedragEuroMin = (decimal)(Single)rd["sngKostenInvestMIN"]; }
@@ -191,7 +191,7 @@ namespace Renneno.RnB.Tasks
 				switch (bedragtype)
 				{
 					case enmBedragType.StandaardPrijs:
-						if (rd["sngPrijsPEmax"] != System.DBNull.Value) { kental.BedragEuroMax = (decimal)rd["sngPrijsPEmax"]; }
+						if (rd["sngPrijsPEmax"] != System.DBNull.Value) { kental.BedragEuroMax = (decimal)(Single)rd["sngPrijsPEmax"]; }
 						break;
 					case enmBedragType.Investering:
 						if (rd["sngKostenInvestMAX"] != System.DBNull.Value) { kental.BedragEuroMax = (decimal)(Single)rd["sngKostenInvestMAX"]; }
