@@ -177,7 +177,7 @@ namespace Renneno.RnB.Tasks
 				switch (bedragtype)
 				{
 					case enmBedragType.pereenheid:
-						if (rd["sngPrijsPEmin"] != DBNull.Value) { kental.BedragEuroMin = (decimal)rd["sngPrijsPEmin"]; }
+						if (rd["sngPrijsPEmin"] != DBNull.Value) { kental.BedragEuroMin = (decimal)(Single)rd["sngPrijsPEmin"]; }
 						break;
 					case enmBedragType.alsPerc:
 						if (rd["sngKostenInvestMIN"] != DBNull.Value) { kental.BedragEuroMin = (decimal)(Single)rd["sngKostenInvestMIN"]; }
@@ -202,7 +202,7 @@ namespace Renneno.RnB.Tasks
 				switch (bedragtype)
 				{
 					case enmBedragType.pereenheid:
-						if (rd["sngPrijsPEmax"] != DBNull.Value) { kental.BedragEuroMax = (decimal)rd["sngPrijsPEmax"]; }
+						if (rd["sngPrijsPEmax"] != DBNull.Value) { kental.BedragEuroMax = (decimal)(Single)rd["sngPrijsPEmax"]; }
 						break;
 					case enmBedragType.alsPerc:
 						if (rd["sngKostenInvestMAX"] != DBNull.Value) { kental.BedragEuroMax = (decimal)(Single)rd["sngKostenInvestMAX"]; }
