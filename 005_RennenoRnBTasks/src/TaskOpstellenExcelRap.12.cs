@@ -18,6 +18,15 @@ namespace Renneno.RnB.Tasks
 		private void CleanUpCOMAll()
 		{
 			ExtraMessage("- " + MUI.TaskOpstellenExcelRap_ExtraMsgExportAfronden, 0);
+			if (null == m_excelApp || null == m_excelBook)
+			{
+				CleanUpCOM(m_excelSheet);
+				CleanUpCOM(m_excelBook);
+				CleanUpCOM(m_excelBooks);
+				if (null != m_excelApp) m_excelApp.Quit();
+				CleanUpCOM(m_excelApp);
+				return;
+			}
 			// A null or empty file name means the workbook stays open and is handed to the user
 			// instead of being saved.
 			if (null == m_legalFileName || string.Empty == m_legalFileName)
