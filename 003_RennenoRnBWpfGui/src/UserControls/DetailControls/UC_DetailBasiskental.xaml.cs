@@ -392,7 +392,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                         // The amount passes through a float, so only about seven significant
                         // digits survive the conversion to decimal. 12345.67 comes back unchanged,
                         // but 1234567.89 becomes 1234568.
-                        m_kental.BedragEuroMin = (decimal?)txtBedragEuroPerEenheidMin.ValueSingle;
+                        m_kental.BedragEuroMin = txtBedragEuroPerEenheidMin.ValueDecimal;
                         // The unit is stored as free text, exactly as typed.
                         m_kental.BedragEenheidMin = txtBedragEenheidMin.Text;
                     }
@@ -400,12 +400,12 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                     {
                         m_kental.BedragTypeMin = (int)enmBedragType.alsPerc;
                         m_kental.BedragAantalMin = txtBedragAantalAlsPercMin.ValueSingle;
-                        m_kental.BedragEuroMin = (decimal?)txtBedragEuroAlsPercMin.ValueSingle;
+                        m_kental.BedragEuroMin = txtBedragEuroAlsPercMin.ValueDecimal;
                     }
                     else if (radVastbedragMin.IsCheckedEx.Value == true)
                     {
                         m_kental.BedragTypeMin = (int)enmBedragType.vastbedrag;
-                        m_kental.BedragEuroMin = (decimal?)txtBedragEuroVastbedragMin.ValueSingle;
+                        m_kental.BedragEuroMin = txtBedragEuroVastbedragMin.ValueDecimal;
                     }
                     else
                         chkHasKostenPerKeerMin.IsCheckedEx = false;
@@ -421,19 +421,19 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                     if (radPerEenheidMax.IsCheckedEx.Value == true)
                     {
                         m_kental.BedragTypeMax = (int)enmBedragType.pereenheid;
-                        m_kental.BedragEuroMax = (decimal?)txtBedragEuroPerEenheidMax.ValueSingle;
+                        m_kental.BedragEuroMax = txtBedragEuroPerEenheidMax.ValueDecimal;
                         m_kental.BedragEenheidMax = txtBedragEenheidMax.Text;
                     }
                     else if (radAlsPercMax.IsCheckedEx.Value == true)
                     {
                         m_kental.BedragTypeMax = (int)enmBedragType.alsPerc;
                         m_kental.BedragAantalMax = txtBedragAantalAlsPercMax.ValueSingle;
-                        m_kental.BedragEuroMax = (decimal?)txtBedragEuroAlsPercMax.ValueSingle;
+                        m_kental.BedragEuroMax = txtBedragEuroAlsPercMax.ValueDecimal;
                     }
                     else if (radVastbedragMax.IsCheckedEx.Value == true)
                     {
                         m_kental.BedragTypeMax = (int)enmBedragType.vastbedrag;
-                        m_kental.BedragEuroMax = (decimal?)txtBedragEuroVastbedragMax.ValueSingle;
+                        m_kental.BedragEuroMax = txtBedragEuroVastbedragMax.ValueDecimal;
                     }
                     else
                         chkHasKostenPerKeerMax.IsCheckedEx = false;

@@ -51,7 +51,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             {
                 m_entity.MultilingualExtender.Naam = txtNaam.Text;
                 m_entity.MultilingualExtender.Opmerking = txtOpmerking.Text;
-                m_entity.Ncwinvoer = (decimal?)txtNCWinvoer.ValueSingle;
+                m_entity.Ncwinvoer = txtNCWinvoer.ValueDecimal;
                 // Refreshed here so the windfall marker follows the value just stored.
                 ShowKansRisico();
                 return m_entity;
