@@ -53,7 +53,7 @@ namespace Renneno.RnB.Tasks
             }
             // Each year carries the last configured rate forward until the next entry, through the
             // start year plus 501. Rates are stored as fractions, so 2.5 becomes 0.025.
-            int tot = m_settingFinancieel.AanvangsjaarNcwcalc + 500;
+            int tot = m_settingFinancieel.AanvangsjaarNcwcalc + Constants.ONEINDIGwaarde;
             for (int kalJaar = antTonen; kalJaar <= tot + 1; kalJaar++)
             {
                 if (dict.ContainsKey(kalJaar))

@@ -259,7 +259,7 @@ namespace Renneno.RnB.Tasks
                 // financiele setting
                 SettingFinancieelEntity settingFinancieel = grp.SettingFinancieel.AddNew();
                 settingFinancieel.SettingFinancieelId = Guid.NewGuid();
-                settingFinancieel.Rente = 0.05f;
+                settingFinancieel.Rente = Constants.RENTEDEFAULT;
                 // Present-value calculation starts ten years after today's year by default.
                 settingFinancieel.AanvangsjaarNcwcalc = DateTime.Today.AddYears(10).Year;
                 // Without an explicit price level the current year is used.
@@ -268,7 +268,7 @@ namespace Renneno.RnB.Tasks
                 // inflatie
                 InflatieEntity inflatie = MainDAL.AddInflatie(settingFinancieel);
                 // The default inflation starts in 1980 at two percent.
-                inflatie.KalJaarVanaf = 1980;
+                inflatie.KalJaarVanaf = Constants.INFLATIE_VERPLICHTJAAR;
                 inflatie.InflatiePerc = 2f;
 
                 // fasering

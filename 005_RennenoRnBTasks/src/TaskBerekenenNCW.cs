@@ -228,7 +228,7 @@ namespace Renneno.RnB.Tasks
                             // is divided by 1.03^2.5 ≈ 1.0767.
                             decimal jaarBedragNCW = jaarBedragPPjaarVanUitgave /
                                                     (decimal)System.Math.Pow(1 + rente,
-                                                        cfi.KalJaar + 0.5f - setting_financieel.AanvangsjaarNcwcalc);
+                                                        cfi.KalJaar + Constants.constHALFJAAR - setting_financieel.AanvangsjaarNcwcalc);
                             ncw += jaarBedragNCW;
                         }
                     }

@@ -162,15 +162,15 @@ namespace Renneno.RnB.Tasks
 
                 // The start year must lie in 1–500. The end year is checked only when the start is
                 // in range, so at most one message is reported.
-                if (m_jaarBegrotingStart < 1 || m_jaarBegrotingStart > 500)
+                if (m_jaarBegrotingStart < 1 || m_jaarBegrotingStart > Constants.ONEINDIGwaarde)
                 {
-                    errorTekst = string.Format(Renneno.RnB.Common.MUI.TaskOpstellenExcelRap_ValidatiefoutStartjaar1, 1, 500);
+                    errorTekst = string.Format(Renneno.RnB.Common.MUI.TaskOpstellenExcelRap_ValidatiefoutStartjaar1, 1, Constants.ONEINDIGwaarde);
                     f = false;
                 }
                 else
-                    if (m_jaarBegrotingEind > 500)
+                    if (m_jaarBegrotingEind > Constants.ONEINDIGwaarde)
                     {
-                        errorTekst = string.Format(Renneno.RnB.Common.MUI.TaskOpstellenExcelRap_ValidatiefoutStartjaar2, 500);
+                        errorTekst = string.Format(Renneno.RnB.Common.MUI.TaskOpstellenExcelRap_ValidatiefoutStartjaar2, Constants.ONEINDIGwaarde);
                         f = false;
                     }
             }

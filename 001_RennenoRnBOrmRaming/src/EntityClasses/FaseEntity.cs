@@ -793,7 +793,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 					return String.Format("{0} {1} - {2}",
 							Renneno.RnB.Common.MUI.jaar,
 							this.NazorgjaarStart,
-							"∞");
+							Common.Constants.ONEINDIGsymbool);
 				}
 				else if (this.NazorgjaarStart == this.NazorgjaarEind)
 				{
@@ -851,7 +851,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			{
 				if (this.Duur == -1)
 				{
-					return 500;
+					return Common.Constants.ONEINDIGwaarde;
 				}
 				else return this.NazorgjaarStart + this.Duur - 1;
 			}

@@ -1169,8 +1169,8 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 					// An open-ended period maps to year 500. The same value is the upper bound
 					// checked in ValideerStartJaar and ValideerEindJaar, Periodiciteit returns it
 					// for a one-off expense, and EindjaarTextRap shows a phase ending in 500 as
-					// "∞". Keep these in step if the bound ever changes.
-					return 500;
+					// "∞".
+					return Common.Constants.ONEINDIGwaarde;
 				default:
 					throw new Common.RnBExceptionOverig("Unkown condition!");
 			}
@@ -1271,7 +1271,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			// The range check runs only after Startjaar is known to be present, because
 			// NazorgjaarEersteUitgave throws when it is missing on an unphased item. Years beyond
 			// 500 would pass the open-ended marker.
-			if (blnValid && NazorgjaarEersteUitgave() > 500)
+			if (blnValid && NazorgjaarEersteUitgave() > Common.Constants.ONEINDIGwaarde)
 				blnValid = false;
 
             return blnValid;
@@ -1300,7 +1300,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 
 			// As in ValideerStartJaar, the last year is only computed once Eindjaar is known to be
 			// present, so NazorgjaarLaatsteUitgave does not throw here.
-			if (blnValid && NazorgjaarLaatsteUitgave() > 500)
+			if (blnValid && NazorgjaarLaatsteUitgave() > Common.Constants.ONEINDIGwaarde)
 				blnValid = false;
 
 			return blnValid;
@@ -1360,7 +1360,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
                 {
                     case Common.enmFreqType.eenmalig:
                         // A one-off expense uses the same 500 that marks an open-ended year.
-                        return 500;
+                        return Common.Constants.ONEINDIGwaarde;
                     case Common.enmFreqType.keerperjaar:
                         // For "n times" the count itself is returned. The cast of the nullable
                         // needs FreqValue to be set, otherwise it throws.
@@ -1458,7 +1458,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 				// kostenpost is niet gefaseerd
 				if (this.EindJaarType == (int)Common.enmJaarType.eeuwigdurend)
 				{
-					return ("∞");
+					return (Common.Constants.ONEINDIGsymbool);
 				}
 				else
 				{
@@ -1491,9 +1491,9 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 			{
 				// A phase ending in 500 is the open-ended marker and is shown as "∞" instead of a
 				// calendar or aftercare year.
-				if (GetFase().NazorgjaarEind == 500)
+				if (GetFase().NazorgjaarEind == Common.Constants.ONEINDIGwaarde)
 				{
-					return ("∞");
+					return (Common.Constants.ONEINDIGsymbool);
 				}
 				switch (jaarTypeRapportage)
 				{
@@ -1516,7 +1516,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
             {
                 // An open end type shows "∞" whatever Eindjaar holds.
                 if (EindJaarType == (int)Common.enmJaarType.eeuwigdurend)
-                    return "∞";
+                    return Common.Constants.ONEINDIGsymbool;
                 else
                     return (Eindjaar == null) ? "..." : Eindjaar.ToString();
             }
@@ -1536,11 +1536,11 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
                             // shown with the localized word for year before it.
                             if (this.StartjaarType == (int)Common.enmJaarType.kalenderjaar)
                             {
-                                return String.Format("{0} - {1}", Startjaar, "∞");
+                                return String.Format("{0} - {1}", Startjaar, Common.Constants.ONEINDIGsymbool);
                             }
                             else
                             {
-                                return String.Format("{0} {1} - {2}", Common.MUI.jaar, Startjaar, "∞");
+                                return String.Format("{0} {1} - {2}", Common.MUI.jaar, Startjaar, Common.Constants.ONEINDIGsymbool);
                             }
                         }
                         else if (this.Eindjaar != null)

@@ -91,10 +91,10 @@ namespace Renneno.RnB.WpfGui.Windows
 			this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background,
 								   new Action(delegate () { if (this.txtStartNazorgjaar.ValueInteger != null) { this.startJaar = this.txtStartNazorgjaar.ValueInteger.Value; } else { this.startJaar = 1; }
 															if (this.startJaar < 1) { this.startJaar = 1; }
-															if (this.startJaar > 500) { this.startJaar = 500; } 
-															if (this.txtAantalJaar.ValueInteger != null) { this.eindJaar = this.startJaar + this.txtAantalJaar.ValueInteger.Value - 1; } else { this.eindJaar = 500; }
+															if (this.startJaar > Constants.ONEINDIGwaarde) { this.startJaar = Constants.ONEINDIGwaarde; } 
+															if (this.txtAantalJaar.ValueInteger != null) { this.eindJaar = this.startJaar + this.txtAantalJaar.ValueInteger.Value - 1; } else { this.eindJaar = Constants.ONEINDIGwaarde; }
 															if (this.eindJaar < 1) { this.eindJaar = 1; } 
-															if (this.eindJaar > 500) { this.eindJaar = 500; } }));
+															if (this.eindJaar > Constants.ONEINDIGwaarde) { this.eindJaar = Constants.ONEINDIGwaarde; } }));
 
 			try
 			{

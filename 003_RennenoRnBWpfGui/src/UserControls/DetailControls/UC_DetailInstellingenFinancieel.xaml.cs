@@ -148,7 +148,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
                 InflatieEntity inflatieEntity = (InflatieEntity)dataGridControl1.CurrentItem;
                 // A row whose KalJaarVanaf is 1980 is never deleted. The user gets a message and
                 // nothing is marked dirty.
-                if(inflatieEntity.KalJaarVanaf == 1980)
+                if(inflatieEntity.KalJaarVanaf == Constants.INFLATIE_VERPLICHTJAAR)
                 {
                     MessageBox.Show(MUI.UC_DetailInstellingenFinancieel_DeleteInflatieErrorMessage,
                         MUI.UC_DetailInstellingenFinancieel_DeleteInflatieErrorHeader, MessageBoxButton.OK, MessageBoxImage.Information);
