@@ -71,7 +71,7 @@ namespace Renneno.RnB.Tasks
         {
             try
             {
-                kg.AfterSave += new EventHandler((s, e) => { MessageDoorgeefluik.DispatchMessage((object)(MUI.Opslaan + " " + ((KostenGroepEntity)s).Naam)); });
+                kg.AfterSave += new EventHandler((s, e) => { MessageDoorgeefluik.DispatchMessage(MUI.Opslaan + " " + ((KostenGroepEntity)s).Naam); });
 
                 ExtraMessage("- " + MUI.TaskDeepFetchRaming_ControleKostengroep + " '" + kg.GetFullName().ToUpper() + "' ...", enmExtraMessageType.Info);
                 // Only the first phasing setting is listed.

@@ -176,7 +176,7 @@ namespace Renneno.RnB.WpfGui.Filemanagers
             // aan de file toevoegen.
             Renneno.RnB.WpfGui.Windows.winAddNewRaming dlg = new Renneno.RnB.WpfGui.Windows.winAddNewRaming();
             // Owner keeps the dialog above the main window; ShowDialog blocks until it closes.
-            dlg.Owner = (Window)ApplicationRnB.WinMain;
+            dlg.Owner = ApplicationRnB.WinMain;
             dlg.ShowDialog();
             // Only OK creates an estimate; cancelling or closing the dialog adds nothing.
             if (dlg.MessageBoxResult == System.Windows.MessageBoxResult.OK)

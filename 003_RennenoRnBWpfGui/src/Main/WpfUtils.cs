@@ -252,7 +252,7 @@ namespace Renneno.RnB.WpfGui.Main
                 }
                 else if (child is FrameworkElement)
                 {
-                    retList.AddRange((List<T>)GetAllControlsOfType<T>((FrameworkElement)child));
+                    retList.AddRange(GetAllControlsOfType<T>((FrameworkElement)child));
                 }
             }
             return retList;

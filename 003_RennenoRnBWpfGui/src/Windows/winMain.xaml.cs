@@ -892,7 +892,7 @@ namespace Renneno.RnB.WpfGui.Windows
 			// The sender is the boxed dirty flag, not an entity. While it is true, tree, menus and
 			// toolbar are disabled and the list is read-only, so unsaved edits must be saved or
 			// undone first.
-			var b = (bool)((object)sender);
+			var b = (bool)sender;
 			ucTree1.IsEnabled = !b;
 			ucList1.IsReadOnly = b;
 			mnuMainVenstermenu.IsEnabled = !b;

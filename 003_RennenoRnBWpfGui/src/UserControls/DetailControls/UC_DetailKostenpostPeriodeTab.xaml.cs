@@ -575,7 +575,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 			// Geef inzage in Aggregatiepost die nu in deze periode wordt uitgewerkt
 			//
 
-			new winAggrPostInzage() { Aggregatiepost = m_kostenPeriode.KostenPost, Owner = (Window)ApplicationRnB.WinMain }.ShowDialog();
+			new winAggrPostInzage() { Aggregatiepost = m_kostenPeriode.KostenPost, Owner = ApplicationRnB.WinMain }.ShowDialog();
 		}
 
 		/// <summary>
