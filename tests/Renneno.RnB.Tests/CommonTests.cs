@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Renneno.RnB.Tests
 {
-	/// <summary>004's own logic: cash-flow collections and the texts of Utils.</summary>
+	/// <summary>Renneno.RnB.Common's own logic: cash-flow collections and the texts of Utils.</summary>
 	public class CommonTests
 	{
 		public CommonTests()

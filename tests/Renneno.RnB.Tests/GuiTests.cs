@@ -23,7 +23,7 @@ using RamingDbUtils = Renneno.RnB.OrmRaming.HelperClasses.DbUtils;
 namespace Renneno.RnB.Tests
 {
 	/// <summary>
-	/// 003's non-WPF classes: the data-file managers on files made from the GUI's embedded templates,
+	/// The GUI's non-WPF classes: the data-file managers on files made from the GUI's embedded templates,
 	/// an estimate exported and imported the way FilemanagerRnbBASE does it, and the application
 	/// language of winAppCulture kept in the user settings.
 	/// </summary>

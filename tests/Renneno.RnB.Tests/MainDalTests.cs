@@ -35,7 +35,7 @@ namespace Renneno.RnB.Tests
 		public MainDalTests()
 		{
 			TaskBase.UserInformer = _informer;
-			RamingDbUtils.ActualConnectionString = "Data Source=" + NieuwBestand("001_RennenoRnBOrmRaming", ".rnbR");
+			RamingDbUtils.ActualConnectionString = "Data Source=" + NieuwBestand("Renneno.RnB.OrmRaming", ".rnbR");
 		}
 
 		public void Dispose()
@@ -550,7 +550,7 @@ namespace Renneno.RnB.Tests
 
 		private string NieuwKentallenBestand()
 		{
-			string bestand = NieuwBestand("002_RennenoRnBOrmKentallen", ".rnbK");
+			string bestand = NieuwBestand("Renneno.RnB.OrmKentallen", ".rnbK");
 			KentallenDbUtils.ActualConnectionString = "Data Source=" + bestand;
 			return bestand;
 		}

@@ -23,7 +23,7 @@ namespace Renneno.RnB.Tests
 
 		public OrmKentallenTests()
 		{
-			_bestand = TestBestanden.NieuwBestand("002_RennenoRnBOrmKentallen", ".rnbK");
+			_bestand = TestBestanden.NieuwBestand("Renneno.RnB.OrmKentallen", ".rnbK");
 			DbUtils.ActualConnectionString = "Data Source=" + _bestand;
 		}
 

@@ -21,7 +21,7 @@ namespace Renneno.RnB.Tests
 
 		public OrmRamingTests()
 		{
-			_bestand = TestBestanden.NieuwBestand("001_RennenoRnBOrmRaming", ".rnbR");
+			_bestand = TestBestanden.NieuwBestand("Renneno.RnB.OrmRaming", ".rnbR");
 			DbUtils.ActualConnectionString = "Data Source=" + _bestand;
 		}
 

@@ -15,7 +15,7 @@ using Xunit;
 namespace Renneno.RnB.Tests
 {
 	/// <summary>
-	/// 005's jobs as the GUI runs them, on an estimate file made from 001's schema script. The project has
+	/// The tasks' jobs as the GUI runs them, on an estimate file made from OrmRaming's schema script. The project has
 	/// rate 50%, NCW start year 2020, price level 2020 and inflation 0% up to 2020, 25% from 2021 and 0%
 	/// from 2025, so an amount spent in calendar year K (2020..2024) is raised by 1.25^(K-2021)·√1.25
 	/// (1 for K = 2020) and discounted by 1.5^(K + 0.5 - 2020).
@@ -33,7 +33,7 @@ namespace Renneno.RnB.Tests
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("nl-NL");
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo("nl-NL");
 
-			m_file = TestBestanden.NieuwBestand("001_RennenoRnBOrmRaming", ".rnbR");
+			m_file = TestBestanden.NieuwBestand("Renneno.RnB.OrmRaming", ".rnbR");
 			DbUtils.ActualConnectionString = "Data Source=" + m_file;
 			TaskBase.UserInformer = m_informer;
 			MaakRaming();

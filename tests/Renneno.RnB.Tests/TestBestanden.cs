@@ -38,11 +38,11 @@ namespace Renneno.RnB.Tests
 			return bestand;
 		}
 
-		/// <summary>A copy of one of the data-file templates in 003's Resources.</summary>
+		/// <summary>A copy of one of the data-file templates in the GUI's Resources.</summary>
 		internal static string UitSjabloon(string sjabloon)
 		{
 			string bestand = Path.Combine(Path.GetTempPath(), "rnb-" + Guid.NewGuid().ToString("N") + Path.GetExtension(sjabloon));
-			File.Copy(Path.Combine(Map, "003_RennenoRnBWpfGui", "src", "Resources", sjabloon), bestand);
+			File.Copy(Path.Combine(Map, "Renneno.RnB.WpfGui", "src", "Resources", sjabloon), bestand);
 			return bestand;
 		}
 	}

@@ -2,9 +2,9 @@
 -- (as its PersistenceInfoProviderCore maps them). Keys are client-set Guids.
 -- Key figures go with their group (ON DELETE CASCADE); sub groups are deleted by the program
 -- (KentalGroepEntity.DeleteCascadingRecursive).
--- The GUI's templates are made from this script with Debian's sqlite3, in 003_RennenoRnBWpfGui/src/Resources:
---   sqlite3 File_Kentallen_Empty.rnbK < ../../../002_RennenoRnBOrmKentallen/RnBKentallen.sql
---   sqlite3 File_Kentallen_Default.rnbK < ../../../002_RennenoRnBOrmKentallen/RnBKentallen.sql
+-- The GUI's templates are made from this script with Debian's sqlite3, in Renneno.RnB.WpfGui/src/Resources:
+--   sqlite3 File_Kentallen_Empty.rnbK < ../../../Renneno.RnB.OrmKentallen/RnBKentallen.sql
+--   sqlite3 File_Kentallen_Default.rnbK < ../../../Renneno.RnB.OrmKentallen/RnBKentallen.sql
 
 CREATE TABLE Kental (
 	Kental_ID UNIQUEIDENTIFIER NOT NULL PRIMARY KEY,

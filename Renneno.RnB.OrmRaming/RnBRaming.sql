@@ -3,9 +3,9 @@
 -- Child rows that the program does not delete itself go with their parent (ON DELETE CASCADE);
 -- sub groups, phasings, phases and the periods of a phase are deleted by the program (MainDAL.DeleteFromDb).
 -- MLTekst has no foreign key: MLTekstCleaner removes texts whose entity is gone.
--- The GUI's templates are made from this script with Debian's sqlite3, in 003_RennenoRnBWpfGui/src/Resources:
---   sqlite3 File_Ramingen_Empty.rnbR < ../../../001_RennenoRnBOrmRaming/RnBRaming.sql
---   sqlite3 File_Ramingen_Default.rnbR < ../../../001_RennenoRnBOrmRaming/RnBRaming.sql
+-- The GUI's templates are made from this script with Debian's sqlite3, in Renneno.RnB.WpfGui/src/Resources:
+--   sqlite3 File_Ramingen_Empty.rnbR < ../../../Renneno.RnB.OrmRaming/RnBRaming.sql
+--   sqlite3 File_Ramingen_Default.rnbR < ../../../Renneno.RnB.OrmRaming/RnBRaming.sql
 
 CREATE TABLE AlgInvoerItem (
 	AlgInvoerItem_ID UNIQUEIDENTIFIER NOT NULL PRIMARY KEY,
