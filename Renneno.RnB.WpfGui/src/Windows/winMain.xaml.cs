@@ -374,7 +374,7 @@ namespace Renneno.RnB.WpfGui.Windows
 			var baseKostenGroep = (KostenGroepEntity)objBaseKostengroep;
 
 			// Holds the message text returned by MainDAL calls, shown when they fail.
-			string bRtn = string.Empty;	// bRtn staat voor boolReturn
+			string foutTxt = string.Empty;
 
 			// These strings must match the mutations the tree raises. Any other string throws.
 			switch (mutation)
@@ -399,7 +399,7 @@ namespace Renneno.RnB.WpfGui.Windows
 							win.KostengroepType, win.JaarPrijspeil, win.DataTaal);
 						// The tree gets the new estimate only after it is stored. On failure only
 						// the message is shown.
-						if (MainDAL.EntityToDb(entNieuweRaming, true, out bRtn))
+						if (MainDAL.EntityToDb(entNieuweRaming, true, out foutTxt))
 						{
 							ucTree1.AddKostenGroepNode(null, entNieuweRaming, true);
 							ucList1.Display(ucTree1.SelectedEntity);
@@ -407,13 +407,13 @@ namespace Renneno.RnB.WpfGui.Windows
 							break;
 						}
 
-						MessageBox.Show(bRtn, MUI.Opslaan + " " + entNieuweRaming.UserFriendlyTypeName +
+						MessageBox.Show(foutTxt, MUI.Opslaan + " " + entNieuweRaming.UserFriendlyTypeName +
 							" mislukt.", MessageBoxButton.OK, MessageBoxImage.Exclamation);
 					}
 					break;
 
 				case "AddKostenGroep":
-					var strDefaultNaam = MUI.NieuweKostengroep;	// bRtn = string output, strNaam = default input naam
+					var strDefaultNaam = MUI.NieuweKostengroep;	// foutTxt = string output, strNaam = default input naam
 					// Unlike a new estimate, the subgroup is not written with EntityToDb here.
 					var newEntity2 = MainDAL.AddKostenGroep(baseKostenGroep, strDefaultNaam,
 						enmKostenGroepType.kostengroep, null, null);
@@ -495,19 +495,19 @@ namespace Renneno.RnB.WpfGui.Windows
 						if (OrmEntityClipboard.IsCopying)
 						{
 							KostenGroepEntity outDuplicate;
-							var copypasteOk = MainDAL.CopyPaste(groepOnClipboard, baseKostenGroep, out outDuplicate, out bRtn);
+							var copypasteOk = MainDAL.CopyPaste(groepOnClipboard, baseKostenGroep, out outDuplicate, out foutTxt);
 							if (copypasteOk)
 							{
 								ucTree1.AddKostenGroepNode2(baseKostenGroep, outDuplicate, true);
 							}
 							else
 							{
-								MessageBox.Show(bRtn, MUI.WinMainRaming_PlakKostenpostErrorHeader, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(foutTxt, MUI.WinMainRaming_PlakKostenpostErrorHeader, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 							}
 						}
 						else
 						{
-							var cutpasteOk = MainDAL.CutPaste(groepOnClipboard, baseKostenGroep, out bRtn);
+							var cutpasteOk = MainDAL.CutPaste(groepOnClipboard, baseKostenGroep, out foutTxt);
 							if (cutpasteOk)
 							{
 								// The same entity object is moved, so its old node is removed
@@ -517,7 +517,7 @@ namespace Renneno.RnB.WpfGui.Windows
 							}
 							else
 							{
-								MessageBox.Show(bRtn, MUI.CutPasteOperationFailedHeader, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(foutTxt, MUI.CutPasteOperationFailedHeader, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 							}
 						}
 					}
@@ -527,19 +527,19 @@ namespace Renneno.RnB.WpfGui.Windows
 						if (OrmEntityClipboard.IsCopying)
 						{
 							KostenPostEntity outDuplicate;
-							var copypasteOk = MainDAL.CopyPaste(kostenpostOnClipboard, baseKostenGroep, out outDuplicate, out bRtn);
+							var copypasteOk = MainDAL.CopyPaste(kostenpostOnClipboard, baseKostenGroep, out outDuplicate, out foutTxt);
 							if (copypasteOk)
 							{
 								ucTree1.AddKostenpostNode(baseKostenGroep, outDuplicate, true);
 							}
 							else
 							{
-								MessageBox.Show(bRtn, MUI.WinMainRaming_PlakKostenpostErrorHeader, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(foutTxt, MUI.WinMainRaming_PlakKostenpostErrorHeader, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 							}
 						}
 						else
 						{
-							var cutpasteOk = MainDAL.CutPaste(kostenpostOnClipboard, baseKostenGroep, out bRtn);
+							var cutpasteOk = MainDAL.CutPaste(kostenpostOnClipboard, baseKostenGroep, out foutTxt);
 							if (cutpasteOk)
 							{
 								ucTree1.DeleteNode(kostenpostOnClipboard, true);
@@ -547,7 +547,7 @@ namespace Renneno.RnB.WpfGui.Windows
 							}
 							else
 							{
-								MessageBox.Show(bRtn, MUI.CutPasteOperationFailedHeader, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+								MessageBox.Show(foutTxt, MUI.CutPasteOperationFailedHeader, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 							}
 						}
 					}
@@ -633,17 +633,17 @@ namespace Renneno.RnB.WpfGui.Windows
 								// The existing tree node is switched to the clone before the old
 								// setting is deleted, so the node stays in place.
 								ucTree1.ChangeTreeviewItem(last, null, clone, null);
-								if (! MainDAL.DeleteAndRemoveItemFromCollection(baseKostenGroep, last, out bRtn))
+								if (! MainDAL.DeleteAndRemoveItemFromCollection(baseKostenGroep, last, out foutTxt))
 								{
-									MessageBox.Show(MUI.Fout + ": " + bRtn, MUI.WinMainRaming_WinMainRaming_PlakSettingFinancieelErrorHeader,
+									MessageBox.Show(MUI.Fout + ": " + foutTxt, MUI.WinMainRaming_WinMainRaming_PlakSettingFinancieelErrorHeader,
 										MessageBoxButton.OK, MessageBoxImage.Exclamation);
 									return;
 								}
 							}
 
-							if (!MainDAL.EntityToDb(clone, true, out bRtn))
+							if (!MainDAL.EntityToDb(clone, true, out foutTxt))
 							{
-								MessageBox.Show(MUI.Fout + ": " + bRtn, MUI.WinMainRaming_WinMainRaming_PlakSettingFinancieelErrorHeader,
+								MessageBox.Show(MUI.Fout + ": " + foutTxt, MUI.WinMainRaming_WinMainRaming_PlakSettingFinancieelErrorHeader,
 									MessageBoxButton.OK, MessageBoxImage.Exclamation);
 							}
 
@@ -695,16 +695,16 @@ namespace Renneno.RnB.WpfGui.Windows
 							else
 							{
 								ucTree1.ChangeTreeviewItem(last, null, clone, null);
-								if (!MainDAL.DeleteAndRemoveItemFromCollection(baseKostenGroep, last, out bRtn))
+								if (!MainDAL.DeleteAndRemoveItemFromCollection(baseKostenGroep, last, out foutTxt))
 								{
-									MessageBox.Show(MUI.Fout + ": " + bRtn, MUI.WinMainRaming_WinMainRaming_PlakSettingAlgemeenErrorHeader,
+									MessageBox.Show(MUI.Fout + ": " + foutTxt, MUI.WinMainRaming_WinMainRaming_PlakSettingAlgemeenErrorHeader,
 										MessageBoxButton.OK, MessageBoxImage.Exclamation);
 									return;
 								}
 							}
 
-							if (!MainDAL.EntityToDb(clone, true, out bRtn))
-								MessageBox.Show(MUI.Fout + ": " + bRtn, MUI.WinMainRaming_WinMainRaming_PlakSettingAlgemeenErrorHeader,
+							if (!MainDAL.EntityToDb(clone, true, out foutTxt))
+								MessageBox.Show(MUI.Fout + ": " + foutTxt, MUI.WinMainRaming_WinMainRaming_PlakSettingAlgemeenErrorHeader,
 										MessageBoxButton.OK, MessageBoxImage.Exclamation);
 
 							if (ucTree1.SelectedEntity != clone)
@@ -771,8 +771,8 @@ namespace Renneno.RnB.WpfGui.Windows
 			// Stored, then the estimate is closed and reloaded so the tree is rebuilt for the new
 			// type.
 			kostengroep.MaakComplex();
-			string bRtn;
-			MainDAL.EntityToDb(kostengroep, false, out bRtn);
+			string foutTxt;
+			MainDAL.EntityToDb(kostengroep, false, out foutTxt);
 
 			CloseProject(kostengroep);
 			DisplayEntity(kostengroep.KostenGroepId);
