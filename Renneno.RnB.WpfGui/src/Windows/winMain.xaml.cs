@@ -904,19 +904,17 @@ namespace Renneno.RnB.WpfGui.Windows
 		/// </summary>
 		private void ucDetail1_EntityLoaded(object sender, EventArgs e)
 		{
-			var bJee = (EntityBase)sender;
-			if (bJee != null)
+			var entity = (EntityBase)sender;
+			if (entity != null)
 			{
 				KostenGroepEntity raming = null;
-				if (bJee is KostenPeriodeEntity)
+				if (entity is KostenPeriodeEntity)
 				{
-					var geenwaarvan = ((KostenPeriodeEntity)bJee).KostenPost.GetProject().IsVergrendeld;
-					raming = ((KostenPeriodeEntity)bJee).KostenPost.GetProject();
+					raming = ((KostenPeriodeEntity)entity).KostenPost.GetProject();
 				}
-				else if (bJee is IKostengroepChild)
+				else if (entity is IKostengroepChild)
 				{
-					var geenwaarvan = ((IKostengroepChild)bJee).GetProject().IsVergrendeld;
-					raming = ((IKostengroepChild)bJee).GetProject();
+					raming = ((IKostengroepChild)entity).GetProject();
 				}
 				else
 					throw new NotImplementedException();
