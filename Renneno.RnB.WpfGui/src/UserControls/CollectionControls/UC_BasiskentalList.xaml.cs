@@ -123,10 +123,9 @@ namespace Renneno.RnB.WpfGui.UserControls.CollectionControls
                 if (listView1.Items.CurrentItem == null)
                     return null;
 
-                // The container for the current item is a ListViewItem whose Content is the bound
-                // KentalEntity.
-                ListViewItem item = (ListViewItem)listView1.ItemContainerGenerator.ContainerFromItem(listView1.Items.CurrentItem);
-                return (KentalEntity)(item != null ? item.Content : listView1.Items.CurrentItem);
+                // The current item is the bound KentalEntity itself, also when its row is scrolled
+                // out of view and has no container.
+                return (KentalEntity)listView1.Items.CurrentItem;
             }
 
             set
