@@ -12,6 +12,7 @@ namespace Renneno.RnB.Common
         double m_nazorgJaar = 0;
 		decimal m_jaarbedragPPinvoer = 0;
         decimal m_jaarBedragPPjaarVanUitgave = 0;
+        decimal m_jaarBedragPPjaarAanvangNazorg = 0;
         string m_opmerking;
 
         #endregion
@@ -22,6 +23,7 @@ namespace Renneno.RnB.Common
 		public double NazorgJaar { get { return m_nazorgJaar; } set { m_nazorgJaar = value; } }
         public decimal JaarBedragPPinvoer { get { return m_jaarbedragPPinvoer; } set { m_jaarbedragPPinvoer = value; } }
         public decimal JaarBedragPPjaarVanUitgave { get { return m_jaarBedragPPjaarVanUitgave; } set { m_jaarBedragPPjaarVanUitgave = value; } }
+        public decimal JaarBedragPPjaarAanvangNazorg { get { return m_jaarBedragPPjaarAanvangNazorg; } set { m_jaarBedragPPjaarAanvangNazorg = value; } }
 
 		/// <summary>
 		/// A NazorgJaar below 1 means the entry falls outside the aftercare period, so 0.5 gives

@@ -46,10 +46,11 @@ namespace Renneno.RnB.Common
                 }
                 else
                 {
-                    // Both amounts are summed; AantalKeerInJaar, KalJaar and Opmerking of the
+                    // The amounts are summed; AantalKeerInJaar, KalJaar and Opmerking of the
                     // merged entry are dropped.
                     aanpasbaarCashflowIncident.JaarBedragPPinvoer += samenvoegCashflowIncident.JaarBedragPPinvoer;
                     aanpasbaarCashflowIncident.JaarBedragPPjaarVanUitgave += samenvoegCashflowIncident.JaarBedragPPjaarVanUitgave;
+                    aanpasbaarCashflowIncident.JaarBedragPPjaarAanvangNazorg += samenvoegCashflowIncident.JaarBedragPPjaarAanvangNazorg;
                 }
             }
         }

@@ -253,6 +253,10 @@ namespace Renneno.RnB.Tasks
                 default:
                     throw new System.NotSupportedException();
             }
+            // The entered price is also raised to the price level of the aftercare start year,
+            // with the one factor from the entered price level's year to that year.
+            foreach (CashflowIncident incident in kostenPeriode.CashflowIncidenten)
+                incident.JaarBedragPPjaarAanvangNazorg = incident.JaarBedragPPinvoer * (decimal)m_inflCorrCalc.GetInflCorrFactorJaarPPnaarJaarAN();
         }
         private void ApplyFreqFactor(KostenPeriodeEntity kostenPeriode, ref enmFreqType freqType, ref int freqValue)
         {

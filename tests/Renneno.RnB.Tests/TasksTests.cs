@@ -176,6 +176,14 @@ namespace Renneno.RnB.Tests
 			Assert.Equal(12.5m, Periode(terug, m_driemaalPerJaar).BedragEuro);
 			Assert.Equal(Contant(1250 * w, 2021), (double)Periode(terug, m_eenmalig).NcwcalcResult, 1e-3);
 			Assert.Equal(Contant(125, 2020) + Contant(125 * w, 2022) + Contant(125 * 1.25 * 1.25 * w, 2024), (double)Periode(terug, m_elkeTweeJaar).NcwcalcResult, 1e-3);
+
+			// The budget report's total of year 2 (WriteBegrotingsKolommen): at the price level of the
+			// aftercare start, 2020, the one-off 1250 is 1000 again.
+			decimal invoer = 0, jaarVanUitgave = 0, aanvangNazorg = 0;
+			int aantalKeer = 0;
+			KostenPostEntity eenmalig = project.KostenPost.Single(p => p.KostenPostId == m_eenmalig.KostenPostId);
+			Assert.True(eenmalig.GetCashflowTotaal(2, ref invoer, ref jaarVanUitgave, ref aanvangNazorg, ref aantalKeer));
+			Assert.Equal(new[] { 1250m, 1000m }, new[] { invoer, aanvangNazorg });
 		}
 
 		[Fact]

@@ -1803,6 +1803,7 @@ namespace Renneno.RnB.OrmRaming.EntityClasses
 
 			jaarBedragPPinvoer += cIncident.JaarBedragPPinvoer;
 			jaarBedragPPjaarVanUitgave += cIncident.JaarBedragPPjaarVanUitgave;
+			jaarBedragPPjaarAanvangNazorg += cIncident.JaarBedragPPjaarAanvangNazorg;
 			// AantalKeer counts the occurrences that fall in the requested year, added to the
 			// running total.
 			aantalKeer += cIncident.AantalKeerInJaar;
