@@ -351,9 +351,7 @@ namespace Renneno.RnB.Tasks
         {
             AlgParticipantEntity participant = new AlgParticipantEntity();
             participant.AlgParticipantId = Guid.NewGuid();
-            // The participant's key is taken from the setting's KostenGroepId, not from
-            // SettingAlgemeenId.
-            participant.SettingAlgemeenId = parentSettingAlgemeen.KostenGroepId;
+            participant.SettingAlgemeenId = parentSettingAlgemeen.SettingAlgemeenId;
             parentSettingAlgemeen.AlgParticipant.Add(participant);
 
             return participant;
@@ -791,7 +789,8 @@ namespace Renneno.RnB.Tasks
             }
             else //IsGefaseerd
             {
-                valid = (kostenPostToPaste.GetSettingFaseringConcreet() == targetKostenGroep.GetSettingFaseringConcreet());
+                // Without a target group (the root) there is no phase setting it could share.
+                valid = targetKostenGroep != null && (kostenPostToPaste.GetSettingFaseringConcreet() == targetKostenGroep.GetSettingFaseringConcreet());
             }
 
             if (!valid)
@@ -799,9 +798,9 @@ namespace Renneno.RnB.Tasks
                 error = string.Format(
                     MUI.WinMainRaming_PlakKostenpostError1Message,
                     kostenPostToPaste.ToString(),
-                    targetKostenGroep.GetFullName().ToUpper(),
+                    targetKostenGroep?.GetFullName().ToUpper(),
                     kostenPostToPaste.GetSettingFaseringConcreet().ToString(),
-                    targetKostenGroep.GetSettingFaseringConcreet().ToString());
+                    targetKostenGroep?.GetSettingFaseringConcreet().ToString());
             }
 
             return valid;
@@ -1265,9 +1264,10 @@ namespace Renneno.RnB.Tasks
 
             bool success = false;
 
-            // An item already enlisted keeps its running transaction, and only then does the
-            // caller own the commit; otherwise a new transaction for the matching ORM is started
-            // here.
+            // An item already enlisted keeps its running transaction, and then the caller owns
+            // the commit and the rollback; otherwise a new transaction for the matching ORM is
+            // started, and ended, here.
+            bool ownTransaction = !((ITransactionalElement)itemToRemove).ParticipatesInTransaction;
             ITransaction trans = ((ITransactionalElement)itemToRemove).ParticipatesInTransaction ? 
                 ((ITransactionalElement)itemToRemove).Transaction : GetTransactionMgr(itemToRemove);
 
@@ -1282,11 +1282,11 @@ namespace Renneno.RnB.Tasks
                     success &= RemoveItemFromCollection(parentCollectionsHolder, itemToRemove, true);
                 }
 
-                trans.Commit();
+                if (ownTransaction) trans.Commit();
             }
             catch (Exception ex)
             {
-                trans.Rollback();
+                if (ownTransaction) trans.Rollback();
                 error = ex.Message;
                 success = false;
             }

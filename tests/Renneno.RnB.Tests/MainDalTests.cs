@@ -136,6 +136,11 @@ namespace Renneno.RnB.Tests
 			Assert.NotEqual(standaard.KostenPostId, kopieStandaard.KostenPostId);
 			Assert.Equal("{" + kopieStandaard.KostenPostId + "}*2",
 				terugKopie.KostenPost.Single(p => p.Naam == MUI.NieuweAggrPost).KostenPeriode[0].AggregatieFormule);
+
+			// A group holding a phased post, pasted without a target group, is refused with the message
+			MainDAL.KostenpostSetGefaseerd(standaard);
+			Assert.False(MainDAL.CopyPaste(groep, null, out groepKopie, out fout));
+			Assert.Equal(MUI.WinMainRaming_PlakKostenpostError1Message, fout);
 		}
 
 		[Fact]
@@ -172,6 +177,13 @@ namespace Renneno.RnB.Tests
 			// tracker takes no moved post along.
 			Assert.True(MainDAL.SortNrMoveBefore(groep.KostenPost, c, a, true));
 			Assert.Equal(new[] { "C", "A" }, Groep(Heropen(raming.KostenGroepId), "Afdichting").KostenPost.OrderBy(p => p.SortNr).Select(p => p.Naam));
+
+			// A delete inside a caller's transaction is committed or rolled back by that caller
+			ITransaction transactie = MainDAL.GetTransactionMgr(new KostenGroepCollection().EntityFactoryToUse.ToString());
+			transactie.Add(a);
+			Assert.True(MainDAL.DeleteAndRemoveItemFromCollection(a.KostenGroep, a, out fout), fout);
+			transactie.Rollback();
+			Assert.Equal(1, Rijen(new KostenPostCollection(), KostenPostFields.KostenPostId == a.KostenPostId));
 		}
 
 		[Fact]
