@@ -13,9 +13,9 @@ namespace Renneno.RnB.Tasks
 		#region Private Methods
 
 		/// <summary>
-		/// Cleans up the Excel stuff properly.
+		/// Cleans up the Excel stuff properly. A report that failed is not saved.
 		/// </summary>
-		private void CleanUpCOMAll()
+		private void CleanUpCOMAll(bool success)
 		{
 			ExtraMessage("- " + MUI.TaskOpstellenExcelRap_ExtraMsgExportAfronden, 0);
 			if (null == m_excelApp || null == m_excelBook)
@@ -40,10 +40,13 @@ namespace Renneno.RnB.Tasks
 				return;
 			}
 
-			// save the file
-			m_excelBook.SaveAs(m_legalFileName, Missing.Value, Missing.Value, Missing.Value,
-				Missing.Value, Missing.Value, 3 /*xlExclusive*/, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
-			ExtraMessage(MUI.Opgeslagen + ": " + m_legalFileName, 0);
+			// save the file; a failed report is left unsaved and closes with Excel below
+			if (success)
+			{
+				m_excelBook.SaveAs(m_legalFileName, Missing.Value, Missing.Value, Missing.Value,
+					Missing.Value, Missing.Value, 3 /*xlExclusive*/, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+				ExtraMessage(MUI.Opgeslagen + ": " + m_legalFileName, 0);
+			}
 			// wrap it up
 			CleanUpCOM(m_excelSheet);
 			CleanUpCOM(m_excelBook);

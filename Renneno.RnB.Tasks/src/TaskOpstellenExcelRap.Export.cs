@@ -186,7 +186,7 @@ namespace Renneno.RnB.Tasks
             finally
             {
                 // Clean up excel objects
-                CleanUpCOMAll();
+                CleanUpCOMAll(success);
             }
 
             // Export to Excel Succeeded

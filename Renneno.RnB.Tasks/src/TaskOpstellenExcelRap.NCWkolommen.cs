@@ -17,13 +17,14 @@ namespace Renneno.RnB.Tasks
         /// <summary>
         /// Writes the NCW columns for one period row of a cost item; the layout depends on the item
         /// type and on m_jaarTypeNCWrap. iRij is passed by ref but is only read here, so the
-        /// caller's row counter is never advanced by this method.
+        /// caller's row counter is never advanced by this method. A cost item without periods
+        /// (periode null) needs no NCW columns.
         /// </summary>
         private void WriteNCWkolommen(ref int iRij,
             Renneno.RnB.OrmRaming.EntityClasses.KostenPostEntity kostenPost,
             Renneno.RnB.OrmRaming.EntityClasses.KostenPeriodeEntity periode)
         {
-            if (m_includeNCWrap == false)
+            if (m_includeNCWrap == false || periode == null)
                 return;
 
             switch ((enmKostenpostType)kostenPost.KostenpostType)
