@@ -429,9 +429,9 @@ namespace Renneno.RnB.WpfGui.Main
                                 groepInClipboard = groepInClipboard.GetClone(selectedKentalgroep, true, true);
                             else
                                 groepInClipboard.KentalGroepParentId = selectedKentalgroep.KentalGroepId;
-                        }
 
-                        this.ucTree1.AddKentalGroepNode2(selectedKentalgroep, groepInClipboard, true);
+                            this.ucTree1.AddKentalGroepNode2(selectedKentalgroep, groepInClipboard, true);
+                        }
                     }
                     else if (OrmEntityClipboard.EntityOnClipboard is KentalEntity)
                     {

@@ -168,16 +168,16 @@ namespace Renneno.RnB.WpfGui.Windows
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            // The result becomes OK only when the budget input passes validation; otherwise it
-            // keeps whatever value it already had.
+            // The result becomes OK only when the budget input passes validation; otherwise the
+            // dialog stays open so that the input can be corrected.
             if (ValidateUserInput())
             {
                 m_messageboxResult = MessageBoxResult.OK;
-            }
 
-            // Hide rather than Close keeps the window instance, so the caller can still read the
-            // selection properties and show the dialog again.
-            Hide();
+                // Hide rather than Close keeps the window instance, so the caller can still read
+                // the selection properties and show the dialog again.
+                Hide();
+            }
         }
 
         /// <summary>

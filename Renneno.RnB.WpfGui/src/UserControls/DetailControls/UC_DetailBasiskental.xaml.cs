@@ -60,12 +60,14 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
             chkHasFrequentieMin.IsCheckedEx = false;
             radJaarPerKeerMin.IsCheckedEx = false;
             radKeerPerJaarMin.IsCheckedEx = false;
+            radEenmaligMin.IsCheckedEx = false;
             txtKeerPerJaarMin.Text = String.Empty;
             txtJaarPerKeerMin.Text = String.Empty;
 
             chkHasFrequentieMax.IsCheckedEx = false;
             radJaarPerKeerMax.IsCheckedEx = false;
             radKeerPerJaarMax.IsCheckedEx = false;
+            radEenmaligMax.IsCheckedEx = false;
             txtKeerPerJaarMax.Text = String.Empty;
             txtJaarPerKeerMax.Text = String.Empty;
 

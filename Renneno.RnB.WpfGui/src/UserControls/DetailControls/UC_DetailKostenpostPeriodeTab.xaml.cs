@@ -47,6 +47,7 @@ namespace Renneno.RnB.WpfGui.UserControls.DetailControls
 		{
 			this.radJaarPerKeer.IsCheckedEx                 = false;
 			this.radKeerPerJaar.IsCheckedEx                 = false;
+			this.radEenmalig.IsCheckedEx                    = false;
 			this.txtKeerPerJaar.Text                        = string.Empty;
 			this.txtJaarPerKeer.Text                        = string.Empty;
 			this.radVastbedrag.IsCheckedEx                  = false;
