@@ -864,6 +864,16 @@ namespace Renneno.RnB.Tasks
                     return false;
                 }
 
+                // Nor onto itself or into its own subtree, which would make its parents a cycle.
+                for (KostenGroepEntity parent = newParent; parent != null && !parent.IsProject; parent = parent.KostenGroepParent)
+                {
+                    if (parent.KostenGroepId == pasteObject.KostenGroepId)
+                    {
+                        error = MUI.BoomstructuurVerplaatsingError;
+                        return false;
+                    }
+                }
+
                 if (!ValidateDeleteEntity(pasteObject, out error))
                     return false;
 

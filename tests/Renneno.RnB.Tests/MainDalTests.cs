@@ -137,6 +137,10 @@ namespace Renneno.RnB.Tests
 			Assert.Equal("{" + kopieStandaard.KostenPostId + "}*2",
 				terugKopie.KostenPost.Single(p => p.Naam == MUI.NieuweAggrPost).KostenPeriode[0].AggregatieFormule);
 
+			// A group cut and pasted into its own subtree is refused
+			Assert.False(MainDAL.CutPaste(doel, groepKopie, out fout));
+			Assert.Equal(MUI.BoomstructuurVerplaatsingError, fout);
+
 			// A group holding a phased post, pasted without a target group, is refused with the message
 			MainDAL.KostenpostSetGefaseerd(standaard);
 			Assert.False(MainDAL.CopyPaste(groep, null, out groepKopie, out fout));
