@@ -302,8 +302,12 @@ namespace Renneno.RnB.WpfGui.Main
             {
                 if ( MessageBox.Show(String.Format("'{0}' {1}.", entity.ToString(), MUI.volledigeVerwijderingWarning), MUI.VerwijderenItem, MessageBoxButton.OKCancel, MessageBoxImage.Information) == MessageBoxResult.OK)
                 {
-                    // Verwijder via loadstrategie indien aanwezig
-                    MainDAL.DeleteAndRemoveItemFromCollection(((IKentalgroepChild)entity).KentalGroep, entity, out errorMessage);
+                    // Verwijder via loadstrategie indien aanwezig; a failed delete keeps the node
+                    if (!MainDAL.DeleteAndRemoveItemFromCollection(((IKentalgroepChild)entity).KentalGroep, entity, out errorMessage))
+                    {
+                        MessageBox.Show(MUI.Fout + ": " + errorMessage, MUI.VerwijderenItem, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                        return;
+                    }
                     // Verwijder in GUI
                     ucTree1.DeleteNode(entity, true);
                     // After the node is deleted, the tree moves its selection, and the list and
@@ -596,8 +600,12 @@ namespace Renneno.RnB.WpfGui.Main
                     {
                         if (MessageBox.Show(String.Format("'{0}' {1}.", displayedEntity, MUI.volledigeVerwijderingWarning), MUI.VerwijderenItem, MessageBoxButton.OKCancel, MessageBoxImage.Information) == MessageBoxResult.OK)
                         {
-                            // Verwijder in db
-                            MainDAL.DeleteAndRemoveItemFromCollection(((IKentalgroepChild)displayedEntity).KentalGroep, displayedEntity, out errorMessage);
+                            // Verwijder in db; a failed delete keeps the node
+                            if (!MainDAL.DeleteAndRemoveItemFromCollection(((IKentalgroepChild)displayedEntity).KentalGroep, displayedEntity, out errorMessage))
+                            {
+                                MessageBox.Show(MUI.Fout + ": " + errorMessage, MUI.VerwijderenItem, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                                break;
+                            }
                             // Verwijder in GUI
                             ucTree1.DeleteNode(displayedEntity, true);
                             ucList1.Display(ucTree1.SelectedEntity);

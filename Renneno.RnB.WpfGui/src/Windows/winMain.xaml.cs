@@ -1521,8 +1521,8 @@ namespace Renneno.RnB.WpfGui.Windows
 						string.Empty,
                         dialog.IncludeNCWRap,
                         dialog.IncludeBegrotingsrap,
-                        dialog.StartNazorgjaar,
-						dialog.AantalJaar,
+                        dialog.IncludeBegrotingsrap ? dialog.StartNazorgjaar : null,
+						dialog.IncludeBegrotingsrap ? dialog.AantalJaar : null,
 						dialog.PrijsPeiltype,
 						dialog.JaarTypeRapportage);
 				}

@@ -168,15 +168,24 @@ namespace Renneno.RnB.WpfGui.Windows
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            // The result becomes OK only when the budget input passes validation; otherwise the
-            // dialog stays open so that the input can be corrected.
-            if (ValidateUserInput())
+            try
             {
-                m_messageboxResult = MessageBoxResult.OK;
+                // The result becomes OK only when the budget input passes validation; otherwise
+                // the dialog stays open so that the input can be corrected.
+                if (ValidateUserInput())
+                {
+                    m_messageboxResult = MessageBoxResult.OK;
 
-                // Hide rather than Close keeps the window instance, so the caller can still read
-                // the selection properties and show the dialog again.
-                Hide();
+                    // Hide rather than Close keeps the window instance, so the caller can still
+                    // read the selection properties and show the dialog again.
+                    Hide();
+                }
+            }
+            catch (Exception ex)
+            {
+                // A year that is no whole number throws while it is read; the message is shown
+                // and the dialog stays open.
+                Main.ApplicationRnB.HandleException(ex);
             }
         }
 
@@ -244,20 +253,21 @@ namespace Renneno.RnB.WpfGui.Windows
         #endregion
 
         /// <summary>
-        /// Only emptiness is checked, the start year before the number of years, so at most one
-        /// message is shown. When the budget report is not included this always returns true.
+        /// An empty field is refused, the start year before the number of years, so at most one
+        /// message is shown; text that is no whole number throws. When the budget report is not
+        /// included this always returns true.
         /// </summary>
         private bool ValidateUserInput()
         {
             bool OK = true;
             if ((bool)chkIncludeBegrotingsrap.IsChecked)
             {
-                if (txtStartNazorgjaar.Text == string.Empty)
+                if (StartNazorgjaar == null)
                 {
                     MessageBox.Show(MUI.winRapportageDialog_ValidatieError1, MUI.Rapportage, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     OK = false;
                 }
-                else if (txtAantalJaar.Text == string.Empty)
+                else if (AantalJaar == null)
                 {
                     MessageBox.Show(MUI.winRapportageDialog_ValidatieError2, MUI.Rapportage, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     OK = false;
